@@ -1,5 +1,3 @@
-using Enkm_Configurator.Utilites;
-using Enkms.Client;
 using Enkms.Structurs;
 using System;
 using System.Net.Sockets;

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.IO.Ports;
 using System.Windows.Forms;
-using Es.Common.Шифрование;
 using Enkms.Structurs;
 
 

@@ -4,24 +4,15 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Net.Sockets;
 using Transport;
-using Transport.Protocols;
 using Transport.RS232;
-using Transport.Ethernet;
 using System.Threading;
 using System.Net.NetworkInformation;
-using Es.Common;
-using Es.Common.Data;
 using System.Data.SqlClient;
 using System.Xml.XPath;
 using System.Xml.Serialization;
-using myXmlNode = Es.Common.myXmlNode;
 using Enkms.Devices;
-using Enkms.Requests;
-using Enkms.Responses;
 
 
-using EnkmGprs2 = Enkms.Devices.EnkmGprs2;
-using Configurator.Server;
 
 
 
@@ -35,7 +26,6 @@ namespace Enkm_Configurator
     {
 
 
-        private string PathEXE;
 
        
 
@@ -47,9 +37,6 @@ namespace Enkm_Configurator
         private System.Windows.Forms.Timer timer2;
         private ComboBox cmbTypeEnkm2;
 
-        private XmlDocument newDoc;
-        private XmlDocument config;
-        public ProtocolEnkm channel;        
 
         /// <summary>
         /// Builds a configuration document for an older ЭНКМ-3 firmware image. It loads the

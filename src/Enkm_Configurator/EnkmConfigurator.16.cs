@@ -6,7 +6,6 @@ using System.Xml.XPath;
 using System.Collections;
 using Enkms.Devices;
 using Enkms.Structurs;
-using Enkms.Common;
 using System.IO.Compression;
 
 

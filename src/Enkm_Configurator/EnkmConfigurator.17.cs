@@ -2,15 +2,12 @@ using System;
 
 using System.Windows.Forms;
 using Transport.RS232;
-using Transport.LayerNetwork;
 using Transport.RS232.Protocol;
 using Transport.RS232.Protocol.ProtocolEnkm;
 using System.Xml;
 using System.Xml.XPath;
 using Enkms.Structurs;
 using Enkms.Devices;
-using Enkm_Configurator.Port;
-using Enkms.Structurs.EnkmStructur;
 using System.Collections;
 using System.Text;
 

@@ -24,25 +24,8 @@ namespace Enkm_Configurator
 
         UInt32 LimitAdr, LimitLength;
 
-        /// <summary>
-        /// Задаёт ограничения программирования в зависимости от версии ЭНКМ
-        /// </summary>
-        public EnkmStructur.Version EnkmVersion = new EnkmStructur.Version();
 
-        /// <summary>
-        /// Класс обработки hex-файлов
-        /// </summary>
-        HexStructur hexStr = new HexStructur();
 
-        /// <summary>
-        /// Отображение конфигурации ЭНКМ в виде дерева объектов
-        /// </summary>
-        TreeView treeViewObject;
-
-        /// <summary>
-        /// Канал
-        /// </summary>
-        public ProtocolEnkm channel;
 
         /// <summary>
         /// Список алгоритмов адаптивного опроса каналов
@@ -64,50 +47,18 @@ namespace Enkm_Configurator
         /// </summary>
         Panel panelChanCommand;
 
-        /// <summary>
-        /// Количество групп для Query-команд чтения
-        /// </summary>
-        NumericUpDown nudChanAmountGroupFor101Command;
 
-        /// <summary>
-        /// Список каналов для Query-команд чтениия
-        /// </summary>
-        CheckedListBox chListBoxChan101Command;
 
-        /// <summary>
-        /// Список каналов для Query-команд чтениия
-        /// </summary>
-        ComboBox cmbChanListGroupFor101Command;
 
-        /// <summary>
-        /// Количество групп для Query-команд измерения
-        /// </summary>
-        NumericUpDown nudChanAmountGroupFor100Command;
 
-        /// <summary>
-        /// Список каналов для Query-команд измерениия
-        /// </summary>
-        CheckedListBox chListBoxChan100Command;
 
-        /// <summary>
-        /// Список каналов для Query-команд измерениия
-        /// </summary>
-        ComboBox cmbChanListGroupFor100Command;
 
         /// <summary>
         /// Порт tcp сервера
         /// </summary>
         NumericUpDown nudTcpServerPort;
 
-        /// <summary>
-        /// Номер порта
-        /// </summary>
-        ComboBox cmbComPort;
 
-        /// <summary>
-        /// Скорость передачи через COM порт
-        /// </summary>
-        ComboBox cmbComPortSpeed;
 
         /// <summary>
         /// Тип соединения
@@ -119,10 +70,6 @@ namespace Enkm_Configurator
         /// </summary>
         TextBox tbProgramingSeriinik;
 
-        /// <summary>
-        /// Выбранный tcp клиент
-        /// </summary>
-        EnkmClient currentSocket { get; set; }
 
         /// <summary>
         /// Кнопка Записать серийный номер
@@ -179,39 +126,13 @@ namespace Enkm_Configurator
         /// </summary>
         ListBox lbStatusEvents;
 
-        /// <summary>
-        /// Диалог открытия файла
-        /// </summary>
-        OpenFileDialog openFile;
 
-        /// <summary>
-        /// Загружаемый XML файл
-        /// </summary>
-        XmlDocument doc;
 
-        /// <summary>
-        /// Буфер для данных, которые пришли от ЭНКМ
-        /// </summary>
-        ArrayList ar;
 
-        /// <summary>
-        /// Таймер контроля связи с tcp - клиентами
-        /// </summary>
-        System.Timers.Timer serverTimer;
 
-        /// <summary>
-        /// Путь отображения папки для открытия .hex - файла
-        /// </summary>
-        String defaultOutFolder;
 
-        TextBox tbTcpAddress;
 
-        NumericUpDown nudRingNumber;
 
-        /// <summary>
-        /// Класс четности для полключения к порту
-        /// </summary>
-        ComboBox cmbParity;
 
         /// <summary>
         /// Перечень моделей ТСП - клиентов, подключённых через ТСП - сервер
@@ -222,16 +143,8 @@ namespace Enkm_Configurator
 
         TextBox tbTcpTunnelAddress;
 
-        /// <summary>
-        /// Начальный порт сокета соединения
-        /// </summary>
-        NumericUpDown nudTcpClientPort;
 
 
-        /// <summary>
-        /// Тип соединения
-        /// </summary>
-        string typeConnect;
 
 
 

@@ -2,17 +2,9 @@ using System;
 using System.Windows.Forms;
 
 
-using Enkms.Models.Common;
 using Enkms.Devices;
 
-using Enkms.Models.Mdm;
-using Enkms.Models.Enkms.Ethernet;
 
-using Enkms.Models.Mdm.PortSettings;
-using Enkms.Modbus;
-using Es.Common.Modbus;
-using Enkms.Models.Enkms.Parameters;
-using Enkms.Models.Enkms.Configuration;
 
 namespace Enkm_Configurator
 {

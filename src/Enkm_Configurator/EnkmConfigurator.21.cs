@@ -6,7 +6,6 @@ using System.Xml;
 using System.Runtime.Remoting.Messaging;
 using Enkms;
 using Enkms.Structurs;
-using Enkms.Methods;
 using System.Linq;
 
 namespace Enkm_Configurator

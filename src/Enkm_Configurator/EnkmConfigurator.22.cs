@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
 using System.Drawing;
-using Es.Common;
 
 #endregion
 

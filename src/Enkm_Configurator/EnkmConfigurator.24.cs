@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO.Ports;
 using Enkms;
-using Enkms.Common;
 using System.Xml;
 using Enkms.Structurs;
 

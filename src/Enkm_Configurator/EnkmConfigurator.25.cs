@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Xml;
-using Es.Common;
 using System.Drawing.Imaging;
 
 namespace Enkm_Configurator

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.IO.Ports;
 using System.Xml;
 using System.Timers;
-using Es.Common;
 
 namespace Enkm_Configurator
 {

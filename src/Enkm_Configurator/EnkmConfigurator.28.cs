@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Es.Common.Collections;
-using Es.Common.Binary;
 using System.Net.NetworkInformation;
 using System.Xml;
 

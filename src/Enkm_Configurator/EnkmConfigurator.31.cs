@@ -3,13 +3,11 @@ using System.Collections.Generic;
 using System.IO.Ports;
 using System.Windows.Forms;
 using System.Xml;
-using Es.Common;
 
 namespace Enkm_Configurator
 {
     public partial class EnkmConfigurator : Form
     {
-        public Enkms.Structurs.EnkmStructur.Version EnkmVersion;
         private TreeView treeViewObject;
         private TabPage tabPageCommonSettingsEnkm2;
         private TabPage tabPageCommandSettingsEnkm3;
@@ -52,8 +50,6 @@ namespace Enkm_Configurator
         private NumericUpDown nudInternalRetransmitTimeTI;
         private NumericUpDown nudInternalRetransmitTimeTS;
         private ComboBox cmbInternalCurrentTi;
-        private XmlDocument doc;
-        private List<ushort> PortAdressing;
 
         private void StatusAfterselect()
         {

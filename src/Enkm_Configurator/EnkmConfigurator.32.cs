@@ -10,8 +10,6 @@ using System.Collections.Generic;
 using System.Timers;
 using Transport;
 using Transport.RS232;
-using Transport.Udp;
-using Enkms.EventArg;
 using Enkms.Structurs;
 
 

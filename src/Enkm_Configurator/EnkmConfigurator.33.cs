@@ -2,11 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml;
-using Es.Common;
 using Enkm_Configurator.Channels_modules;
-using Enkm_Configurator.GSM_modules;
-using Enkm_Configurator.GSM_Tabs;
-using Enkm_Configurator.ENKM_Tabs;
 using System.Text.RegularExpressions;
 
 namespace Enkm_Configurator

@@ -11,10 +11,6 @@ using System.Text.RegularExpressions; // Подключаем для поиск�
 using System.Resources; // Подключаем ресурсы
 using Enkm_Configurator.Properties;
 
-using Es.Common.DataStructures.Enumerations;
-using Es.Common.DataStructures.Event;
-using Es.Common.DataStructures.Configurator;
-using Enkm_Configurator.HelperClasses;   // Подключим классы-помошники
 using System.Globalization;              // Подключим для Invatiant
 using System.Drawing;                    // Подключим для ресурсов/иконок
 

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Security.Cryptography;
 using System.Windows.Forms;
-using Es.Common;
 using Microsoft.Win32;
 using Enkm_Configurator.Properties;
 

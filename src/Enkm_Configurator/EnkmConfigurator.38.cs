@@ -5,7 +5,6 @@ namespace Enkm_Configurator
     using System.Drawing;
     using System.Windows.Forms;
     using Enkm_Configurator.Properties;
-    using Es.Common;
 
     public partial class EnkmConfigurator : Form
     {

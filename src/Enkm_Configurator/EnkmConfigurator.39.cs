@@ -1,11 +1,8 @@
-using GitLab;
-using IEC.Frames;
 using System.IO.Ports;
 using System.Threading;
 using System.Timers;
 using System.Windows.Forms;
 using Timer = System.Timers.Timer;
-using Utilities;
 
 namespace Enkm_Configurator {
     public partial class EnkmConfigurator : Form {

@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml;
-using Es.Common.Classes.CustomWinControlsAndForms;
-using Es.Common.Classes.CustomWinControlsAndForms.TablePainters.Enums;
-using Es.Common.Classes.CustomWinControlsAndForms.WinEnergy;
 
 namespace Enkm_Configurator
 {

@@ -1,14 +1,6 @@
 namespace Enkm_Configurator
 {
     using System.Windows.Forms;
-    using EsCommonIEC;
-    using EsCommonLib.CommonMath;
-    using EsCommonLib.Const;
-    using EsCommonLib.DeviceRemoteScheme;
-    using EsCommonLib.DeviceTraits;
-    using EsCommonTypes.Interfaces;
-    using EsCommonUtils;
-    using EsCommonWindow;
     using Properties;
 
     /// <summary>

@@ -5,12 +5,6 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Xml.Schema;
-using Crc;
-using с50100;
-using с50102;
-using с50201;
-using с50202;
-using с51100;
 
 namespace Enkm_Configurator
 {

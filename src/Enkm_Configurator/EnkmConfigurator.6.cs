@@ -2,20 +2,13 @@ using System;
 using System.Xml;
 using System.Xml.XPath;
 using System.Xml.Xsl;
-using Final;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Size = System.Drawing.Size;
 using Transport.RS232;
-using Es.Common;
-using Enkms.Command;
-using Enkms.Frame;
-using Enkms.Report;
 using System.Runtime.InteropServices;
 using Microsoft.Win32.SafeHandles;
-using Enkms.Protocol;
-using Enkms.TI;
 using Enkms.Structurs;
 
 namespace Enkm_Configurator

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Es.Common;
 using Transport.RS232;
 
 using System.Xml;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Xml;
 using System.Collections;
-using Es.Common;
 using Enkms.Structurs;
 using Enkms.Devices;
 

@@ -2,9 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
-using Es.Common;
-using Es.Schedule;
-using Es.Common.Connection;
 
 
 using Transport.RS232;

@@ -5,17 +5,9 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 
-using Enkms.Models.Common;
 using Enkms.Devices;
 
-using Enkms.Models.Mdm;
-using Enkms.Models.Enkms.Ethernet;
 
-using Enkms.Models.Mdm.PortSettings;
-using Enkms.Modbus;
-using Es.Common.Modbus;
-using Enkms.Models.Enkms.Parameters;
-using Enkms.Models.Enkms.Configuration;
 
 namespace Enkm_Configurator
 {

@@ -1,7 +1,6 @@
 using System;
 using System.IO.Ports;
 using System.Windows.Forms;
-using Es.Common;
 using System.Xml;
 
 namespace Enkm_Configurator.Channels_modules {

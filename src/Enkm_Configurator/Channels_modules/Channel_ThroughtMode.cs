@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Es.Common;
 using System.Xml;
 
 namespace Enkm_Configurator.Channels_modules {

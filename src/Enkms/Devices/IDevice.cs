@@ -1,0 +1,9 @@
+namespace Enkms.Devices
+{
+	/// <summary>
+	/// Структура конфигурации устройства ЭНКМ
+	/// </summary>
+	public interface IDevice
+	{
+	}
+}
