@@ -711,6 +711,7 @@ namespace Enkm_Configurator
       this.cmsiRenameObject.Name = "cmsiRenameObject";
       this.cmsiRenameObject.Size = new System.Drawing.Size(261, 22);
       this.cmsiRenameObject.Text = "Переименовать";
+      this.cmsiRenameObject.Click += new System.EventHandler(this.cmsiRenameObject_Click);
       // 
       // toolStripSeparator4
       // 

@@ -307,7 +307,7 @@ namespace Enkm_Configurator
                             // is saved for each of them.
                             for (int i = 0; i < treeViewObject.SelectedNode.GetNodeCount(false); i++)
                             {
-                                dir =
+                                DirectoryInfo dir =
                                     new DirectoryInfo(folderBrowser.SelectedPath + "\\" +
                                                       strchangeName[strchangeName.Length - 1]);
                                 //Проверка существует ли файл с таким же имененм

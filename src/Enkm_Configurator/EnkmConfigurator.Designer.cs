@@ -349,7 +349,7 @@ namespace Enkm_Configurator
             this.tsmiAddNewObject.Name = "tsmiAddNewObject";
             this.tsmiAddNewObject.Size = new System.Drawing.Size(248, 22);
             this.tsmiAddNewObject.Text = "Добавить новый объект";
-            this.tsmiAddNewObject.Click += new System.EventHandler(this.tsmiAddNewObject_Click);
+            this.tsmiAddNewObject.Click += new System.EventHandler(this.tsButtonAddNewObject_Click);
             // tsmiOpenObject
             this.tsmiOpenObject.AutoToolTip = true;
             this.tsmiOpenObject.Image = ((System.Drawing.Image) (resources.GetObject("tsmiOpenObject.Image")));
@@ -357,7 +357,7 @@ namespace Enkm_Configurator
             this.tsmiOpenObject.Size = new System.Drawing.Size(248, 22);
             this.tsmiOpenObject.Text = "Открыть объект";
             this.tsmiOpenObject.ToolTipText = "Открыть объект";
-            this.tsmiOpenObject.Click += new System.EventHandler(this.tsmiOpenObject_Click);
+            this.tsmiOpenObject.Click += new System.EventHandler(this.btnOpenObject_Click);
             // tsmiSave
             this.tsmiSave.Image = ((System.Drawing.Image) (resources.GetObject("tsmiSave.Image")));
             this.tsmiSave.Name = "tsmiSave";
@@ -370,7 +370,7 @@ namespace Enkm_Configurator
             this.tsmiSaveConfig.Name = "tsmiSaveConfig";
             this.tsmiSaveConfig.Size = new System.Drawing.Size(248, 22);
             this.tsmiSaveConfig.Text = "Сохранить файл конфигурации";
-            this.tsmiSaveConfig.Click += new System.EventHandler(this.tsmiSaveConfig_Click);
+            this.tsmiSaveConfig.Click += new System.EventHandler(this.btnSaveAs_Click);
             // toolStripSeparator1
             this.toolStripSeparator1.Name = "toolStripSeparator1";
             this.toolStripSeparator1.Size = new System.Drawing.Size(245, 6);
@@ -538,7 +538,6 @@ namespace Enkm_Configurator
             this.treeViewObject.TabIndex = 4;
             this.treeViewObject.BeforeSelect += new System.Windows.Forms.TreeViewCancelEventHandler(this.treeViewObject_BeforeSelect);
             this.treeViewObject.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.treeViewObject_AfterSelect);
-            this.treeViewObject.Click += new System.EventHandler(this.treeViewObject_Click);
             this.treeViewObject.DragDrop += new System.Windows.Forms.DragEventHandler(this.treeViewObject_DragDrop);
             this.treeViewObject.DragEnter += new System.Windows.Forms.DragEventHandler(this.treeViewObject_DragEnter);
             // imageList1

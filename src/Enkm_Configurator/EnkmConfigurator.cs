@@ -173,7 +173,7 @@ namespace Enkm_Configurator
 
             for (int i = 0; i < _fileInfo.Length; i++)
             {
-                cmbQuickSettihgsTemplate.Items.Add(_fileInfo[i].ToString().Split('.')[0]);
+                cmbQuickSettihgsTemplate.Items.Add(_fileInfo[i].Name.Split('.')[0]);
             }
 
             _dir = new DirectoryInfo(PathEXE + "\\Версии ЭНКМ");
@@ -181,10 +181,11 @@ namespace Enkm_Configurator
             _fileInfo = _dir.GetFiles("*.enkm");
 
             XmlDocument docVer = new XmlDocument();
+            ToolStripMenuItem EnkmToolStripMenuItem;
 
             for (int i = 0; i < _fileInfo.Length; i++)
             {
-                docVer.Load(_fileInfo[i].DirectoryName + "\\" + _fileInfo[i].ToString());
+                docVer.Load(_fileInfo[i].DirectoryName + "\\" + _fileInfo[i].Name);
                 string typeEnkm = "";
                 // The enkmVersion attribute is read as four dot-separated fields; field 0 picks
                 // the family ("0", "25" or "26"), fields 1 and 2 form the menu label, and field 3
@@ -262,7 +263,7 @@ namespace Enkm_Configurator
 
                     cmsiCreateEnkm.DropDownItems.AddRange(new ToolStripItem[] {EnkmToolStripMenuItem});
 
-                    EnkmToolStripMenuItem.Name = _fileInfo[i].ToString().Replace(_fileInfo[i].Extension, "");
+                    EnkmToolStripMenuItem.Name = _fileInfo[i].Name.Replace(_fileInfo[i].Extension, "");
                     EnkmToolStripMenuItem.Size = new Size(159, 22);
 
                     if (arrStr[0] == "0")
@@ -304,7 +305,7 @@ namespace Enkm_Configurator
 
                     cmsiCreateEnkm.DropDownItems.AddRange(new ToolStripItem[] { EnkmToolStripMenuItem });
 
-                    EnkmToolStripMenuItem.Name = _fileInfo[i].ToString().Replace(_fileInfo[i].Extension, "");
+                    EnkmToolStripMenuItem.Name = _fileInfo[i].Name.Replace(_fileInfo[i].Extension, "");
                     EnkmToolStripMenuItem.Size = new Size(159, 22);
                     EnkmToolStripMenuItem.Text = "ЭНКМ-" + typeEnkm + " v" + arrStr[1] + "." + arrStr[2];
                     EnkmToolStripMenuItem.Image = imageList1.Images[1];
@@ -347,13 +348,13 @@ namespace Enkm_Configurator
                 for (int j = 0; j < _fileInfo1.Length; j++)
                 {
                     XmlDocument conf = new XmlDocument();
-                    conf.Load(PathEXE + "\\Модели устройств\\" + _fileInfo1[j].ToString());
+                    conf.Load(PathEXE + "\\Модели устройств\\" + _fileInfo1[j].Name);
 
                     // An entry with no matching model file keeps only tag and type; name, PC,
                     // parameter count and versia stay at their defaults.
                     if (t_p[i].tag == conf["deviceModel"].Attributes["tag"].Value)
                     {
-                        t_p[i].name = _fileInfo1[j].ToString();
+                        t_p[i].name = _fileInfo1[j].Name;
                         // PC is model name and version concatenated with no separator.
                         t_p[i].PC = conf["deviceModel"].Attributes["modelName"].Value + conf["deviceModel"].Attributes["version"].Value;
                         t_p[i].type_parametrsNumber = Convert.ToByte(confun["Config"].ChildNodes[i].Attributes["parameter"].Value);
@@ -367,52 +368,7 @@ namespace Enkm_Configurator
 
             if (prgs.Length > 1)
             {
-                try
-                {
-                    // The folder part is the argument with the last "\"-separated segment removed;
-                    // the file name is that segment.
-                    string[] strs = prgs[1].Split('\\');
-                    objectFolder.Add(prgs[1].Replace("\\" + strs[strs.Length - 1], ""));
-
-                    treeViewObject.Nodes.Add(Splitt(prgs[1].Replace("\\" + strs[strs.Length - 1], "")));
-                    treeViewObject.Nodes[treeViewObject.Nodes.Count - 1].Expand();
-                    treeViewObject.Nodes[treeViewObject.Nodes.Count - 1].ImageIndex = 0;
-                    treeViewObject.Nodes[treeViewObject.Nodes.Count - 1].ContextMenuStrip = cmsInObject;
-
-                    //Имя объекта
-                    TreeNode tn = new TreeNode(strs[strs.Length - 1].Replace("enkm", ""));
-                    tn.Name = strs[strs.Length - 1].Replace("enkm", "");
-                    treeViewObject.Nodes[treeViewObject.Nodes.Count - 1].Nodes.Add(tn);
-                    treeViewObject.Nodes[treeViewObject.Nodes.Count - 1].Nodes[
-                            treeViewObject.Nodes[treeViewObject.Nodes.Count - 1].Nodes.Count - 1]
-                        .ContextMenuStrip = cmsInObject;
-
-                    treeViewObject.SelectedNode = treeViewObject.Nodes[treeViewObject.Nodes.Count - 1];
-                    treeViewObject.Nodes[treeViewObject.Nodes.Count - 1].Nodes[
-                            treeViewObject.Nodes[treeViewObject.Nodes.Count - 1].Nodes.Count - 1]
-                        .ImageIndex = 1;
-                    treeViewObject.Nodes[treeViewObject.Nodes.Count - 1].Nodes[
-                            treeViewObject.Nodes[treeViewObject.Nodes.Count - 1].Nodes.Count - 1]
-                        .SelectedImageIndex = 1;
-
-                    // A null resolver keeps external entities and DTDs in the opened file from
-                    // being fetched.
-                    doc.XmlResolver = null;
-                    doc.Load(prgs[1]);
-                    doc.Save(PathEXE + "\\Версии ЭНКМ\\Edit\\" + strs[strs.Length - 1].Replace("enkm", "") + "%" +
-                             (treeViewObject.Nodes.Count - 1) + "%" +
-                             (treeViewObject.Nodes[treeViewObject.Nodes.Count - 1].Nodes.Count - 1) + "edit.enkm");
-
-                    EnkmStructur.Version ver = hexStr.GetVersion(doc["enkmConfig"].Attributes["enkmVersion"].Value.ToString());
-
-                    // The file index passed here is counted on Nodes[0], not on the node just
-                    // added.
-                    XML(ver, doc, treeViewObject.Nodes.Count - 1, treeViewObject.Nodes[0].Nodes.Count - 1);
-                }
-                catch
-                {
-                    MessageBox.Show("Ошибка при открытии файла: " + prgs[1], "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                }
+                AddEnkmFromFile(new FileInfo(prgs[1]), 0);
             }
 
             try

@@ -64,12 +64,12 @@ namespace Enkm_Configurator
 				for (int j = 0; j < fil.Length; j++)
 				{
 					XmlDocument xml = new XmlDocument();
-					xml.Load(PathEXE + @"\Модели устройств\" + fil[j].ToString());
+					xml.Load(PathEXE + @"\Модели устройств\" + fil[j].Name);
 					// Entries with no matching model keep name and PC as null. Their parameter and
 					// versia are also never read.
 					if (t_p[i].tag == xml["deviceModel"].Attributes["tag"].Value)
 					{
-						t_p[i].name = fil[j].ToString();
+						t_p[i].name = fil[j].Name;
 						// The displayed device type is the model name directly followed by its
 						// version string, with no separator.
 						t_p[i].PC = xml["deviceModel"].Attributes["modelName"].Value + xml["deviceModel"].Attributes["version"].Value;
