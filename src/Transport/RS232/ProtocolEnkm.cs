@@ -144,7 +144,7 @@ namespace Transport.RS232
             tcpClient.OtherEvent += OtherEvent;
 
             tcpServer = new TCPServer(IPAddress.Parse("127.0.0.1"), 2404);
-            tcpServer.DataReceived += Received;
+            tcpServer.DataReceived += ReceivedServer;
             tcpServer.Connected += Connected;
             tcpServer.ConnectionFailed += ConnectionFailed;
             tcpServer.OtherEvent += OtherEvent;
@@ -449,7 +449,7 @@ namespace Transport.RS232
                             tempIncoming = buf_;
                             break;
                         }
-                        else if(i == tempIncoming.Length - 1)
+                        else if(i == tempIncoming.Length - 1 && protocol != ConnectionProtocolType.CSD)
                         {
                             tempIncoming = new byte[0];
                             return;
@@ -526,6 +526,19 @@ namespace Transport.RS232
                     responseTimeOut.Start();
                 }
             }
+        }
+
+        /// <summary>
+        /// Приём от TCP-сервера: неполный пакет сохраняется в буфере клиента (EnkmClient.ReceiveBuf),
+        /// откуда его берёт GetTempIncoming, чтобы пакет, пришедший частями, собрался.
+        /// </summary>
+        private void ReceivedServer(object sender, TransportServiceEventArgs e)
+        {
+            Received(sender, e);
+
+            Enkm_Configurator.EnkmClient client = tcpServer.FindClient((Socket)sender);
+            if (client != null && TypeProtocol == ConnectionProtocolType.TCPServer && !UseTcpTunnel)
+                client.ReceiveBuf = tempIncoming;
         }
 
         /// <summary>
