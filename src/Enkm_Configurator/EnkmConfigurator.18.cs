@@ -390,7 +390,7 @@ namespace Enkm_Configurator
                 cmbClientsList.DataBindings.Clear();
                 // The binding keeps the combo's selection and channel.currentClient in step in
                 // both directions.
-                cmbClientsList.DataBindings.Add(new Binding("SelectedItem", channel, "currentClient", true));
+                cmbClientsList.DataBindings.Add(new Binding("SelectedItem", channel, "currentClient", true) { DataSourceNullValue = null });
 
                 channel.TypeProtocol = ConnectionProtocolType.TCPServer;
 

@@ -93,7 +93,7 @@ namespace Enkm_Configurator
             serverTimer.Start();
             cmbClientsList.DataSource = channel.ListClients;
             cmbClientsList.DataBindings.Clear();
-            cmbClientsList.DataBindings.Add(new Binding("SelectedItem", channel, "currentClient", true));
+            cmbClientsList.DataBindings.Add(new Binding("SelectedItem", channel, "currentClient", true) { DataSourceNullValue = null });
 
             this.Width += 100;
 

@@ -68,6 +68,8 @@ namespace Enkm_Configurator.Tests
             Set("PathEXE", Dir);
             Form.Show();
             Pump();
+            // The test host's own arguments reach Load as a file name: that message is not the test's.
+            Messages.Clear();
         }
 
         void Stop()
@@ -98,7 +100,7 @@ namespace Enkm_Configurator.Tests
                 {
                     Messages.Add((string)f.GetType().GetField("msgbox_text", Any).GetValue(f));
                     Button[] buttons = ((Button[])f.GetType().GetField("buttons", Any).GetValue(f)).Where(b => b != null).ToArray();
-                    (buttons.FirstOrDefault(b => b.DialogResult == Answer) ?? buttons[0]).PerformClick();
+                    f.DialogResult = buttons.Any(b => b.Text == Answer.ToString()) ? Answer : DialogResult.OK;
                     continue;
                 }
                 FileDialog dialog = new[] { "openFile", "saveFile" }.Select(n => (FileDialog)Get(n))
