@@ -387,7 +387,8 @@ namespace Enkm_Configurator {
                                 newDoc["enkmConfig"]["groups"].ChildNodes[loop_groups]["channels"].AppendChild(elemChanel).Attributes.Append(attChannelNo).Value = (loop_chanels + 1).ToString();
                                 // The TI slots map as follows: 3 is queryTI, 1 is the adaptive
                                 // algorithm, 2 is periodic, 0 is background and 4 is
-                                // request_100_101. Every enabled flag starts at "0", and the
+                                // request_100_101. The request_100_101 flag is read from the channel
+                                // descriptor; the other enabled flags start at "0", and the
                                 // transmit loop below sets some of them to "1".
                                 newDoc["enkmConfig"]["groups"].ChildNodes[loop_groups]["channels"].AppendChild(elemChanel).AppendChild(elemConfigTU).Attributes.Append(attqueryTI).Value = e.group[loop_groups].TI[3].ToString();
                                 newDoc["enkmConfig"]["groups"].ChildNodes[loop_groups]["channels"].AppendChild(elemChanel).AppendChild(elemConfigTU).AppendChild(elemAdaptivAlg).Attributes.Append(attDeltaAbs).Value = e.group[loop_groups].delta_absolut.ToString();
@@ -403,7 +404,7 @@ namespace Enkm_Configurator {
                                 newDoc["enkmConfig"]["groups"].ChildNodes[loop_groups]["channels"].AppendChild(elemChanel).AppendChild(elemConfigTU).AppendChild(elemBGAlg).Attributes.Append(attTI_BGAlg).Value = e.group[loop_groups].TI[0].ToString();
                                 newDoc["enkmConfig"]["groups"].ChildNodes[loop_groups]["channels"].AppendChild(elemChanel).AppendChild(elemConfigTU).AppendChild(elemBGAlg).Attributes.Append(attEnabled_BGAlg).Value = "0";
                                 newDoc["enkmConfig"]["groups"].ChildNodes[loop_groups]["channels"].AppendChild(elemChanel).AppendChild(elemConfigTU).AppendChild(elemRequest100_101).Attributes.Append(attTI_Request100_101).Value = e.group[loop_groups].TI[4].ToString();
-                                newDoc["enkmConfig"]["groups"].ChildNodes[loop_groups]["channels"].AppendChild(elemChanel).AppendChild(elemConfigTU).AppendChild(elemRequest100_101).Attributes.Append(attEnabled_Request100_101).Value = "0";
+                                newDoc["enkmConfig"]["groups"].ChildNodes[loop_groups]["channels"].AppendChild(elemChanel).AppendChild(elemConfigTU).AppendChild(elemRequest100_101).Attributes.Append(attEnabled_Request100_101).Value = e.group_descriptors_[loop_groups].chanel_descriptor[loop_chanels].request_100_101_enabled.ToString();
 
                                 newDoc["enkmConfig"]["groups"].ChildNodes[loop_groups]["channels"].AppendChild(elemChanel).AppendChild(elemGroup100);
                                 newDoc["enkmConfig"]["groups"].ChildNodes[loop_groups]["channels"].AppendChild(elemChanel).AppendChild(elemGroup101);

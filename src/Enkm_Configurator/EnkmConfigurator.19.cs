@@ -718,15 +718,13 @@ namespace Enkm_Configurator
         }
 
         /// <summary>
-        /// Returns 1 if some objectFolder entry within the tree's top-level node count equals the
-        /// label, and 0 otherwise. objectFolder must hold at least as many entries as there are
-        /// top-level nodes.
+        /// Returns 1 if some top-level node of the tree has the label as its text, and 0 otherwise.
         /// </summary>
         private int nameControl(string label)
         {
             for (int i = 0; i < treeViewObject.Nodes.Count; i++)
             {
-                if (objectFolder[i].ToString() == label)
+                if (treeViewObject.Nodes[i].Text == label)
                     return Convert.ToInt32(1);
             }
 

@@ -534,7 +534,9 @@ namespace Enkm_Configurator
                                 {
                                     try
                                     {
-                                        dgvListDeviceInPort.Rows[e.RowIndex].Cells[0].Value = Convert.ToString(Convert.ToInt32(dgvListDeviceInPort.Rows[e.RowIndex].Cells[0].Value.ToString(), 16), 16).PadLeft(2, '0').ToUpper();
+                                        // Set only when it differs: Mono raises this event again for an equal value.
+                                        string address = Convert.ToString(Convert.ToInt32(dgvListDeviceInPort.Rows[e.RowIndex].Cells[0].Value.ToString(), 16), 16).PadLeft(2, '0').ToUpper();
+                                        if (address != dgvListDeviceInPort.Rows[e.RowIndex].Cells[0].Value.ToString()) dgvListDeviceInPort.Rows[e.RowIndex].Cells[0].Value = address;
                                     }
                                     catch
                                     {

@@ -719,7 +719,7 @@ namespace Enkm_Configurator
                         int count = treeViewObject.SelectedNode.Index;
                         int isGood = 0;
 
-                        string[] name = openFile.FileNames[i].Split('\\');
+                        string[] name = openFile.FileNames[i].Split('\\', '/');
 
                         string path = "";
                         for (int y = 0; y < name.Length - 1; y++)

@@ -446,7 +446,7 @@ namespace Enkm_Configurator
 					int n1 = 0;
 					// The folder is rebuilt from the path parts so the next dialog opens where the
 					// user left off, e.g. "C:\a\b.enkm" gives "C:\a\".
-					string[] echo = openFile.FileNames[i].Split('\\');
+					string[] echo = openFile.FileNames[i].Split('\\', '/');
 					string echo2 = "";
 					for (int j = 0; j < echo.Length - 1; j++)
 					{

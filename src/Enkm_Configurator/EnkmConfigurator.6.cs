@@ -246,8 +246,9 @@ namespace Enkm_Configurator
             this.dgvGroupSettingsEnkm2.Rows[this.dgvGroupSettingsEnkm2.RowCount - 1].Cells[2].Value = false;
             this.dgvGroupSettingsEnkm2.Rows[this.dgvGroupSettingsEnkm2.RowCount - 1].Cells[2].ReadOnly = true;
             this.dgvGroupSettingsEnkm2.Rows[this.dgvGroupSettingsEnkm2.RowCount - 1].Cells[2].Style.BackColor = SystemColors.ControlLight;
-            // Column 9 is only locked here and given no value; the CurrentCellChanged handler
-            // fills it with "Текущее" for "ТС".
+            // Column 9 gets "Текущее", as the CurrentCellChanged handler gives "ТС": the savers
+            // read it even when the new row was never made current.
+            this.dgvGroupSettingsEnkm2.Rows[this.dgvGroupSettingsEnkm2.RowCount - 1].Cells[9].Value = "Текущее";
             this.dgvGroupSettingsEnkm2.Rows[this.dgvGroupSettingsEnkm2.RowCount - 1].Cells[9].ReadOnly = true;
             this.dgvGroupSettingsEnkm2.Rows[this.dgvGroupSettingsEnkm2.RowCount - 1].Cells[9].Style.BackColor = SystemColors.ControlLight;
             xmlElement = this.doc.CreateElement("group");

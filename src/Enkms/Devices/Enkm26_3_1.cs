@@ -200,8 +200,8 @@ namespace Enkms.Devices
             port_devices = new Enkms.Structurs.EnkmStructur.Theading_device26_3_1[defines.max_support_device];
             for (int i = 0; i < defines.max_support_device; i = i + 1)
             {
-                // 96 + 32 gives 224 entries, but only the first 128 (max_device_parameters) go
-                // into the image.
+                // 96 + 32 gives 128 entries, as many as max_device_parameters, and all of them
+                // go into the image.
                 port_devices[i].convert_table = new UInt16[defines.MAX_ENIP_TII + defines.MAX_ENIP_TC];
             }
             // Always four upstream channels, the same fixed 4 used by GetChannelSetting and
@@ -598,7 +598,7 @@ namespace Enkms.Devices
                     AddBin(bin, port_devices[i].TC_start_adr);
                     AddBin(bin, port_devices[i].TI_start_adr);
                     AddBin(bin, port_devices[i].TU_start_adr);
-                    // Only the first 128 of the 224 table entries are stored.
+                    // All 128 table entries are stored.
                     for (int j = 0; j < defines.max_device_parameters; j++)
                     {
                         AddBin(bin, port_devices[i].convert_table[j]);
