@@ -65,7 +65,8 @@ namespace Enkm_Configurator
         }
         private void ListClientUpdateEvent()
         {
-            cmbClientsList.BeginInvoke((MethodInvoker)(() => cmbClientsList.DataSource = channel.ListClients));
+            // The list object stays the same, so it is unbound first for the combo to show the change.
+            cmbClientsList.BeginInvoke((MethodInvoker)(() => { cmbClientsList.DataSource = null; cmbClientsList.DataSource = channel.ListClients; cmbClientsList.DisplayMember = "Description"; }));
             // Runs after the DataSource assignment has been queued, so on the UI thread the
             // selection is applied after the list is rebound, which would otherwise reset it.
             CurrentClientUpdateEvent();

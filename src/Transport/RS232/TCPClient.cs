@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 
 namespace Transport.RS232
 {
@@ -64,7 +65,10 @@ namespace Transport.RS232
             socket = s;
             try
             {
-                s.BeginConnect(new IPEndPoint(IpAdress, NetPort), ConnectCallback, s);
+                // Mono never calls a BeginConnect callback when connect fails at once (as for
+                // 255.255.255.255 or 0.0.0.0), so the end of the attempt is awaited on its handle.
+                IAsyncResult ar = s.BeginConnect(new IPEndPoint(IpAdress, NetPort), null, s);
+                ThreadPool.RegisterWaitForSingleObject(ar.AsyncWaitHandle, (o, timedOut) => ConnectCallback(ar), null, -1, true);
             }
             catch (Exception ex)
             {
