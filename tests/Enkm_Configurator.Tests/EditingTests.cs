@@ -1,0 +1,298 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Enkm_Configurator.Tests
+{
+    /// <summary>
+    /// Editing a configuration of each version: a panel is edited, the file saved, opened again,
+    /// and the panel shows the edit.
+    /// </summary>
+    public class EditingTests
+    {
+        static readonly string[] Versions = { "ЭНКМ-1 v0.1", "ЭНКМ-3 v0.2", "ЭНКМ-3 v2.1", "ЭНКМ-3 v2.3", "ЭНКМ-3 v3.1" };
+
+        // Saves the selected configuration as a user does, opens the file again and selects the
+        // node at the same place under the reopened ENKM node.
+        // blank, if given, runs with the object node selected, before the file is opened again:
+        // it clears the edited controls, so that only the loaders can show the edits again.
+        static TreeNode SaveAndReopen(FormHarness h, TreeNode node, Action blank = null)
+        {
+            List<int> path = new List<int>();
+            for (TreeNode n = node; n.Level > 1; n = n.Parent) path.Insert(0, n.Index);
+            string file = Path.Combine(h.Dir, "saved" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".enkm");
+            h.Files.Enqueue(file);
+            h.Click("btnSaveAs_Click");
+            h.Select(h.Tree.Nodes[0]);
+            if (blank != null) blank();
+            Assert.True(File.Exists(file), "not saved: " + string.Join(" | ", h.Messages));
+            TreeNode reopened = h.Open(file);
+            foreach (int i in path) reopened = reopened.Nodes[i];
+            h.Select(reopened);
+            return reopened;
+        }
+
+        static void Edit(FormHarness h, string field, object value)
+        {
+            object c = Resolve(h, field);
+            if (c is TabPage) ((TabControl)((TabPage)c).Parent).SelectedTab = (TabPage)c;
+            else if (c is NumericUpDown) ((NumericUpDown)c).Value = Convert.ToDecimal(value);
+            else if (c is CheckBox) ((CheckBox)c).Checked = (bool)value;
+            else if (c is ComboBox) ((ComboBox)c).SelectedIndex = (int)value;
+            else ((Control)c).Text = (string)value;
+            h.Pump(20);
+        }
+
+        static string Read(FormHarness h, string field)
+        {
+            object c = Resolve(h, field);
+            if (c is NumericUpDown) return ((NumericUpDown)c).Value.ToString();
+            if (c is CheckBox) return ((CheckBox)c).Checked.ToString();
+            if (c is ComboBox) return ((ComboBox)c).SelectedIndex.ToString();
+            return ((Control)c).Text;
+        }
+
+        // A control by its path of fields from the form, as "channelsMain.channel_SocketSettings.nudChanPort".
+        static object Resolve(FormHarness h, string path)
+        {
+            string[] names = path.Split('.');
+            object o = h.Get(names[0]);
+            foreach (string name in names.Skip(1))
+                o = o.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(o);
+            return o;
+        }
+
+        // Edits controls of a node's panel, saves, reopens and checks every control.
+        static void EditSaveCheck(FormHarness h, TreeNode node, params object[] edits)
+        {
+            h.Select(node);
+            for (int i = 0; i < edits.Length; i += 2) Edit(h, (string)edits[i], edits[i + 1]);
+            SaveAndReopen(h, node, () =>
+            {
+                for (int i = 0; i < edits.Length; i += 2)
+                {
+                    object c = Resolve(h, (string)edits[i]);
+                    if (c is NumericUpDown) ((NumericUpDown)c).Value = ((NumericUpDown)c).Minimum;
+                    else if (c is CheckBox) ((CheckBox)c).Checked = !(bool)edits[i + 1];
+                    else if (c is ComboBox) ((ComboBox)c).SelectedIndex = (int)edits[i + 1] == 0 ? 1 : 0;
+                    else if (c is TextBox) ((TextBox)c).Text = "";
+                }
+            });
+            for (int i = 0; i < edits.Length; i += 2)
+                if (Resolve(h, (string)edits[i]) is TabPage) Edit(h, (string)edits[i], null);
+                else Assert.True(edits[i + 1].ToString() == Read(h, (string)edits[i]), node.FullPath + " " + edits[i] + ": " + Read(h, (string)edits[i]) + " instead of " + edits[i + 1]);
+        }
+
+        [Fact]
+        public void EnkmNodeSettingsSurviveSaveAndReopen()
+        {
+            FormHarness.Run(h =>
+            {
+                EditSaveCheck(h, h.Open(h.Template(Versions[0])), "tbEnkmComment", "коммент", "nudTimeout", 12345, "nudGSMWaitTime", 33, "cmbGSMBaudrate", 1, "cmbConfigVer", 1, "nudMaxAnswer", 3);
+                EditSaveCheck(h, h.Open(h.Template(Versions[1])), "tbEnkm2Comment", "коммент", "nudTimeoutEnkm2", 12345, "nudGSMWaitTimeEnkm2", 1500, "chbSummerTimeEnkm2", true, "cmbConfigVerEnkm2", 0, "nudMaxCommandEnkm2", 4);
+                EditSaveCheck(h, h.Open(h.Template(Versions[2])), "tbEnkm2Comment", "коммент", "nudShiftFromUTC", 5, "nudGSMWaitTimeEnkm2", 1500, "chbEnable104Enkm3", false);
+                EditSaveCheck(h, h.Open(h.Template(Versions[3])), "tabPageCommonSettingsEnkm2", 0, "tbEnkm2Comment", "коммент", "tbUserName", "user", "tabPageModemSettingsEnkm3", 0, "nudPingTime", 20, "chbPingEnable", true, "nudGSMWaitTimeEnkm2", 1500);
+                EditSaveCheck(h, h.Open(h.Template(Versions[4])), "tabPageCommonSettingsEnkm2", 0, "tbEnkm2Comment", "коммент", "tabPageModemSettingsEnkm3", 0, "nudPingTime", 20, "nudGSMWaitTimeEnkm2", 1500, "tabPageInternalMeasurement", 0, "nudInternalAddressTs1", 77);
+                Assert.Empty(h.Messages);
+            });
+        }
+    
+        [Fact]
+        public void PortAndChannelSettingsSurviveSaveAndReopen()
+        {
+            FormHarness.Run(h =>
+            {
+                foreach (string version in Versions.Skip(1))
+                {
+                    TreeNode enkm = h.Open(h.Template(version));
+                    TreeNode port = enkm.Nodes[0], channel = enkm.Nodes.Cast<TreeNode>().First(n => n.ImageIndex == 3);
+                    if (version.EndsWith("3.1"))
+                        EditSaveCheck(h, port, "panelIEC101.cmbBaudrate", 2, "panelIEC101.chbSendSynh", true);
+                    else
+                        EditSaveCheck(h, port, "cmbPortBaud", 2);
+                    // ChannelsMain has a socket module from 25.2.3; before it the 104 timers are the form's.
+                    if (version.EndsWith("v0.2") || version.EndsWith("v2.1"))
+                        EditSaveCheck(h, channel, "channelsMain.channel_IEC104_Settings.nudChanAddr", 77, "nud104ProtocolTimer1", 20);
+                    else
+                        EditSaveCheck(h, channel, "channelsMain.channel_IEC104_Settings.nudChanAddr", 77, "channelsMain.channel_SocketSettings.nudChanPort", 2405);
+                }
+                Assert.Empty(h.Messages);
+            });
+        }
+        static void Key(FormHarness h, string grid, Keys keys) { h.Call(grid + "_KeyDown", h.Get(grid), new KeyEventArgs(keys)); h.Pump(20); }
+
+        [Fact]
+        public void GroupListEditsSurviveSaveAndReopen()
+        {
+            FormHarness.Run(h =>
+            {
+                foreach (string version in Versions.Skip(1).Take(3))
+                {
+                    TreeNode enkm = h.Open(h.Template(version));
+                    h.Select(enkm);
+                    DataGridView groups = h.Get<DataGridView>("dgvGroupSettingsEnkm2");
+                    int count = groups.RowCount;
+                    h.Click("btnAddGroupInEnkm_Click");
+                    Assert.Equal(count + 1, groups.RowCount);
+                    // A title typed into the first row, which then goes one row down (Ctrl+Down).
+                    groups.CurrentCell = groups.Rows[0].Cells[1];
+                    groups.BeginEdit(true);
+                    groups.EditingControl.Text = "Новая";
+                    groups.EndEdit();
+                    groups.ClearSelection();
+                    groups.Rows[0].Selected = true;
+                    Key(h, "dgvGroupSettingsEnkm2", Keys.Down | Keys.Control);
+                    Assert.Equal("Новая", groups.Rows[1].Cells[1].Value);
+                    // The added last group is deleted again.
+                    groups.ClearSelection();
+                    groups.CurrentCell = groups.Rows[count].Cells[1];
+                    groups.Rows[count].Selected = true;
+                    Key(h, "dgvGroupSettingsEnkm2", Keys.Delete);
+                    Assert.Equal(count, groups.RowCount);
+                    SaveAndReopen(h, enkm);
+                    groups = h.Get<DataGridView>("dgvGroupSettingsEnkm2");
+                    Assert.Equal(count, groups.RowCount);
+                    Assert.Equal("Новая", groups.Rows[1].Cells[1].Value);
+                }
+                Assert.DoesNotContain(h.Messages, m => m != "Удалить данные группы?");
+            });
+        }
+
+        [Fact]
+        public void DeviceListEditsSurviveSaveAndReopen()
+        {
+            FormHarness.Run(h =>
+            {
+                h.Answer = DialogResult.Yes;
+                foreach (string version in Versions.Skip(1).Take(3))
+                {
+                    TreeNode port = h.Open(h.Template(version)).Nodes[0];
+                    h.Select(port);
+                    DataGridView devices = h.Get<DataGridView>("dgvListDeviceInPort");
+                    int count = devices.RowCount;
+                    string model = (string)devices.Rows[count - 1].Cells[1].Value;
+                    h.Call("tsmiDevicesAdd_Click", new ToolStripMenuItem(model), EventArgs.Empty);
+                    h.Get<ComboBox>("cmbPortDefaultDevice").SelectedItem = model;
+                    h.Get<NumericUpDown>("nudPortAmountDevice").Value = count + 2;
+                    Assert.Equal(count + 2, devices.RowCount);
+                    // The first device is deleted, the last moved up, and all renumbered from 5.
+                    devices.ClearSelection();
+                    devices.CurrentCell = devices.Rows[0].Cells[0];
+                    devices.Rows[0].Selected = true;
+                    
+                    h.Click("cmsiDeleteDevice_Click");
+                    devices.ClearSelection();
+                    devices.CurrentCell = devices.Rows[count].Cells[0];
+                    devices.Rows[count].Selected = true;
+                    h.Click("btnDeviceUp_Click");
+                    h.Get<NumericUpDown>("nudPortStartAdrDevice").Value = 5;
+                    h.Click("btnPortReNumeration_Click");
+                    SaveAndReopen(h, port);
+                    devices = h.Get<DataGridView>("dgvListDeviceInPort");
+                    Assert.Equal(count + 1, devices.RowCount);
+                    Assert.Equal(Enumerable.Range(5, count + 1).Select(a => a.ToString("X2")), devices.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
+                    Assert.Equal(model, devices.Rows[count - 1].Cells[1].Value);
+                }
+                Assert.DoesNotContain(h.Messages, m => m != "Удалить выделенные Устройства?");
+            });
+        }
+
+        [Fact]
+        public void QuickTemplateAndExpertPagesOf25SurviveSaveAndReopen()
+        {
+            FormHarness.Run(h =>
+            {
+                TabControl tabs = h.Get<TabControl>("tabControlMainSettingsEnkm2");
+                foreach (string suffix in new[] { "", "3_3" })
+                {
+                    TreeNode enkm = h.Open(h.Template(suffix == "" ? "ЭНКМ-3 v2.1" : "ЭНКМ-3 v2.3"));
+                    h.Select(enkm);
+                    if (suffix == "")
+                    {
+                        tabs.SelectedTab = h.Get<TabPage>("tabPageQuickSettingsEnkm3");
+                        h.Get<ComboBox>("cmbQuickSettihgsTemplate").SelectedItem = "GPRS сервер";
+                        h.Click("btnQsSet_Click");
+                    }
+                    string link = suffix == "" ? "lLblQsExpertSettings_LinkClicked" : "lLblExpertSettingsEnkm3_3_LinkClicked";
+                    string count = "nudAnswerCountEnkm3";
+                    h.Call(link, h.Form, null);
+                    Assert.Contains(h.Get<TabPage>("tabPageStatusSettingsEnkm3"), tabs.TabPages.Cast<TabPage>());
+                    tabs.SelectedTab = h.Get<TabPage>("tabPageStatusSettingsEnkm3");
+                    Assert.NotEqual(0, h.Get<TreeView>("treeViewStatus").Nodes.Count);
+                    tabs.SelectedTab = h.Get<TabPage>("tabPageAnswersSettingsEnkm3");
+                    h.Pump();
+                    decimal answers = h.Get<NumericUpDown>(count).Value + 1;
+                    h.Get<NumericUpDown>(count).Value = answers;
+                    h.Pump();
+                    SaveAndReopen(h, enkm);
+                    h.Call(link, h.Form, null);
+                    tabs.SelectedTab = h.Get<TabPage>("tabPageAnswersSettingsEnkm3");
+                    h.Pump();
+                    Assert.Equal(answers, h.Get<NumericUpDown>(count).Value);
+                }
+                // Leaving the quick page asks about its edits (answered "No"); nothing else is shown.
+                Assert.DoesNotContain(h.Messages, m => !m.StartsWith("Некоторые параметры в окне быстрых настроек"));
+            });
+        }
+        static TreeNode Leaf(TreeNode enkm, string text) { return enkm.Nodes.Cast<TreeNode>().First(n => n.ImageIndex == 3).Nodes.Cast<TreeNode>().First(n => n.Text == text); }
+
+        [Fact]
+        public void ChannelLeavesAndCopiedChannelSurviveSaveAndReopen()
+        {
+            FormHarness.Run(h =>
+            {
+                foreach (string version in Versions.Skip(1))
+                {
+                    TreeNode enkm = h.Open(h.Template(version));
+                    h.Select(Leaf(enkm, "Алгоритмы"));
+                    CheckedListBox periodic = h.Get<CheckedListBox>("chListBoxChanPeriodAlg");
+                    bool on = !periodic.GetItemChecked(0);
+                    periodic.SetItemChecked(0, on);
+                    SaveAndReopen(h, Leaf(enkm, "Алгоритмы"));
+                    Assert.Equal(on, h.Get<CheckedListBox>("chListBoxChanPeriodAlg").GetItemChecked(0));
+                }
+                // A channel edited in one configuration is copied into another one.
+                TreeNode donor = h.Open(h.Template("ЭНКМ-3 v2.3"));
+                // "КАНАЛ 1" is the channel whose channelNo is 1: the second one in this template.
+                TreeNode channel = donor.Nodes.Cast<TreeNode>().Where(n => n.ImageIndex == 3).ElementAt(1);
+                EditSaveCheck(h, channel, "channelsMain.channel_IEC104_Settings.nudChanAddr", 77);
+                donor = h.Tree.Nodes[h.Tree.Nodes.Count - 1].LastNode;
+                channel = h.Open(h.Template("ЭНКМ-3 v2.3")).Nodes.Cast<TreeNode>().First(n => n.ImageIndex == 3);
+                h.Select(channel);
+                Assert.NotEqual("77", Read(h, "channelsMain.channel_IEC104_Settings.nudChanAddr"));
+                h.Get<ComboBox>("cmbEnkmListChannels").SelectedItem = donor.Name;
+                h.Pump();
+                h.Answer = DialogResult.Yes;
+                h.Click("btnChanSelectConfig_Click");
+                Assert.Equal("77", Read(h, "channelsMain.channel_IEC104_Settings.nudChanAddr"));
+                SaveAndReopen(h, channel);
+                Assert.Equal("77", Read(h, "channelsMain.channel_IEC104_Settings.nudChanAddr"));
+            });
+        }
+
+        [Fact]
+        public void WrongIpAndTooManyGroupsAreRefused()
+        {
+            FormHarness.Run(h =>
+            {
+                TreeNode enkm = h.Open(h.Template("ЭНКМ-3 v2.3"));
+                h.Select(enkm.Nodes.Cast<TreeNode>().First(n => n.ImageIndex == 3));
+                TextBox ip = (TextBox)Resolve(h, "channelsMain.channel_SocketSettings.tbIpChan");
+                ip.Text = "192.168.1.300";
+                typeof(Control).GetMethod("OnLeave", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(ip, new object[] { EventArgs.Empty });
+                h.Pump();
+                Assert.Equal("255.255.255.255", ip.Text);
+                Assert.Equal(new[] { "Неверный формат значения '192.168.1.300'!" }, h.Messages);
+                h.Select(enkm);
+                DataGridView groups = h.Get<DataGridView>("dgvGroupSettingsEnkm2");
+                while (groups.RowCount < 62) h.Call("btnAddGroupInEnkm_Click", h.Form, EventArgs.Empty);
+                h.Click("btnAddGroupInEnkm_Click");
+                Assert.Equal(62, groups.RowCount);
+                Assert.Equal("Количество групп не должно превышать 62", h.Messages.Last());
+            });
+        }
+    }
+}
