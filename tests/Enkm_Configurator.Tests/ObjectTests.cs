@@ -1,4 +1,5 @@
 using System.IO;
+using System.Reflection;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
@@ -31,6 +32,163 @@ namespace Enkm_Configurator.Tests
                 h.Select(enkm);
                 Assert.True(h.Get<Panel>("panelMainEnkm2").Visible);
                 Assert.Empty(h.Messages);
+            });
+        }
+
+        /// <summary>A copy of a template as a user's file: Dir/work/name.enkm.</summary>
+        static string UserFile(FormHarness h, string template, string name)
+        {
+            string path = Path.Combine(h.Dir, "work", name + ".enkm");
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.Copy(h.Template(template), path, true);
+            return path;
+        }
+
+        static string EditFile(FormHarness h, TreeNode enkm)
+        {
+            return Path.Combine(h.Dir, "Версии ЭНКМ", "Edit", enkm.Name + "%" + enkm.Parent.Index + "%" + enkm.Index + "edit.enkm");
+        }
+
+        static string Comment(string path)
+        {
+            XmlDocument d = new XmlDocument();
+            d.Load(path);
+            return d["enkmConfig"].GetAttribute("commentEnkm");
+        }
+
+        [Fact]
+        public void NewObjectRenameAndCreateFromEveryTemplate()
+        {
+            FormHarness.Run(h =>
+            {
+                h.Get<ToolStripMenuItem>("tsmiAddNewObject").PerformClick();
+                h.Click("tsButtonAddNewObject_Click");
+                Assert.Equal(new[] { "Объект(0)", "Объект(1)" }, h.Tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
+
+                TreeNode obj = h.Tree.Nodes[1];
+                h.Select(obj);
+                h.Click("cmsiRenameObject_Click");
+                Assert.True(obj.IsEditing);
+                ((TextBox)typeof(TreeView).GetField("edit_text_box", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(h.Tree)).Text = "Подстанция";
+                obj.EndEdit(false);
+                Assert.Equal("Подстанция", obj.Text);
+
+                ToolStripItemCollection items = h.Get<ToolStripMenuItem>("cmsiCreateEnkm").DropDownItems;
+                for (int i = 0; i < items.Count; i++)
+                {
+                    h.Select(obj);
+                    items[i].PerformClick();
+                    h.Pump();
+                    TreeNode enkm = obj.Nodes[i];
+                    Assert.True(enkm.IsEditing);
+                    Assert.Equal(items[i].Name.ToUpper(), enkm.Text);
+                    Assert.True(File.Exists(EditFile(h, enkm)));
+                    // ЭНКМ-1 has neither ports nor channels; v0.2 has two channels, the others four
+                    bool enkm1 = items[i].Name.StartsWith("ЭНКМ-1");
+                    Assert.Equal(enkm1 ? 0 : 2, enkm.Nodes.Cast<TreeNode>().Count(n => n.ImageIndex == 2));
+                    Assert.Equal(enkm1 ? 0 : items[i].Name.EndsWith("v0.2") ? 2 : 4, enkm.Nodes.Cast<TreeNode>().Count(n => n.ImageIndex == 3 && n.Nodes.Count == 4));
+                    enkm.EndEdit(true);
+                    h.Select(enkm);
+                }
+                Assert.Equal(6, obj.Nodes.Count);
+                Assert.Empty(h.Messages);
+            });
+        }
+
+        [Fact]
+        public void DeleteEnkmAndObjectKeepsWorkingCopiesInStep()
+        {
+            FormHarness.Run(h =>
+            {
+                TreeNode first = h.Open(UserFile(h, "ЭНКМ-3 v2.3", "a"));
+                h.Select(first.Parent);
+                h.Files.Enqueue(UserFile(h, "ЭНКМ-3 v3.1", "b"));
+                h.Click("cmsiAddEnkmConfigFromFile_Click");
+                h.Click("tsButtonAddNewObject_Click");
+                h.Select(h.Tree.Nodes[1]);
+                h.Files.Enqueue(UserFile(h, "ЭНКМ-3 v0.2", "c"));
+                h.Click("cmsiAddEnkmConfigFromFile_Click");
+                TreeNode b = h.Tree.Nodes[0].Nodes[1], c = h.Tree.Nodes[1].Nodes[0];
+                string aFile = EditFile(h, first);
+
+                h.Select(first);
+                h.Click("cmsiDeleteObject_Click");
+                Assert.Null(first.TreeView);
+                Assert.False(File.Exists(aFile));
+                Assert.True(File.Exists(EditFile(h, b)));
+                h.Select(b);
+                Assert.True(h.Get<Panel>("panelMainEnkm2").Visible);
+
+                h.Select(h.Tree.Nodes[0]);
+                h.Click("cmsiDeleteObject_Click");
+                Assert.Equal(1, h.Tree.Nodes.Count);
+                Assert.Equal(1, h.Get<System.Collections.ArrayList>("objectFolder").Count);
+                Assert.Equal(new[] { Path.GetFileName(EditFile(h, c)) },
+                    Directory.GetFiles(Path.Combine(h.Dir, "Версии ЭНКМ", "Edit")).Select(Path.GetFileName));
+                h.Select(c);
+                h.Select(c.Nodes[0]);
+                Assert.True(h.Get<Panel>("panelPort").Visible);
+                Assert.Empty(h.Messages);
+            });
+        }
+
+        [Fact]
+        public void AddSeveralFilesRefuseDuplicateAndDrop()
+        {
+            FormHarness.Run(h =>
+            {
+                h.Files.Enqueue(UserFile(h, "ЭНКМ-3 v2.1", "a"));
+                h.Get<ToolStripMenuItem>("tsmiOpenObject").PerformClick();
+                h.Pump();
+                TreeNode obj = h.Tree.Nodes[0];
+                h.Select(obj);
+                h.Files.Enqueue("\"" + UserFile(h, "ЭНКМ-3 v2.2", "b") + "\" \"" + UserFile(h, "ЭНКМ-3 v3.1", "c") + "\"");
+                h.Click("cmsiAddEnkmConfigFromFile_Click");
+                Assert.Equal(new[] { "A", "B", "C" }, obj.Nodes.Cast<TreeNode>().Select(n => n.Text));
+
+                h.Select(obj);
+                h.Files.Enqueue(UserFile(h, "ЭНКМ-3 v2.1", "a"));
+                h.Click("cmsiAddEnkmConfigFromFile_Click");
+                Assert.Equal(new[] { "Уже имеется файл конфигурации с названием, A" }, h.Messages);
+                Assert.Equal(3, obj.Nodes.Count);
+
+                h.Select(obj.Nodes[2]);
+                DataObject data = new DataObject(DataFormats.FileDrop, new[] { UserFile(h, "ЭНКМ-3 v0.2", "d") });
+                h.Call("treeViewObject_DragDrop", h.Tree, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+                h.Pump();
+                Assert.Equal("D", obj.Nodes[3].Text);
+                Assert.Equal(4, obj.Nodes[3].Nodes.Count);
+                foreach (TreeNode enkm in obj.Nodes)
+                    h.Select(enkm);
+                Assert.Single(h.Messages);
+            });
+        }
+
+        [Fact]
+        public void SaveAsSaveAllAndCloseKeepPanelEdits()
+        {
+            FormHarness.Run(h =>
+            {
+                string file = UserFile(h, "ЭНКМ-3 v2.3", "a");
+                TreeNode enkm = h.Open(file);
+                TextBox comment = h.Get<TextBox>("tbEnkm2Comment");
+                System.Action<string> edit = text => { h.Select(enkm); comment.Text = text; h.Select(enkm.Nodes[0]); };
+
+                edit("saved as");
+                string saveAs = Path.Combine(h.Dir, "work", "copy.enkm");
+                h.Files.Enqueue(saveAs);
+                h.Click("btnSaveAs_Click");
+                Assert.Equal("saved as", Comment(saveAs));
+
+                edit("saved all");
+                h.Click("tsmiSave_Click");
+                Assert.Equal("saved all", Comment(file));
+
+                edit("closed");
+                h.Answer = DialogResult.Yes;
+                h.Form.Close();
+                Assert.Equal("closed", Comment(file));
+                Assert.Equal(new[] { "Сохранить изменения объектов?" }, h.Messages);
             });
         }
     }
