@@ -47,10 +47,18 @@ namespace Enkm_Configurator
                 enkmNode = enkmNode.Parent;
             if (enkmNode == null || enkmNode.Parent == null)
                 return "";
-            string path = PathEXE + "\\Версии ЭНКМ\\Edit\\" + enkmNode.Name + "%" + enkmNode.Parent.Index + "%" + enkmNode.Index + "edit.enkm";
+            string path = EditPath(enkmNode);
             if (load)
                 doc.Load(path);
             return path;
+        }
+
+        /// <summary>
+        /// Рабочая копия (edit-файл) узла ЭНКМ: имя узла, индекс объекта и индекс узла
+        /// </summary>
+        private string EditPath(TreeNode enkmNode)
+        {
+            return PathEXE + "\\Версии ЭНКМ\\Edit\\" + enkmNode.Name + "%" + enkmNode.Parent.Index + "%" + enkmNode.Index + "edit.enkm";
         }
 
         /// <summary>
@@ -92,7 +100,7 @@ namespace Enkm_Configurator
                 tn.ContextMenuStrip = cmsInObject;
                 objectNode.Expand();
 
-                doc.Save(PathEXE + "\\Версии ЭНКМ\\Edit\\" + name + "%" + objectNode.Index + "%" + tn.Index + "edit.enkm");
+                doc.Save(EditPath(tn));
                 EnkmVersion = ver;
                 XML(ver, doc, objectNode.Index, tn.Index);
             }
@@ -171,7 +179,7 @@ namespace Enkm_Configurator
             foreach (TreeNode objectNode in treeViewObject.Nodes)
                 foreach (TreeNode enkmNode in objectNode.Nodes)
                 {
-                    files.Add(PathEXE + "\\Версии ЭНКМ\\Edit\\" + enkmNode.Name + "%" + objectNode.Index + "%" + enkmNode.Index + "edit.enkm");
+                    files.Add(EditPath(enkmNode));
                     enkms.Add(enkmNode);
                 }
             int objectIndex = node.Index;
@@ -185,7 +193,7 @@ namespace Enkm_Configurator
                     File.Delete(files[i]);
                 else
                 {
-                    string newFile = PathEXE + "\\Версии ЭНКМ\\Edit\\" + enkms[i].Name + "%" + enkms[i].Parent.Index + "%" + enkms[i].Index + "edit.enkm";
+                    string newFile = EditPath(enkms[i]);
                     if (newFile != files[i] && File.Exists(files[i]))
                         File.Move(files[i], newFile);
                 }
