@@ -605,7 +605,7 @@ namespace Enkm_Configurator
                         // target does not yet have it.
                         try
                         {
-                            String t_str = doc["enkmConfig"]["ports"].ChildNodes[Convert.ToInt32(tsmi.OwnerItem.Name) - 1]["devices"].ChildNodes[dev_index_dest - 1].Attributes["password"].Value;
+                            String t_str = doc["enkmConfig"]["ports"].ChildNodes[port_index - 1]["devices"].ChildNodes[dev_index_dest - 1].Attributes["password"].Value;
                             try
                             {
 

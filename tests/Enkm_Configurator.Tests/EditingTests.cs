@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using System.Xml;
 using Xunit;
 
 namespace Enkm_Configurator.Tests
@@ -117,7 +119,13 @@ namespace Enkm_Configurator.Tests
                     if (version.EndsWith("v0.2") || version.EndsWith("v2.1"))
                         EditSaveCheck(h, channel, "channelsMain.channel_IEC104_Settings.nudChanAddr", 77, "nud104ProtocolTimer1", 20);
                     else
-                        EditSaveCheck(h, channel, "channelsMain.channel_IEC104_Settings.nudChanAddr", 77, "channelsMain.channel_SocketSettings.nudChanPort", 2405);
+                    {
+                        // "Сквозной режим" shows the through-mode module.
+                        h.Select(channel);
+                        Edit(h, "channelsMain.channel_SocketSettings.cmbChanSocketProtocol", 1);
+                        EditSaveCheck(h, channel, "channelsMain.channel_IEC104_Settings.nudChanAddr", 77, "channelsMain.channel_SocketSettings.nudChanPort", 2405, "channelsMain.channel_ThroughtMode.chbSendBusy", true);
+                        Assert.Equal("1", Read(h, "channelsMain.channel_SocketSettings.cmbChanSocketProtocol"));
+                    }
                 }
                 Assert.Empty(h.Messages);
             });
@@ -201,6 +209,41 @@ namespace Enkm_Configurator.Tests
         }
 
         [Fact]
+        public void DeviceSettingsCopiedAndClearedSurviveSaveAndReopen()
+        {
+            FormHarness.Run(h =>
+            {
+                h.Answer = DialogResult.Yes;
+                // The first device of the template gets its own password.
+                string file = h.Template("ЭНКМ-3 v2.3");
+                File.WriteAllText(file, new Regex("password=\"0+\"").Replace(File.ReadAllText(file), "password=\"1234567800000000\"", 1));
+                TreeNode port = h.Open(file).Nodes[0];
+                h.Select(port);
+                DataGridView devices = h.Get<DataGridView>("dgvListDeviceInPort");
+                XmlDocument doc = h.Get<XmlDocument>("doc");
+                int converts = doc["enkmConfig"]["ports"].ChildNodes[0]["devices"].ChildNodes[0].SelectNodes("convert").Count;
+                // The second device takes the settings of the first ("Порт 1", "№1 ..."), then the first is cleared.
+                devices.ClearSelection();
+                devices.CurrentCell = devices.Rows[1].Cells[0];
+                devices.Rows[1].Selected = true;
+                h.Call("cmsContextMenuInDeviceList_Opened", h.Get("cmsContextMenuInDeviceList"), EventArgs.Empty);
+                ToolStripMenuItem menu = h.Get<ToolStripMenuItem>("cmsiSetSettingsDevice");
+                h.Call("tsmiDevicesSet_Click", ((ToolStripMenuItem)menu.DropDownItems[0]).DropDownItems[0], EventArgs.Empty);
+                devices.ClearSelection();
+                devices.CurrentCell = devices.Rows[0].Cells[0];
+                devices.Rows[0].Selected = true;
+                h.Call("tsmiDevicesClear_Click", menu.DropDownItems[menu.DropDownItems.Count - 1], EventArgs.Empty);
+                SaveAndReopen(h, port);
+                XmlNodeList saved = h.Get<XmlDocument>("doc")["enkmConfig"]["ports"].ChildNodes[0]["devices"].ChildNodes;
+                Assert.Equal(0, saved[0].SelectNodes("convert").Count);
+                Assert.Equal(converts, saved[1].SelectNodes("convert").Count);
+                Assert.Equal(saved[0].Attributes["devTypeTag"].Value, saved[1].Attributes["devTypeTag"].Value);
+                Assert.Equal("1234567800000000", saved[1].Attributes["password"].Value);
+                Assert.Equal(new[] { "Очистить список параметров выбранных устройств?" }, h.Messages);
+            });
+        }
+
+        [Fact]
         public void QuickTemplateAndExpertPagesOf25SurviveSaveAndReopen()
         {
             FormHarness.Run(h =>
@@ -251,9 +294,30 @@ namespace Enkm_Configurator.Tests
                     CheckedListBox periodic = h.Get<CheckedListBox>("chListBoxChanPeriodAlg");
                     bool on = !periodic.GetItemChecked(0);
                     periodic.SetItemChecked(0, on);
-                    SaveAndReopen(h, Leaf(enkm, "Алгоритмы"));
+                    h.Select(Leaf(enkm, "Таблица"));
+                    h.Get<DataGridView>("dgvChanTable").Rows[0].Cells[0].Value = 7m;
+                    // Command 100 of the general request, for the second group.
+                    h.Select(Leaf(enkm, "Команды 100/101"));
+                    CheckedListBox requests = h.Get<CheckedListBox>("chListBoxChan100Command");
+                    bool asked = !requests.GetItemChecked(1);
+                    requests.SetItemChecked(1, asked);
+                    // Background scanning of the groups of the first type gets the period "2" from the cell's list.
+                    h.Select(Leaf(enkm, "Настройка типа блока данных"));
+                    DataGridView blocks = h.Get<DataGridView>("dgvChanSetting");
+                    blocks.CurrentCell = blocks.Rows[0].Cells[0];
+                    blocks.BeginEdit(true);
+                    ((ComboBox)blocks.EditingControl).SelectedItem = "2";
+                    h.Pump();
+                    enkm = SaveAndReopen(h, Leaf(enkm, "Алгоритмы")).Parent.Parent;
                     Assert.Equal(on, h.Get<CheckedListBox>("chListBoxChanPeriodAlg").GetItemChecked(0));
+                    h.Select(Leaf(enkm, "Таблица"));
+                    Assert.Equal(7m, h.Get<DataGridView>("dgvChanTable").Rows[0].Cells[0].Value);
+                    h.Select(Leaf(enkm, "Команды 100/101"));
+                    Assert.Equal(asked, h.Get<CheckedListBox>("chListBoxChan100Command").GetItemChecked(1));
+                    h.Select(Leaf(enkm, "Настройка типа блока данных"));
+                    Assert.Equal("2", h.Get<DataGridView>("dgvChanSetting").Rows[0].Cells[0].Value);
                 }
+                Assert.Empty(h.Messages);
                 // A channel edited in one configuration is copied into another one.
                 TreeNode donor = h.Open(h.Template("ЭНКМ-3 v2.3"));
                 // "КАНАЛ 1" is the channel whose channelNo is 1: the second one in this template.
