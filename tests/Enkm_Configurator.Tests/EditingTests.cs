@@ -208,8 +208,19 @@ namespace Enkm_Configurator.Tests
             });
         }
 
+        // A click on a device row: the mouse-down saves the row left, then the row becomes current.
+        static void ClickDevice(FormHarness h, int row)
+        {
+            DataGridView grid = h.Get<DataGridView>("dgvListDeviceInPort");
+            h.Call("dgvListDeviceInPort_CellMouseDown", grid, new DataGridViewCellMouseEventArgs(0, row, 1, 1, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0)));
+            grid.ClearSelection();
+            grid.CurrentCell = grid.Rows[row].Cells[0];
+            grid.Rows[row].Selected = true;
+            h.Pump(20);
+        }
+
         [Fact]
-        public void DeviceSettingsCopiedAndClearedSurviveSaveAndReopen()
+        public void DevicesPastedCopiedClearedAndTheirParametersSurviveSaveAndReopen()
         {
             FormHarness.Run(h =>
             {
@@ -220,25 +231,38 @@ namespace Enkm_Configurator.Tests
                 TreeNode port = h.Open(file).Nodes[0];
                 h.Select(port);
                 DataGridView devices = h.Get<DataGridView>("dgvListDeviceInPort");
-                XmlDocument doc = h.Get<XmlDocument>("doc");
-                int converts = doc["enkmConfig"]["ports"].ChildNodes[0]["devices"].ChildNodes[0].SelectNodes("convert").Count;
-                // The second device takes the settings of the first ("Порт 1", "№1 ..."), then the first is cleared.
-                devices.ClearSelection();
-                devices.CurrentCell = devices.Rows[1].Cells[0];
-                devices.Rows[1].Selected = true;
+                XmlNodeList list = h.Get<XmlDocument>("doc")["enkmConfig"]["ports"].ChildNodes[0]["devices"].ChildNodes;
+                int converts = list[0].SelectNodes("convert").Count;
+                // The first device is copied (Ctrl+C) and pasted (Insert) before the second.
+                ClickDevice(h, 0);
+                Key(h, "dgvListDeviceInPort", Keys.C | Keys.Control);
+                ClickDevice(h, 1);
+                Key(h, "dgvListDeviceInPort", Keys.Insert);
+                Assert.Equal(3, devices.RowCount);
+                // The third device takes the settings of the first ("Порт 1", "№1 ..."), then the first is cleared.
+                ClickDevice(h, 2);
                 h.Call("cmsContextMenuInDeviceList_Opened", h.Get("cmsContextMenuInDeviceList"), EventArgs.Empty);
                 ToolStripMenuItem menu = h.Get<ToolStripMenuItem>("cmsiSetSettingsDevice");
                 h.Call("tsmiDevicesSet_Click", ((ToolStripMenuItem)menu.DropDownItems[0]).DropDownItems[0], EventArgs.Empty);
-                devices.ClearSelection();
-                devices.CurrentCell = devices.Rows[0].Cells[0];
-                devices.Rows[0].Selected = true;
+                ClickDevice(h, 0);
                 h.Call("tsmiDevicesClear_Click", menu.DropDownItems[menu.DropDownItems.Count - 1], EventArgs.Empty);
+                // The pasted device's first parameter is taken out of its group.
+                ClickDevice(h, 1);
+                DataGridView parameters = h.Get<DataGridView>("dgvPortSettingDevice");
+                parameters.CurrentCell = parameters.Rows[0].Cells[1];
+                parameters.BeginEdit(true);
+                ((ComboBox)parameters.EditingControl).SelectedItem = "";
+                parameters.EndEdit();
                 SaveAndReopen(h, port);
-                XmlNodeList saved = h.Get<XmlDocument>("doc")["enkmConfig"]["ports"].ChildNodes[0]["devices"].ChildNodes;
-                Assert.Equal(0, saved[0].SelectNodes("convert").Count);
-                Assert.Equal(converts, saved[1].SelectNodes("convert").Count);
-                Assert.Equal(saved[0].Attributes["devTypeTag"].Value, saved[1].Attributes["devTypeTag"].Value);
-                Assert.Equal("1234567800000000", saved[1].Attributes["password"].Value);
+                list = h.Get<XmlDocument>("doc")["enkmConfig"]["ports"].ChildNodes[0]["devices"].ChildNodes;
+                Assert.Equal(3, list.Count);
+                Assert.Equal(0, list[0].SelectNodes("convert").Count);
+                Assert.Equal(new[] { converts - 1, converts }, new[] { list[1].SelectNodes("convert").Count, list[2].SelectNodes("convert").Count });
+                Assert.Equal(list[0].Attributes["devTypeTag"].Value, list[2].Attributes["devTypeTag"].Value);
+                Assert.Equal("1234567800000000", list[2].Attributes["password"].Value);
+                ClickDevice(h, 1);
+                parameters = h.Get<DataGridView>("dgvPortSettingDevice");
+                Assert.Equal(new object[] { "", "ТИ" }, new[] { parameters.Rows[0].Cells[1].Value ?? "", parameters.Rows[1].Cells[1].Value });
                 Assert.Equal(new[] { "Очистить список параметров выбранных устройств?" }, h.Messages);
             });
         }
