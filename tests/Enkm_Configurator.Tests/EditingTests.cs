@@ -102,6 +102,34 @@ namespace Enkm_Configurator.Tests
             });
         }
     
+        static void EditCell(DataGridView grid, int column, string text)
+        {
+            grid.CurrentCell = grid.Rows[0].Cells[column];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = text;
+            grid.EndEdit();
+        }
+
+        [Fact]
+        public void CommandAndAnswerTablesOfEnkm1And02SurviveSaveAndReopen()
+        {
+            FormHarness.Run(h =>
+            {
+                // The time columns of the first command and the first answer.
+                foreach (string[] grids in new[] { new[] { Versions[0], "dgvCommandSettings", "dgvAnswerSettings", "3" }, new[] { Versions[1], "dgvCommandSettingsEnkm2", "dgvAnswerSettingsEnkm2", "5" } })
+                {
+                    TreeNode enkm = h.Open(h.Template(grids[0]));
+                    h.Select(enkm);
+                    EditCell(h.Get<DataGridView>(grids[1]), 3, "25");
+                    EditCell(h.Get<DataGridView>(grids[2]), int.Parse(grids[3]), "35");
+                    SaveAndReopen(h, enkm);
+                    Assert.Equal("25", h.Get<DataGridView>(grids[1]).Rows[0].Cells[3].Value);
+                    Assert.Equal("35", h.Get<DataGridView>(grids[2]).Rows[0].Cells[int.Parse(grids[3])].Value);
+                }
+                Assert.Empty(h.Messages);
+            });
+        }
+
         [Fact]
         public void PortAndChannelSettingsSurviveSaveAndReopen()
         {
@@ -112,7 +140,15 @@ namespace Enkm_Configurator.Tests
                     TreeNode enkm = h.Open(h.Template(version));
                     TreeNode port = enkm.Nodes[0], channel = enkm.Nodes.Cast<TreeNode>().First(n => n.ImageIndex == 3);
                     if (version.EndsWith("3.1"))
+                    {
                         EditSaveCheck(h, port, "panelIEC101.cmbBaudrate", 2, "panelIEC101.chbSendSynh", true);
+                        // The first device's timeout and its first parameter, in the panel's grids.
+                        EditCell((DataGridView)Resolve(h, "panelIEC101.dgvDevices"), 7, "50");
+                        EditCell((DataGridView)Resolve(h, "panelIEC101.dgvParameters"), 1, "9");
+                        SaveAndReopen(h, port);
+                        Assert.Equal("50", ((DataGridView)Resolve(h, "panelIEC101.dgvDevices")).Rows[0].Cells[7].Value.ToString());
+                        Assert.Equal("9", ((DataGridView)Resolve(h, "panelIEC101.dgvParameters")).Rows[0].Cells[1].Value.ToString());
+                    }
                     else
                         EditSaveCheck(h, port, "cmbPortBaud", 2);
                     // ChannelsMain has a socket module from 25.2.3; before it the 104 timers are the form's.
@@ -284,21 +320,30 @@ namespace Enkm_Configurator.Tests
                         h.Click("btnQsSet_Click");
                     }
                     string link = suffix == "" ? "lLblQsExpertSettings_LinkClicked" : "lLblExpertSettingsEnkm3_3_LinkClicked";
-                    string count = "nudAnswerCountEnkm3";
                     h.Call(link, h.Form, null);
                     Assert.Contains(h.Get<TabPage>("tabPageStatusSettingsEnkm3"), tabs.TabPages.Cast<TabPage>());
                     tabs.SelectedTab = h.Get<TabPage>("tabPageStatusSettingsEnkm3");
                     Assert.NotEqual(0, h.Get<TreeView>("treeViewStatus").Nodes.Count);
-                    tabs.SelectedTab = h.Get<TabPage>("tabPageAnswersSettingsEnkm3");
-                    h.Pump();
-                    decimal answers = h.Get<NumericUpDown>(count).Value + 1;
-                    h.Get<NumericUpDown>(count).Value = answers;
-                    h.Pump();
+                    // One answer, command and message more, each on its page.
+                    string[] pages = { "tabPageAnswersSettingsEnkm3", "tabPageCommandSettingsEnkm3", "tabPageMessageSettingsEnkm3" };
+                    string[] counts = { "nudAnswerCountEnkm3", "nudCommandCountEnkm3", "nudMessagesCountEnkm3" };
+                    decimal[] values = new decimal[3];
+                    for (int i = 0; i < 3; i++)
+                    {
+                        tabs.SelectedTab = h.Get<TabPage>(pages[i]);
+                        h.Pump();
+                        values[i] = h.Get<NumericUpDown>(counts[i]).Value + 1;
+                        h.Get<NumericUpDown>(counts[i]).Value = values[i];
+                        h.Pump();
+                    }
                     SaveAndReopen(h, enkm);
                     h.Call(link, h.Form, null);
-                    tabs.SelectedTab = h.Get<TabPage>("tabPageAnswersSettingsEnkm3");
-                    h.Pump();
-                    Assert.Equal(answers, h.Get<NumericUpDown>(count).Value);
+                    for (int i = 0; i < 3; i++)
+                    {
+                        tabs.SelectedTab = h.Get<TabPage>(pages[i]);
+                        h.Pump();
+                        Assert.Equal(values[i], h.Get<NumericUpDown>(counts[i]).Value);
+                    }
                 }
                 // Leaving the quick page asks about its edits (answered "No"); nothing else is shown.
                 Assert.DoesNotContain(h.Messages, m => !m.StartsWith("Некоторые параметры в окне быстрых настроек"));
