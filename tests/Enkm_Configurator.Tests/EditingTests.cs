@@ -181,7 +181,7 @@ namespace Enkm_Configurator.Tests
                     int count = groups.RowCount;
                     h.Click("btnAddGroupInEnkm_Click");
                     Assert.Equal(count + 1, groups.RowCount);
-                    // A title typed into the first row, which then goes one row down (Ctrl+Down).
+                    // A title typed into the first row, which then goes two rows down (Ctrl+Down) and one up (Ctrl+Up).
                     groups.CurrentCell = groups.Rows[0].Cells[1];
                     groups.BeginEdit(true);
                     groups.EditingControl.Text = "Новая";
@@ -189,6 +189,9 @@ namespace Enkm_Configurator.Tests
                     groups.ClearSelection();
                     groups.Rows[0].Selected = true;
                     Key(h, "dgvGroupSettingsEnkm2", Keys.Down | Keys.Control);
+                    Key(h, "dgvGroupSettingsEnkm2", Keys.Down | Keys.Control);
+                    Assert.Equal("Новая", groups.Rows[2].Cells[1].Value);
+                    Key(h, "dgvGroupSettingsEnkm2", Keys.Up | Keys.Control);
                     Assert.Equal("Новая", groups.Rows[1].Cells[1].Value);
                     // The added last group is deleted again.
                     groups.ClearSelection();
