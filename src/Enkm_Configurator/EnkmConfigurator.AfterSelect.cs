@@ -52,6 +52,7 @@ namespace Enkm_Configurator
                         {
                             CommonAfterselect();
                             QsAfterselect();
+                            CountAfterselect();
                             GroupAfterselect();
                         }
                         else if (EnkmVersion.id_device == 25)
@@ -129,6 +130,22 @@ namespace Enkm_Configurator
             CommandAfterselect();
             MessageAfterselect();
             StatusAfterselect();
+            CountAfterselect();
+        }
+
+        /// <summary>
+        /// 25.2.1-2: the answer and command counts, which AnswerAfterselect and CommandAfterselect
+        /// do not show (their 3_3 forms do). The count handlers add or drop answers and commands
+        /// in doc, so they are off while the counts are shown.
+        /// </summary>
+        private void CountAfterselect()
+        {
+            nudAnswerCountEnkm3.ValueChanged -= nudAnswerCountEnkm3_ValueChanged;
+            nudCommandCountEnkm3.ValueChanged -= nudCommandCountEnkm3_ValueChanged;
+            nudAnswerCountEnkm3.Value = doc["enkmConfig"]["answers"].ChildNodes.Count;
+            nudCommandCountEnkm3.Value = doc["enkmConfig"]["commands"].ChildNodes.Count;
+            nudAnswerCountEnkm3.ValueChanged += nudAnswerCountEnkm3_ValueChanged;
+            nudCommandCountEnkm3.ValueChanged += nudCommandCountEnkm3_ValueChanged;
         }
 
         // "Расширенные настройки": the answer, command, message and status pages.

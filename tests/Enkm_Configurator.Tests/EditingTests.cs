@@ -320,6 +320,7 @@ namespace Enkm_Configurator.Tests
                     {
                         tabs.SelectedTab = h.Get<TabPage>("tabPageQuickSettingsEnkm3");
                         h.Get<ComboBox>("cmbQuickSettihgsTemplate").SelectedItem = "GPRS сервер";
+                        h.Get<TextBox>("tbQsApn").Text = "apn.test";
                         h.Click("btnQsSet_Click");
                     }
                     string link = suffix == "" ? "lLblQsExpertSettings_LinkClicked" : "lLblExpertSettingsEnkm3_3_LinkClicked";
@@ -327,14 +328,16 @@ namespace Enkm_Configurator.Tests
                     Assert.Contains(h.Get<TabPage>("tabPageStatusSettingsEnkm3"), tabs.TabPages.Cast<TabPage>());
                     tabs.SelectedTab = h.Get<TabPage>("tabPageStatusSettingsEnkm3");
                     Assert.NotEqual(0, h.Get<TreeView>("treeViewStatus").Nodes.Count);
-                    // One answer, command and message more, each on its page.
+                    // Each page shows the count of its list; one answer, command and message more.
                     string[] pages = { "tabPageAnswersSettingsEnkm3", "tabPageCommandSettingsEnkm3", "tabPageMessageSettingsEnkm3" };
                     string[] counts = { "nudAnswerCountEnkm3", "nudCommandCountEnkm3", "nudMessagesCountEnkm3" };
+                    string[] lists = { "answers", "commands", "messages" };
                     decimal[] values = new decimal[3];
                     for (int i = 0; i < 3; i++)
                     {
                         tabs.SelectedTab = h.Get<TabPage>(pages[i]);
                         h.Pump();
+                        Assert.Equal(h.Get<XmlDocument>("doc")["enkmConfig"][lists[i]].ChildNodes.Count, h.Get<NumericUpDown>(counts[i]).Value);
                         values[i] = h.Get<NumericUpDown>(counts[i]).Value + 1;
                         h.Get<NumericUpDown>(counts[i]).Value = values[i];
                         h.Pump();
@@ -347,6 +350,8 @@ namespace Enkm_Configurator.Tests
                         h.Pump();
                         Assert.Equal(values[i], h.Get<NumericUpDown>(counts[i]).Value);
                     }
+                    if (suffix == "")
+                        Assert.Contains(h.Get<XmlDocument>("doc")["enkmConfig"]["commands"].ChildNodes.Cast<XmlNode>(), c => c.Attributes["note"].Value == "at+wipbr=2,6,11,'apn.test'");
                 }
                 // Leaving the quick page asks about its edits (answered "No"); nothing else is shown.
                 Assert.DoesNotContain(h.Messages, m => !m.StartsWith("Некоторые параметры в окне быстрых настроек"));
