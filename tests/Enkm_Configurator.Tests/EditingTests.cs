@@ -373,11 +373,14 @@ namespace Enkm_Configurator.Tests
                     periodic.SetItemChecked(0, on);
                     h.Select(Leaf(enkm, "Таблица"));
                     h.Get<DataGridView>("dgvChanTable").Rows[0].Cells[0].Value = 7m;
-                    // Command 100 of the general request, for the second group.
+                    // Command 100 of the general request, for the second group; one request group more.
                     h.Select(Leaf(enkm, "Команды 100/101"));
                     CheckedListBox requests = h.Get<CheckedListBox>("chListBoxChan100Command");
                     bool asked = !requests.GetItemChecked(1);
                     requests.SetItemChecked(1, asked);
+                    NumericUpDown groups100 = h.Get<NumericUpDown>("nudChanAmountGroupFor100Command");
+                    decimal amount = groups100.Value + 1;
+                    groups100.Value = amount;
                     // Background scanning of the groups of the first type gets the period "2" from the cell's list.
                     h.Select(Leaf(enkm, "Настройка типа блока данных"));
                     DataGridView blocks = h.Get<DataGridView>("dgvChanSetting");
@@ -385,12 +388,13 @@ namespace Enkm_Configurator.Tests
                     blocks.BeginEdit(true);
                     ((ComboBox)blocks.EditingControl).SelectedItem = "2";
                     h.Pump();
-                    enkm = SaveAndReopen(h, Leaf(enkm, "Алгоритмы")).Parent.Parent;
+                    enkm = SaveAndReopen(h, Leaf(enkm, "Алгоритмы"), () => groups100.Value = groups100.Minimum).Parent.Parent;
                     Assert.Equal(on, h.Get<CheckedListBox>("chListBoxChanPeriodAlg").GetItemChecked(0));
                     h.Select(Leaf(enkm, "Таблица"));
                     Assert.Equal(7m, h.Get<DataGridView>("dgvChanTable").Rows[0].Cells[0].Value);
                     h.Select(Leaf(enkm, "Команды 100/101"));
                     Assert.Equal(asked, h.Get<CheckedListBox>("chListBoxChan100Command").GetItemChecked(1));
+                    Assert.Equal(amount, groups100.Value);
                     h.Select(Leaf(enkm, "Настройка типа блока данных"));
                     Assert.Equal("2", h.Get<DataGridView>("dgvChanSetting").Rows[0].Cells[0].Value);
                 }
