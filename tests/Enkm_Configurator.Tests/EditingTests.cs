@@ -97,7 +97,7 @@ namespace Enkm_Configurator.Tests
                 EditSaveCheck(h, h.Open(h.Template(Versions[1])), "tbEnkm2Comment", "коммент", "nudTimeoutEnkm2", 12345, "nudGSMWaitTimeEnkm2", 1500, "chbSummerTimeEnkm2", true, "cmbConfigVerEnkm2", 0, "nudMaxCommandEnkm2", 4);
                 EditSaveCheck(h, h.Open(h.Template(Versions[2])), "tbEnkm2Comment", "коммент", "nudShiftFromUTC", 5, "nudGSMWaitTimeEnkm2", 1500, "chbEnable104Enkm3", false);
                 EditSaveCheck(h, h.Open(h.Template(Versions[3])), "tabPageCommonSettingsEnkm2", 0, "tbEnkm2Comment", "коммент", "tbUserName", "user", "tabPageModemSettingsEnkm3", 0, "nudPingTime", 20, "chbPingEnable", true, "nudGSMWaitTimeEnkm2", 1500);
-                EditSaveCheck(h, h.Open(h.Template(Versions[4])), "tabPageCommonSettingsEnkm2", 0, "tbEnkm2Comment", "коммент", "tabPageModemSettingsEnkm3", 0, "nudPingTime", 20, "nudGSMWaitTimeEnkm2", 1500, "tabPageInternalMeasurement", 0, "nudInternalAddressTs1", 77);
+                EditSaveCheck(h, h.Open(h.Template(Versions[4])), "tabPageCommonSettingsEnkm2", 0, "tbEnkm2Comment", "коммент", "tabPageModemSettingsEnkm3", 0, "nudPingTime", 20, "nudGSMWaitTimeEnkm2", 1500, "tabPageInternalMeasurement", 0, "nudInternalAddressTs1", 77, "nudInternalCoeffCurrent1", 2.5m);
                 Assert.Empty(h.Messages);
             });
         }
