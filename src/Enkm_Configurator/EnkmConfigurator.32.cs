@@ -714,9 +714,9 @@ namespace Enkm_Configurator
                 {
                     for (int i = 0; i < openFile.FileNames.Length; i++)
                     {
-                        // count is the tree index of the selected node, and the file names are
-                        // compared with that node's children.
-                        int count = treeViewObject.SelectedNode.Index;
+                        // count is the tree index of the selected object (or of the selected
+                        // configuration's object), and the file names are compared with its children.
+                        int count = treeViewObject.SelectedNode.Level == 0 ? treeViewObject.SelectedNode.Index : treeViewObject.SelectedNode.Parent.Index;
                         int isGood = 0;
 
                         string[] name = openFile.FileNames[i].Split('\\', '/');

@@ -124,6 +124,22 @@ namespace Enkm_Configurator.Tests
         }
 
         [Fact]
+        public void LoadFromHexOnAConfigurationNodeAddsToItsObject()
+        {
+            FormHarness.Run(h =>
+            {
+                TreeNode source = h.Open(h.Template("ЭНКМ-3 v2.3"));
+                TreeNode second = LoadHex(h, source.Parent, CreateHex(h, source, "second"));
+                string third = CreateHex(h, source, "third");
+                h.Select(second);
+                h.Files.Enqueue(third);
+                h.Click("cmsiLoadEnkmFromHex_Click");
+                Assert.Equal(new[] { "ЭНКМ-3 V2.3", "SECOND", "THIRD" }, source.Parent.Nodes.Cast<TreeNode>().Select(n => n.Text));
+                Assert.Empty(h.Messages);
+            });
+        }
+
+        [Fact]
         public void WritePanelBuildsTheImageBesideTheConfiguration()
         {
             FormHarness.Run(h =>
