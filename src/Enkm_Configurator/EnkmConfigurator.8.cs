@@ -380,7 +380,7 @@ namespace Enkm_Configurator
                         if (saveFile.FileName.Length > 0)
                         {
                             doc.Save(saveFile.FileName.ToString());
-                            string[] strSaveFile=saveFile.FileName.Split('\\');
+                            string[] strSaveFile=saveFile.FileName.Split('\\', '/');
                             string strAddSaveFile="";
                             // Keeps every path segment except the file name, so the next dialog
                             // opens in the same folder.
@@ -408,7 +408,8 @@ namespace Enkm_Configurator
                     //Перезапись активного узла в edit-файл
                     String strFilePath = ReloadXml(false);
                     //Сохранение данных объекта во временый Edit-файл
-                    beforeSelect(EnkmVersion, strFilePath, false);
+                    if (strFilePath != "")
+                        beforeSelect(EnkmVersion, strFilePath, true);
 
                     bool Cancelfolder = false;
                     //Перебор всех объектов и их сохраннение
@@ -433,7 +434,7 @@ namespace Enkm_Configurator
                                         string.Format("{0}.{1}.{2}", DateTime.Now.Day.ToString().PadLeft(2, '0'),
                                             DateTime.Now.Month.ToString().PadLeft(2, '0'),
                                             DateTime.Now.Year.ToString().PadLeft(4, '0'));
-                                    doc.Save(objectFolder[i] + "\\" + treeViewObject.Nodes[i].Nodes[j].Name + ".enkm");
+                                    doc.Save(objectFolder[i] + "\\" + treeViewObject.Nodes[i].Nodes[j].Text + ".enkm");
                                 }
                                 Cancelfolder = false;
                             }
@@ -484,6 +485,8 @@ namespace Enkm_Configurator
             {
                 MessageBox.Show("Изменения не сохранены.", "", MessageBoxButtons.OK, MessageBoxIcon.Stop);
             }
+            //doc и панель - снова выделенного узла
+            treeViewObject_AfterSelect(treeViewObject, new TreeViewEventArgs(treeViewObject.SelectedNode));
 
         }
         /// <summary>
@@ -502,7 +505,8 @@ namespace Enkm_Configurator
                     //Перезапись активного узла в edit-файл
                     String strFilePath = ReloadXml(false);
                     //Сохранение данных объекта во временый Edit-файл
-                    beforeSelect(EnkmVersion, strFilePath, false);
+                    if (strFilePath != "")
+                        beforeSelect(EnkmVersion, strFilePath, true);
 
                     bool Cancelfolder = false;
                     //Перебор всех объектов и их сохраннение
@@ -521,7 +525,7 @@ namespace Enkm_Configurator
                                             DateTime.Now.Month.ToString().PadLeft(2, '0'),
                                             DateTime.Now.Year.ToString().PadLeft(4, '0'));
                                     if (objectFolder[i] != "")
-                                        doc.Save(objectFolder[i] + "\\" + treeViewObject.Nodes[i].Nodes[j].Name +
+                                        doc.Save(objectFolder[i] + "\\" + treeViewObject.Nodes[i].Nodes[j].Text +
                                                  ".enkm");
                                     else
                                         doc.Save(PathEXE + "\\Версии ЭНКМ\\Edit\\" + treeViewObject.Nodes[i].Nodes[j].Name +
@@ -577,6 +581,11 @@ namespace Enkm_Configurator
             {
                 MessageBox.Show("Изменения не сохранены.", "", MessageBoxButtons.OK, MessageBoxIcon.Stop);
             }            
+            finally
+            {
+                //doc и панель - снова выделенного узла
+                treeViewObject_AfterSelect(treeViewObject, new TreeViewEventArgs(treeViewObject.SelectedNode));
+            }
             // Closing goes ahead even after a save error, once the message has been shown.
             return true;
         }
@@ -591,7 +600,7 @@ namespace Enkm_Configurator
             // than 32 characters, only the last segment is kept. For example, C:\a\b\c becomes
             // C:\...\b\c.
             String s = "";
-            string[] h = str.Split('\\');
+            string[] h = str.Split('\\', '/');
             if (h.Length > 2)
             {
                 s += h[0] + "\\";

@@ -49,11 +49,21 @@ namespace Enkm_Configurator.Tests
             return Path.Combine(h.Dir, "Версии ЭНКМ", "Edit", enkm.Name + "%" + enkm.Parent.Index + "%" + enkm.Index + "edit.enkm");
         }
 
-        static string Comment(string path)
+        static string Comment(string path, string attribute = "commentEnkm")
         {
             XmlDocument d = new XmlDocument();
             d.Load(path);
-            return d["enkmConfig"].GetAttribute("commentEnkm");
+            return d["enkmConfig"].GetAttribute(attribute);
+        }
+
+        /// <summary>Renames a node as "Переименовать" and typing a name do.</summary>
+        static void Rename(FormHarness h, TreeNode node, string text)
+        {
+            h.Select(node);
+            h.Click("cmsiRenameObject_Click");
+            Assert.True(node.IsEditing);
+            ((TextBox)typeof(TreeView).GetField("edit_text_box", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(h.Tree)).Text = text;
+            node.EndEdit(false);
         }
 
         [Fact]
@@ -66,11 +76,7 @@ namespace Enkm_Configurator.Tests
                 Assert.Equal(new[] { "Объект(0)", "Объект(1)" }, h.Tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
 
                 TreeNode obj = h.Tree.Nodes[1];
-                h.Select(obj);
-                h.Click("cmsiRenameObject_Click");
-                Assert.True(obj.IsEditing);
-                ((TextBox)typeof(TreeView).GetField("edit_text_box", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(h.Tree)).Text = "Подстанция";
-                obj.EndEdit(false);
+                Rename(h, obj, "Подстанция");
                 Assert.Equal("Подстанция", obj.Text);
 
                 ToolStripItemCollection items = h.Get<ToolStripMenuItem>("cmsiCreateEnkm").DropDownItems;
@@ -169,16 +175,20 @@ namespace Enkm_Configurator.Tests
         {
             FormHarness.Run(h =>
             {
-                string file = UserFile(h, "ЭНКМ-3 v2.3", "a");
+                string file = UserFile(h, "ЭНКМ-3 v2.3", "A");
                 TreeNode enkm = h.Open(file);
+                // Under Mono the paths are '/' paths: the label is the shortened folder.
+                Assert.Equal("\\...\\work", enkm.Parent.Text);
                 TextBox comment = h.Get<TextBox>("tbEnkm2Comment");
-                System.Action<string> edit = text => { h.Select(enkm); comment.Text = text; h.Select(enkm.Nodes[0]); };
+                // Save all and close with the object node selected
+                System.Action<string> edit = text => { h.Select(enkm); comment.Text = text; h.Select(text == "saved as" ? enkm.Nodes[0] : enkm.Parent); };
 
                 edit("saved as");
                 string saveAs = Path.Combine(h.Dir, "work", "copy.enkm");
                 h.Files.Enqueue(saveAs);
                 h.Click("btnSaveAs_Click");
                 Assert.Equal("saved as", Comment(saveAs));
+                Assert.Equal(Path.GetDirectoryName(saveAs).Replace('/', '\\') + "\\", h.Get<SaveFileDialog>("saveFile").InitialDirectory);
 
                 edit("saved all");
                 h.Click("tsmiSave_Click");
@@ -189,6 +199,48 @@ namespace Enkm_Configurator.Tests
                 h.Form.Close();
                 Assert.Equal("closed", Comment(file));
                 Assert.Equal(new[] { "Сохранить изменения объектов?" }, h.Messages);
+            });
+        }
+
+        [Fact]
+        public void SaveAllLeavesTheSelectedConfigurationInPlace()
+        {
+            FormHarness.Run(h =>
+            {
+                // "Открыть объект" with the object selected adds to it
+                TreeNode a = h.Open(UserFile(h, "ЭНКМ-3 v0.2", "A")), b = h.Open(UserFile(h, "ЭНКМ-3 v2.1", "B")), c = h.Open(UserFile(h, "ЭНКМ-3 v2.3", "C"));
+                Assert.Equal(3, a.Parent.Nodes.Count);
+                foreach (string save in new[] { "tsmiSave_Click", "BtnSaveAll_Click" })
+                    foreach (TreeNode n in new[] { a, b })
+                    {
+                        h.Select(n);
+                        h.Click(save);
+                        Assert.True(h.Get<Panel>("panelMainEnkm2").Visible, save);
+                        h.Select(c);
+                        h.Select(a.Parent);
+                    }
+                Assert.Equal("0.0.2.3", Comment(EditFile(h, a), "enkmVersion"));
+                Assert.Equal("25.2.1.3", Comment(EditFile(h, b), "enkmVersion"));
+                Assert.Empty(h.Messages);
+            });
+        }
+
+        [Fact]
+        public void RenamedConfigurationIsSavedUnderItsNewName()
+        {
+            FormHarness.Run(h =>
+            {
+                string file = UserFile(h, "ЭНКМ-3 v2.3", "A"), renamed = Path.Combine(h.Dir, "work", "C.enkm");
+                TreeNode enkm = h.Open(file);
+                Rename(h, enkm, "C");
+                foreach (string save in new[] { "tsmiSave_Click", "BtnSaveAll_Click" })
+                {
+                    File.Delete(renamed);
+                    h.Select(enkm);
+                    h.Click(save);
+                    Assert.True(File.Exists(renamed), save);
+                }
+                Assert.Equal("01.01.2024", Comment(file, "DateVer"));
             });
         }
     }
