@@ -43,6 +43,12 @@ namespace Enkm_Configurator
                     PanelVisibleAfterselect((byte)node.ImageIndex);
                     if (node.ImageIndex == 1)
                     {
+                        // The savers write the 104 timers and the port range of the common page only
+                        // while enabled: the 25.2.3 and 26.x loaders enable them by their attributes,
+                        // the other versions do not load them, nor 0.x.2 the 104 flag.
+                        foreach (Control c in new Control[] { nud104ProtocolTimer1, nud104ProtocolTimer2, nud104ProtocolTimer3, nud104ProtocolMaxNumbrOfMessage, nud104ProtocolNumbrOfUnconMessage, nudPortsRangeFrom, nudPortsRangeTo })
+                            c.Enabled = false;
+                        chbEnable104Enkm3.Enabled = EnkmVersion.id_device != 0;
                         if (EnkmVersion.id_device == 0)
                         {
                             CommonAfterselect3_1();

@@ -33,6 +33,14 @@ namespace Enkm_Configurator
             panelFlasher.Visible = false;
             Controls.Remove(channelsMain);
             Controls.Remove(panelIEC101);
+            // Всё, что показывают PanelVisible_* версий: каждая версия показывает только своё
+            foreach (Control c in new Control[] { gbGSMadditionalSettingsEnkm2, gbGSMadditionalSettingsEnkm3, gbTimeZoneSettingsEnkm2, gbTimeZoneSettingsEnkm3,
+                panelRing, panelAutorization, panelModemAdditionalSettings, gbPingSettings, gbQsSettingsClient, btnQsSet, lblQuickSettihgsTemplate, cmbQuickSettihgsTemplate,
+                lblQsPortListening, nudQsPortConnection, lblQsSettingsServerIpComments, lblDataTransmitState, nudDataTransmitState, lblDataReadyState, nudDataReadyState,
+                chbEnableGSMto485, chbEnableFlashProgammingFromGSM, chbTransparentMode485GSM, chbSynch26, lblTeleNumber, tbTeleNumber, lblRingState, nudRingState,
+                lblWaitRingState, nudWaitRingState, lblMyIpEth, tbMyIpEth })
+                c.Visible = false;
+            tsBtnCreateReport.Visible = cmsiEnkmCreateHex.Visible = cmsiDeleteObject.Visible = cmsiLoadConfigToEnkm.Visible = false;
         }
 
         /// <summary>

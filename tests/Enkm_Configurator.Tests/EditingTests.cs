@@ -419,6 +419,28 @@ namespace Enkm_Configurator.Tests
         }
 
         [Fact]
+        public void EachVersionShowsOnlyItsOwnFieldsAndDisablesTheCommonFieldsItDoesNotLoad()
+        {
+            FormHarness.Run(h =>
+            {
+                // ЭНКМ-1 has no report; v2.1 neither the 0.x.2 time zone nor the ping group; 0.x.2 the CSD
+                // panel and not the authorization; neither loads the 104 timers or the port range.
+                Func<string, string, bool> shown = (tab, control) => { Edit(h, tab, 0); return h.Get<Control>(control).Visible; };
+                h.Select(h.Open(h.Template(Versions[0])));
+                Assert.False(h.Get<ToolStripItem>("tsBtnCreateReport").Visible);
+                h.Select(h.Open(h.Template(Versions[2])));
+                Assert.False(shown("tabPageModemSettingsEnkm3", "gbPingSettings"));
+                Assert.Equal(new[] { false, true }, new[] { shown("tabPageCommonSettingsEnkm2", "gbTimeZoneSettingsEnkm2"), h.Get<Control>("gbTimeZoneSettingsEnkm3").Visible });
+                string[] unloaded = { "nud104ProtocolTimer1", "nud104ProtocolTimer2", "nud104ProtocolTimer3", "nud104ProtocolMaxNumbrOfMessage", "nud104ProtocolNumbrOfUnconMessage", "nudPortsRangeFrom", "nudPortsRangeTo" };
+                Assert.DoesNotContain(unloaded, c => h.Get<Control>(c).Enabled);
+                h.Select(h.Open(h.Template(Versions[1])));
+                Assert.Equal(new[] { false, true }, new[] { shown("tabPageCommonSettingsEnkm2", "panelAutorization"), h.Get<Control>("panelRing").Visible });
+                Assert.DoesNotContain(unloaded.Concat(new[] { "chbEnable104Enkm3" }), c => h.Get<Control>(c).Enabled);
+                Assert.Empty(h.Messages);
+            });
+        }
+
+        [Fact]
         public void WrongIpAndTooManyGroupsAreRefused()
         {
             FormHarness.Run(h =>

@@ -131,15 +131,6 @@ namespace Enkm_Configurator.Tests
         }
 
         [Fact]
-        public void ReportOfEnkm1FailsWithTheCodesMessage()
-        {
-            // Report.GetCommon reads enkmConfig/modem, which ЭНКМ-1 does not have
-            bool errorBox;
-            Assert.Null(ReportOf("ЭНКМ-1 v0.1", "Report-0.0.1.3", out errorBox));
-            Assert.True(errorBox);
-        }
-
-        [Fact]
         public void ReportWithNoConfigurationSelectedGivesTheCodesMessage()
         {
             FormHarness.Run(h =>
