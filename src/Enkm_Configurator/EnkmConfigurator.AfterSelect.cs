@@ -60,11 +60,15 @@ namespace Enkm_Configurator
                             QsAfterselect();
                             CountAfterselect();
                             GroupAfterselect();
+                            // The command page checks its answer numbers against the answer grid,
+                            // whichever page is opened first (so do the 25.2.3 and 26.x branches).
+                            AnswerAfterselect();
                         }
                         else if (EnkmVersion.id_device == 25)
                         {
                             CommonAfterselect3_3();
                             ModemAfterselect3_3();
+                            AnswerAfterselect3_3();
                             if (EnkmVersion.subver_microprogramms >= 3 && EnkmVersion.ver_proshivka >= 1)
                                 PingAfterselect();
                             GroupAfterselect();
@@ -77,6 +81,7 @@ namespace Enkm_Configurator
                             else
                                 CommonAfterselect3_3();
                             ModemAfterselect3_3();
+                            AnswerAfterselect3_3();
                             if (EnkmVersion.subver_microprogramms >= 1 && EnkmVersion.ver_proshivka >= 2)
                                 PingAfterselect();
                             InternalMeasurementAfterselect();

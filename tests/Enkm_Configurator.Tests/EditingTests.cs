@@ -441,6 +441,23 @@ namespace Enkm_Configurator.Tests
         }
 
         [Fact]
+        public void AnswerLinksSurviveTheCommandPageOpenedFirst()
+        {
+            FormHarness.Run(h =>
+            {
+                foreach (string version in new[] { Versions[2], Versions[3], Versions[4] })
+                {
+                    TreeNode enkm = h.Open(h.Template(version));
+                    h.Select(enkm);
+                    h.Call(version == Versions[2] ? "lLblQsExpertSettings_LinkClicked" : "lLblExpertSettingsEnkm3_3_LinkClicked", h.Form, null);
+                    Edit(h, "tabPageCommandSettingsEnkm3", 0);
+                    SaveAndReopen(h, enkm);
+                    Assert.All(h.Get<XmlDocument>("doc").SelectNodes("//@num_answer").Cast<XmlNode>(), a => Assert.Equal("1", a.Value));
+                }
+            });
+        }
+
+        [Fact]
         public void WrongIpAndTooManyGroupsAreRefused()
         {
             FormHarness.Run(h =>
