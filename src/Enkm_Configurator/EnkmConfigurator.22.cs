@@ -715,7 +715,7 @@ namespace Enkm_Configurator
         #endregion
         #region DataGridView - Ответы
         /// <summary>
-        /// Same as the ENKM_2 answers, but the length goes in cell 5.
+        /// Same as the ENKM_2 answers, but the length goes in cell 5 and the count in cell 4.
         /// </summary>
         private void dgvAnswerSettings_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
@@ -735,7 +735,7 @@ namespace Enkm_Configurator
                     char[] str2 = new char[] { ',', '.' };
                     str = dgvAnswerSettings.Rows[e.RowIndex].Cells[2].Value.ToString();
                     str1 = str.Split(str2);
-                    dgvAnswerSettings.Rows[e.RowIndex].Cells[3].Value = str1.Length.ToString();
+                    dgvAnswerSettings.Rows[e.RowIndex].Cells[4].Value = str1.Length.ToString();
                 }
             }
         }

@@ -115,16 +115,19 @@ namespace Enkm_Configurator.Tests
         {
             FormHarness.Run(h =>
             {
-                // The time columns of the first command and the first answer.
-                foreach (string[] grids in new[] { new[] { Versions[0], "dgvCommandSettings", "dgvAnswerSettings", "3" }, new[] { Versions[1], "dgvCommandSettingsEnkm2", "dgvAnswerSettingsEnkm2", "5" } })
+                // The time columns of the first command and the first answer, then the answer's
+                // command sequence, whose count goes to its count column.
+                foreach (string[] grids in new[] { new[] { Versions[0], "dgvCommandSettings", "dgvAnswerSettings", "3", "4" }, new[] { Versions[1], "dgvCommandSettingsEnkm2", "dgvAnswerSettingsEnkm2", "5", "3" } })
                 {
                     TreeNode enkm = h.Open(h.Template(grids[0]));
                     h.Select(enkm);
                     EditCell(h.Get<DataGridView>(grids[1]), 3, "25");
                     EditCell(h.Get<DataGridView>(grids[2]), int.Parse(grids[3]), "35");
+                    EditCell(h.Get<DataGridView>(grids[2]), 2, "0,1");
                     SaveAndReopen(h, enkm);
                     Assert.Equal("25", h.Get<DataGridView>(grids[1]).Rows[0].Cells[3].Value);
                     Assert.Equal("35", h.Get<DataGridView>(grids[2]).Rows[0].Cells[int.Parse(grids[3])].Value);
+                    Assert.Equal("2", h.Get<DataGridView>(grids[2]).Rows[0].Cells[int.Parse(grids[4])].Value);
                 }
                 Assert.Empty(h.Messages);
             });
