@@ -318,9 +318,10 @@ namespace Enkm_Configurator
                         for (int k = 0; k < doc["enkmConfig"]["channels"].ChildNodes.Count; k++) // set queryTI, request_100_101.request_TI, adaptivAlg.TI, periodic algТI, backgndAlg.TI
                         {
                             doc["enkmConfig"]["groups"].ChildNodes[e.RowIndex]["channels"].ChildNodes[k]["config"].Attributes["queryTI"].Value = Value[indexTI];
-                            // This reads the request_100_101 element, which GroupAddEnkm creates
-                            // only for versions other than 0.
-                            doc["enkmConfig"]["groups"].ChildNodes[e.RowIndex]["channels"].ChildNodes[k]["config"]["request_100_101"].Attributes["TI"].Value = Value[indexTI];
+                            // Version 0 keeps this TI as the query100101TI attribute of config (see
+                            // GroupAddEnkm), other versions as TI of the request_100_101 element.
+                            if (doc["enkmConfig"].Attributes["enkmVersion"].Value.ToString().Split('.')[0] == "0") doc["enkmConfig"]["groups"].ChildNodes[e.RowIndex]["channels"].ChildNodes[k]["config"].Attributes["query100101TI"].Value = Value[indexTI];
+                            else doc["enkmConfig"]["groups"].ChildNodes[e.RowIndex]["channels"].ChildNodes[k]["config"]["request_100_101"].Attributes["TI"].Value = Value[indexTI];
                             doc["enkmConfig"]["groups"].ChildNodes[e.RowIndex]["channels"].ChildNodes[k]["config"]["adaptivAlg"].Attributes["TI"].Value = Value[indexTI];
                             doc["enkmConfig"]["groups"].ChildNodes[e.RowIndex]["channels"].ChildNodes[k]["config"]["periodicAlg"].Attributes["TI"].Value = Value[indexTI];
                             doc["enkmConfig"]["groups"].ChildNodes[e.RowIndex]["channels"].ChildNodes[k]["config"]["backgndAlg"].Attributes["TI"].Value = Value[indexTI];

@@ -461,6 +461,27 @@ namespace Enkm_Configurator.Tests
         }
 
         [Fact]
+        public void GroupTypeChangeOf02SetsTheTiOfItsChannels()
+        {
+            FormHarness.Run(h =>
+            {
+                TreeNode enkm = h.Open(h.Template(Versions[1]));
+                h.Select(enkm);
+                DataGridView groups = h.Get<DataGridView>("dgvGroupSettingsEnkm2");
+                groups.CurrentCell = groups.Rows[0].Cells[h.Get<DataGridViewColumn>("dgGroupType").Index];
+                groups.BeginEdit(true);
+                ((ComboBox)groups.EditingControl).SelectedItem = "Масштаб. сумма";
+                groups.EndEdit();
+                SaveAndReopen(h, enkm);
+                // queryTI, query100101TI and the TI of the three algorithms of every channel.
+                XmlNodeList ti = h.Get<XmlDocument>("doc")["enkmConfig"]["groups"].ChildNodes[0].SelectNodes("channels/channel/config/@*[contains(name(), 'TI')] | channels/channel/config/*/@TI");
+                Assert.Equal(5 * h.Get<XmlDocument>("doc")["enkmConfig"]["channels"].ChildNodes.Count, ti.Count);
+                Assert.All(ti.Cast<XmlNode>(), a => Assert.Equal("11", a.Value));
+                Assert.Empty(h.Messages);
+            });
+        }
+
+        [Fact]
         public void WrongIpAndTooManyGroupsAreRefused()
         {
             FormHarness.Run(h =>
