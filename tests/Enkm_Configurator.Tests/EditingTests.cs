@@ -115,16 +115,19 @@ namespace Enkm_Configurator.Tests
         {
             FormHarness.Run(h =>
             {
-                // The time columns of the first command and the first answer.
-                foreach (string[] grids in new[] { new[] { Versions[0], "dgvCommandSettings", "dgvAnswerSettings", "3" }, new[] { Versions[1], "dgvCommandSettingsEnkm2", "dgvAnswerSettingsEnkm2", "5" } })
+                // The time columns of the first command and the first answer, then the answer's
+                // command sequence, whose count goes to its count column.
+                foreach (string[] grids in new[] { new[] { Versions[0], "dgvCommandSettings", "dgvAnswerSettings", "3", "4" }, new[] { Versions[1], "dgvCommandSettingsEnkm2", "dgvAnswerSettingsEnkm2", "5", "3" } })
                 {
                     TreeNode enkm = h.Open(h.Template(grids[0]));
                     h.Select(enkm);
                     EditCell(h.Get<DataGridView>(grids[1]), 3, "25");
                     EditCell(h.Get<DataGridView>(grids[2]), int.Parse(grids[3]), "35");
+                    EditCell(h.Get<DataGridView>(grids[2]), 2, "0,1");
                     SaveAndReopen(h, enkm);
                     Assert.Equal("25", h.Get<DataGridView>(grids[1]).Rows[0].Cells[3].Value);
                     Assert.Equal("35", h.Get<DataGridView>(grids[2]).Rows[0].Cells[int.Parse(grids[3])].Value);
+                    Assert.Equal("2", h.Get<DataGridView>(grids[2]).Rows[0].Cells[int.Parse(grids[4])].Value);
                 }
                 Assert.Empty(h.Messages);
             });
@@ -415,6 +418,66 @@ namespace Enkm_Configurator.Tests
                 Assert.Equal("77", Read(h, "channelsMain.channel_IEC104_Settings.nudChanAddr"));
                 SaveAndReopen(h, channel);
                 Assert.Equal("77", Read(h, "channelsMain.channel_IEC104_Settings.nudChanAddr"));
+            });
+        }
+
+        [Fact]
+        public void EachVersionShowsOnlyItsOwnFieldsAndDisablesTheCommonFieldsItDoesNotLoad()
+        {
+            FormHarness.Run(h =>
+            {
+                // ЭНКМ-1 has no report; v2.1 neither the 0.x.2 time zone nor the ping group; 0.x.2 the CSD
+                // panel and not the authorization; neither loads the 104 timers or the port range.
+                Func<string, string, bool> shown = (tab, control) => { Edit(h, tab, 0); return h.Get<Control>(control).Visible; };
+                h.Select(h.Open(h.Template(Versions[0])));
+                Assert.False(h.Get<ToolStripItem>("tsBtnCreateReport").Visible);
+                h.Select(h.Open(h.Template(Versions[2])));
+                Assert.False(shown("tabPageModemSettingsEnkm3", "gbPingSettings"));
+                Assert.Equal(new[] { false, true }, new[] { shown("tabPageCommonSettingsEnkm2", "gbTimeZoneSettingsEnkm2"), h.Get<Control>("gbTimeZoneSettingsEnkm3").Visible });
+                string[] unloaded = { "nud104ProtocolTimer1", "nud104ProtocolTimer2", "nud104ProtocolTimer3", "nud104ProtocolMaxNumbrOfMessage", "nud104ProtocolNumbrOfUnconMessage", "nudPortsRangeFrom", "nudPortsRangeTo" };
+                Assert.DoesNotContain(unloaded, c => h.Get<Control>(c).Enabled);
+                h.Select(h.Open(h.Template(Versions[1])));
+                Assert.Equal(new[] { false, true }, new[] { shown("tabPageCommonSettingsEnkm2", "panelAutorization"), h.Get<Control>("panelRing").Visible });
+                Assert.DoesNotContain(unloaded.Concat(new[] { "chbEnable104Enkm3" }), c => h.Get<Control>(c).Enabled);
+                Assert.Empty(h.Messages);
+            });
+        }
+
+        [Fact]
+        public void AnswerLinksSurviveTheCommandPageOpenedFirst()
+        {
+            FormHarness.Run(h =>
+            {
+                foreach (string version in new[] { Versions[2], Versions[3], Versions[4] })
+                {
+                    TreeNode enkm = h.Open(h.Template(version));
+                    h.Select(enkm);
+                    h.Call(version == Versions[2] ? "lLblQsExpertSettings_LinkClicked" : "lLblExpertSettingsEnkm3_3_LinkClicked", h.Form, null);
+                    Edit(h, "tabPageCommandSettingsEnkm3", 0);
+                    SaveAndReopen(h, enkm);
+                    Assert.All(h.Get<XmlDocument>("doc").SelectNodes("//@num_answer").Cast<XmlNode>(), a => Assert.Equal("1", a.Value));
+                }
+            });
+        }
+
+        [Fact]
+        public void GroupTypeChangeOf02SetsTheTiOfItsChannels()
+        {
+            FormHarness.Run(h =>
+            {
+                TreeNode enkm = h.Open(h.Template(Versions[1]));
+                h.Select(enkm);
+                DataGridView groups = h.Get<DataGridView>("dgvGroupSettingsEnkm2");
+                groups.CurrentCell = groups.Rows[0].Cells[h.Get<DataGridViewColumn>("dgGroupType").Index];
+                groups.BeginEdit(true);
+                ((ComboBox)groups.EditingControl).SelectedItem = "Масштаб. сумма";
+                groups.EndEdit();
+                SaveAndReopen(h, enkm);
+                // queryTI, query100101TI and the TI of the three algorithms of every channel.
+                XmlNodeList ti = h.Get<XmlDocument>("doc")["enkmConfig"]["groups"].ChildNodes[0].SelectNodes("channels/channel/config/@*[contains(name(), 'TI')] | channels/channel/config/*/@TI");
+                Assert.Equal(5 * h.Get<XmlDocument>("doc")["enkmConfig"]["channels"].ChildNodes.Count, ti.Count);
+                Assert.All(ti.Cast<XmlNode>(), a => Assert.Equal("11", a.Value));
+                Assert.Empty(h.Messages);
             });
         }
 
