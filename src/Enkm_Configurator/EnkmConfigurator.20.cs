@@ -457,14 +457,18 @@ namespace Enkm_Configurator
             else
                 ((DataGridViewTextBoxCell)dgvListDeviceInPort.Rows[e.RowIndex].Cells[0]).MaxInputLength = 4;
         }
-        private void dgvListDeviceInPort_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
+        private void dgvListDeviceInPort_MouseDown(object sender, MouseEventArgs e)
         {
             if (dgvListDeviceInPort.CurrentCell != null)
             {
-                // Moving to another row saves the row being left before the selection changes.
-                if (dgvListDeviceInPort.CurrentCell.RowIndex != e.RowIndex)
+                // Moving to another row saves the row being left before the selection changes:
+                // here in MouseDown, since Mono moves the current cell before CellMouseDown.
+                if (dgvListDeviceInPort.CurrentCell.RowIndex != dgvListDeviceInPort.HitTest(e.X, e.Y).RowIndex)
                     SaveDev();
             }
+        }
+        private void dgvListDeviceInPort_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
+        {
             dgvListDeviceInPort.ContextMenuStrip = cmsContextMenuInDeviceList;
             
             if (e.RowIndex < 0)//true если клик по заголовку строк

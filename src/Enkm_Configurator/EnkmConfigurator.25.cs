@@ -194,10 +194,12 @@ namespace Enkm_Configurator
                         selAmount--;
                     }
                 }
-                // The current cell is reset to the first row. This is skipped when the table is
-                // empty.
+                // The current cell is reset to the first row, and the parameter table shows its
+                // device even when that row was already current (empty when no device is left).
+                dgvPortSettingDevice.Rows.Clear();
                 if (dgvListDeviceInPort.RowCount > 0)
                     dgvListDeviceInPort.CurrentCell = dgvListDeviceInPort.Rows[0].Cells[0];
+                dgvListDeviceInPort_click();
             }
         }
         #endregion

@@ -86,6 +86,7 @@ namespace Enkm_Configurator
             this.dgvListDeviceInPort.TabIndex = 3;
             this.dgvListDeviceInPort.CellBeginEdit += new DataGridViewCellCancelEventHandler(this.dgvListDeviceInPort_CellBeginEdit);
             this.dgvListDeviceInPort.CellMouseDown += new DataGridViewCellMouseEventHandler(this.dgvListDeviceInPort_CellMouseDown);
+            this.dgvListDeviceInPort.MouseDown += new MouseEventHandler(this.dgvListDeviceInPort_MouseDown);
             this.dgvListDeviceInPort.CellValueChanged += new DataGridViewCellEventHandler(this.dgvListDeviceInPort_CellValueChanged);
             this.dgvListDeviceInPort.CurrentCellChanged += new EventHandler(this.dgvListDeviceInPort_CurrentCellChanged);
             this.dgvListDeviceInPort.CurrentCellDirtyStateChanged += new EventHandler(this.dgvListDeviceInPort_CurrentCellDirtyStateChanged);

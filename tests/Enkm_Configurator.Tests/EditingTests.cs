@@ -247,15 +247,43 @@ namespace Enkm_Configurator.Tests
             });
         }
 
-        // A click on a device row: the mouse-down saves the row left, then the row becomes current.
+        // A click on a device row's address cell, through the grid's own mouse handling.
         static void ClickDevice(FormHarness h, int row)
         {
             DataGridView grid = h.Get<DataGridView>("dgvListDeviceInPort");
-            h.Call("dgvListDeviceInPort_CellMouseDown", grid, new DataGridViewCellMouseEventArgs(0, row, 1, 1, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0)));
-            grid.ClearSelection();
-            grid.CurrentCell = grid.Rows[row].Cells[0];
-            grid.Rows[row].Selected = true;
+            System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(0, row, false);
+            MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+            grid.Focus();
+            foreach (string handler in new[] { "OnMouseDown", "OnMouseUp" })
+                typeof(Control).GetMethod(handler, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(grid, new object[] { click });
             h.Pump(20);
+        }
+
+        [Fact]
+        public void DeviceParametersStayWithTheirDeviceAfterAClickAndADeletion()
+        {
+            FormHarness.Run(h =>
+            {
+                h.Answer = DialogResult.Yes;
+                TreeNode port = h.Open(h.Template("ЭНКМ-3 v2.3")).Nodes[0];
+                h.Select(port);
+                Func<int, XmlNode> device = i => h.Get<XmlDocument>("doc")["enkmConfig"]["ports"].ChildNodes[0]["devices"].ChildNodes[i];
+                Func<XmlNode, string> groups = d => string.Join(",", d.SelectNodes("convert/encsAddress/@group").Cast<XmlNode>().Select(a => a.Value));
+                string second = groups(device(1));
+                // The first device's first parameter is taken out of its group, then the second device is clicked.
+                DataGridView parameters = h.Get<DataGridView>("dgvPortSettingDevice");
+                parameters.CurrentCell = parameters.Rows[0].Cells[1];
+                parameters.BeginEdit(true);
+                ((ComboBox)parameters.EditingControl).SelectedItem = "";
+                parameters.EndEdit();
+                ClickDevice(h, 1);
+                Assert.Equal(3, device(0).SelectNodes("convert").Count);
+                // The first device, current, is deleted: the second one, now first, keeps its parameters when the port is left.
+                ClickDevice(h, 0);
+                h.Click("cmsiDeleteDevice_Click");
+                h.Select(port.Parent);
+                Assert.Equal(second, groups(device(0)));
+            });
         }
 
         [Fact]
