@@ -33,7 +33,7 @@ namespace Enkm_Configurator
                     {
                         //Поиск ЭНКМ
                         for (int z = 0; z < treeViewObject.Nodes[d].Nodes.Count; z++)
-                            if (treeViewObject.Nodes[d].Nodes[z].Name == cmbEnkmListChannels.SelectedItem)
+                            if (treeViewObject.Nodes[d].Nodes[z] == cmbEnkmListChannels.SelectedItem)
                             {
                                 //Загрузка конфигурации
                                 config.Load(PathEXE + "\\Версии ЭНКМ\\Edit\\" + treeViewObject.Nodes[d].Nodes[z].Name + "%" + d + "%" + z + "edit.enkm");
@@ -54,7 +54,7 @@ namespace Enkm_Configurator
                 for (int i = 0; i < doc["enkmConfig"]["channels"].ChildNodes.Count; i++)
                 {
                     //Сравнение номеров каналов
-                    if (config["enkmConfig"]["channels"].ChildNodes[i].Attributes["channelNo"].Value == Regex.Replace(cmbChanListChannels.Text, "[a-zA-ZА-Яа-я ]", ""))
+                    if (config["enkmConfig"]["channels"].ChildNodes[i].Attributes["channelNo"].Value == cmbChanListChannels.SelectedIndex.ToString())
                     {
 
                         //Основной документ
@@ -72,9 +72,9 @@ namespace Enkm_Configurator
                         // The tree lists port nodes before channel nodes, so subtracting the port
                         // count turns the tree index into a zero-based channel index. For example,
                         // with 2 ports and selected node index 5, channel child 3 is replaced and
-                        // gets channelNo "4". The copied node keeps the source device's number
+                        // gets channelNo "3". The copied node keeps the source device's number
                         // until this line renumbers it to match its new slot.
-                        doc["enkmConfig"]["channels"].ChildNodes[treeViewObject.SelectedNode.Index - doc["enkmConfig"]["ports"].ChildNodes.Count].Attributes["channelNo"].Value = (treeViewObject.SelectedNode.Index - doc["enkmConfig"]["ports"].ChildNodes.Count + 1).ToString();
+                        doc["enkmConfig"]["channels"].ChildNodes[treeViewObject.SelectedNode.Index - doc["enkmConfig"]["ports"].ChildNodes.Count].Attributes["channelNo"].Value = (treeViewObject.SelectedNode.Index - doc["enkmConfig"]["ports"].ChildNodes.Count).ToString();
 
                         // Only the first channel whose number matches is copied. Duplicate numbers
                         // in the source are ignored after that.
@@ -90,7 +90,7 @@ namespace Enkm_Configurator
                     for (int g = 0; g < doc["enkmConfig"]["groups"].ChildNodes[i]["channels"].ChildNodes.Count; g++)
                     {
                         //Сравнение номеров каналов
-                        if (config["enkmConfig"]["channels"].ChildNodes[g].Attributes["channelNo"].Value == Regex.Replace(cmbChanListChannels.Text, "[a-zA-ZА-Яа-я ]", ""))
+                        if (config["enkmConfig"]["channels"].ChildNodes[g].Attributes["channelNo"].Value == cmbChanListChannels.SelectedIndex.ToString())
                         {
 
                             //Основной документ
@@ -122,10 +122,9 @@ namespace Enkm_Configurator
                 for (int i = 0; i < doc["enkmConfig"]["channels"].ChildNodes.Count; i++)
                 {
                     //Сравнение номера канала со слушашейся веткой TreeView
-                    if (doc["enkmConfig"]["channels"].ChildNodes[i].Attributes["channelNo"].Value == (treeViewObject.SelectedNode.Index - doc["enkmConfig"]["ports"].ChildNodes.Count + 1).ToString())
+                    if (doc["enkmConfig"]["channels"].ChildNodes[i].Attributes["channelNo"].Value == (treeViewObject.SelectedNode.Index - doc["enkmConfig"]["ports"].ChildNodes.Count).ToString())
                     {
-                        // This zero-based index is what the thread handlers below expect. It
-                        // differs by one from the channelNo attribute compared just above.
+                        // This zero-based index is the channelNo attribute compared just above.
                         int selectedChan = treeViewObject.SelectedNode.Index - doc["enkmConfig"]["ports"].ChildNodes.Count;
 
                         //Заполняем скорость для GSM
@@ -151,10 +150,9 @@ namespace Enkm_Configurator
                         }
 
                         //Треды
-                        channel_ThroughtMode.AfterSelect(selectedChan, doc);
-                        // The throughput-mode view and the IEC 104 view both read from doc, so
-                        // they run after every replacement has been made.
-                        channel_IEC104_Settings.AfterSelect(selectedChan, doc);
+                        // The channel's views (socket, IEC 104, throughput mode, 104 timers) read
+                        // from doc, so they run after every replacement has been made.
+                        ChannelAfterselect(selectedChan);
 
                         // Only the channel that was just renumbered is reloaded into the form.
                         break;
@@ -225,7 +223,7 @@ namespace Enkm_Configurator
                         {
                             //Поаск ЭНКМ
                             for (int i = 0; i < treeViewObject.Nodes[u].Nodes.Count; i++)
-                                if (treeViewObject.Nodes[u].Nodes[i].Name == cmbEnkmListChannels.Text)
+                                if (treeViewObject.Nodes[u].Nodes[i] == cmbEnkmListChannels.SelectedItem)
                                 {
                                     //Загрузка конфигурации
                                     config.Load(PathEXE + "\\Версии ЭНКМ\\Edit\\" + treeViewObject.Nodes[u].Nodes[i].Name + "%" + u + "%" + i + "edit.enkm");
@@ -252,8 +250,8 @@ namespace Enkm_Configurator
                     // from adding up.
                     cmbChanListChannels.Items.Clear();
 
-                    // The items are numbered from 1, so "КАНАЛ 1" matches channelNo "1" once
-                    // letters and spaces are stripped. For example, "КАНАЛ 3" becomes "3".
+                    // The items are numbered from 1 as in the tree: "КАНАЛ 1" (index 0) is the
+                    // channel with channelNo "0".
                     for (int i = 1; i <= a; i++)
                         cmbChanListChannels.Items.Add("КАНАЛ " + i);
                     // Selecting the first item throws when the device has no channels. The

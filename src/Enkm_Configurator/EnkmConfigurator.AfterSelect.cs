@@ -496,11 +496,13 @@ namespace Enkm_Configurator
                 for (int i = 0; i < timers.Length; i++)
                     timers[i].Enabled = NudAfterselect(timers[i], protocol104, attributes[i]);
             }
-            // CopyChannel compares the node names with the selected item itself.
+            // Each item is the ENKM node itself, shown by its path in the tree: CopyChannel
+            // loads that node's own working copy.
             cmbEnkmListChannels.Items.Clear();
+            cmbEnkmListChannels.DisplayMember = "FullPath";
             foreach (TreeNode objectNode in treeViewObject.Nodes)
                 foreach (TreeNode enkmNode in objectNode.Nodes)
-                    cmbEnkmListChannels.Items.Add(enkmNode.Name);
+                    cmbEnkmListChannels.Items.Add(enkmNode);
         }
 
         /// <summary>

@@ -427,22 +427,27 @@ namespace Enkm_Configurator.Tests
                     Assert.Equal("2", h.Get<DataGridView>("dgvChanSetting").Rows[0].Cells[0].Value);
                 }
                 Assert.Empty(h.Messages);
-                // A channel edited in one configuration is copied into another one.
+                // The first channel ("КАНАЛ 1", channelNo 0) of the second of two configurations
+                // made from one template, renamed, is copied with its IEC-104 address and socket
+                // protocol from the list entry that reads as it.
+                h.Open(h.Template("ЭНКМ-3 v2.3"));
                 TreeNode donor = h.Open(h.Template("ЭНКМ-3 v2.3"));
-                // "КАНАЛ 1" is the channel whose channelNo is 1: the second one in this template.
-                TreeNode channel = donor.Nodes.Cast<TreeNode>().Where(n => n.ImageIndex == 3).ElementAt(1);
-                EditSaveCheck(h, channel, "channelsMain.channel_IEC104_Settings.nudChanAddr", 77);
-                donor = h.Tree.Nodes[h.Tree.Nodes.Count - 1].LastNode;
-                channel = h.Open(h.Template("ЭНКМ-3 v2.3")).Nodes.Cast<TreeNode>().First(n => n.ImageIndex == 3);
+                donor.Text = "DONOR";
+                h.Select(donor.Nodes.Cast<TreeNode>().First(n => n.ImageIndex == 3));
+                Edit(h, "channelsMain.channel_IEC104_Settings.nudChanAddr", 77);
+                Edit(h, "channelsMain.channel_SocketSettings.cmbChanSocketProtocol", 1);
+                TreeNode channel = h.Open(h.Template("ЭНКМ-3 v2.3")).Nodes.Cast<TreeNode>().First(n => n.ImageIndex == 3);
                 h.Select(channel);
                 Assert.NotEqual("77", Read(h, "channelsMain.channel_IEC104_Settings.nudChanAddr"));
-                h.Get<ComboBox>("cmbEnkmListChannels").SelectedItem = donor.Name;
+                ComboBox configs = h.Get<ComboBox>("cmbEnkmListChannels");
+                configs.SelectedIndex = configs.Items.Cast<object>().ToList().FindIndex(c => configs.GetItemText(c).EndsWith("DONOR"));
                 h.Pump();
                 h.Answer = DialogResult.Yes;
                 h.Click("btnChanSelectConfig_Click");
                 Assert.Equal("77", Read(h, "channelsMain.channel_IEC104_Settings.nudChanAddr"));
                 SaveAndReopen(h, channel);
-                Assert.Equal("77", Read(h, "channelsMain.channel_IEC104_Settings.nudChanAddr"));
+                Assert.Equal(new[] { "77", "1" }, new[] { Read(h, "channelsMain.channel_IEC104_Settings.nudChanAddr"), Read(h, "channelsMain.channel_SocketSettings.cmbChanSocketProtocol") });
+                Assert.Equal("0", h.Get<XmlDocument>("doc")["enkmConfig"]["channels"].ChildNodes[0].Attributes["channelNo"].Value);
             });
         }
 
