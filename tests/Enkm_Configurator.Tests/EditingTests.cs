@@ -250,15 +250,43 @@ namespace Enkm_Configurator.Tests
             });
         }
 
-        // A click on a device row: the mouse-down saves the row left, then the row becomes current.
+        // A click on a device row's address cell, through the grid's own mouse handling.
         static void ClickDevice(FormHarness h, int row)
         {
             DataGridView grid = h.Get<DataGridView>("dgvListDeviceInPort");
-            h.Call("dgvListDeviceInPort_CellMouseDown", grid, new DataGridViewCellMouseEventArgs(0, row, 1, 1, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0)));
-            grid.ClearSelection();
-            grid.CurrentCell = grid.Rows[row].Cells[0];
-            grid.Rows[row].Selected = true;
+            System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(0, row, false);
+            MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+            grid.Focus();
+            foreach (string handler in new[] { "OnMouseDown", "OnMouseUp" })
+                typeof(Control).GetMethod(handler, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(grid, new object[] { click });
             h.Pump(20);
+        }
+
+        [Fact]
+        public void DeviceParametersStayWithTheirDeviceAfterAClickAndADeletion()
+        {
+            FormHarness.Run(h =>
+            {
+                h.Answer = DialogResult.Yes;
+                TreeNode port = h.Open(h.Template("ЭНКМ-3 v2.3")).Nodes[0];
+                h.Select(port);
+                Func<int, XmlNode> device = i => h.Get<XmlDocument>("doc")["enkmConfig"]["ports"].ChildNodes[0]["devices"].ChildNodes[i];
+                Func<XmlNode, string> groups = d => string.Join(",", d.SelectNodes("convert/encsAddress/@group").Cast<XmlNode>().Select(a => a.Value));
+                string second = groups(device(1));
+                // The first device's first parameter is taken out of its group, then the second device is clicked.
+                DataGridView parameters = h.Get<DataGridView>("dgvPortSettingDevice");
+                parameters.CurrentCell = parameters.Rows[0].Cells[1];
+                parameters.BeginEdit(true);
+                ((ComboBox)parameters.EditingControl).SelectedItem = "";
+                parameters.EndEdit();
+                ClickDevice(h, 1);
+                Assert.Equal(3, device(0).SelectNodes("convert").Count);
+                // The first device, current, is deleted: the second one, now first, keeps its parameters when the port is left.
+                ClickDevice(h, 0);
+                h.Click("cmsiDeleteDevice_Click");
+                h.Select(port.Parent);
+                Assert.Equal(second, groups(device(0)));
+            });
         }
 
         [Fact]
@@ -402,22 +430,27 @@ namespace Enkm_Configurator.Tests
                     Assert.Equal("2", h.Get<DataGridView>("dgvChanSetting").Rows[0].Cells[0].Value);
                 }
                 Assert.Empty(h.Messages);
-                // A channel edited in one configuration is copied into another one.
+                // The first channel ("КАНАЛ 1", channelNo 0) of the second of two configurations
+                // made from one template, renamed, is copied with its IEC-104 address and socket
+                // protocol from the list entry that reads as it.
+                h.Open(h.Template("ЭНКМ-3 v2.3"));
                 TreeNode donor = h.Open(h.Template("ЭНКМ-3 v2.3"));
-                // "КАНАЛ 1" is the channel whose channelNo is 1: the second one in this template.
-                TreeNode channel = donor.Nodes.Cast<TreeNode>().Where(n => n.ImageIndex == 3).ElementAt(1);
-                EditSaveCheck(h, channel, "channelsMain.channel_IEC104_Settings.nudChanAddr", 77);
-                donor = h.Tree.Nodes[h.Tree.Nodes.Count - 1].LastNode;
-                channel = h.Open(h.Template("ЭНКМ-3 v2.3")).Nodes.Cast<TreeNode>().First(n => n.ImageIndex == 3);
+                donor.Text = "DONOR";
+                h.Select(donor.Nodes.Cast<TreeNode>().First(n => n.ImageIndex == 3));
+                Edit(h, "channelsMain.channel_IEC104_Settings.nudChanAddr", 77);
+                Edit(h, "channelsMain.channel_SocketSettings.cmbChanSocketProtocol", 1);
+                TreeNode channel = h.Open(h.Template("ЭНКМ-3 v2.3")).Nodes.Cast<TreeNode>().First(n => n.ImageIndex == 3);
                 h.Select(channel);
                 Assert.NotEqual("77", Read(h, "channelsMain.channel_IEC104_Settings.nudChanAddr"));
-                h.Get<ComboBox>("cmbEnkmListChannels").SelectedItem = donor.Name;
+                ComboBox configs = h.Get<ComboBox>("cmbEnkmListChannels");
+                configs.SelectedIndex = configs.Items.Cast<object>().ToList().FindIndex(c => configs.GetItemText(c).EndsWith("DONOR"));
                 h.Pump();
                 h.Answer = DialogResult.Yes;
                 h.Click("btnChanSelectConfig_Click");
                 Assert.Equal("77", Read(h, "channelsMain.channel_IEC104_Settings.nudChanAddr"));
                 SaveAndReopen(h, channel);
-                Assert.Equal("77", Read(h, "channelsMain.channel_IEC104_Settings.nudChanAddr"));
+                Assert.Equal(new[] { "77", "1" }, new[] { Read(h, "channelsMain.channel_IEC104_Settings.nudChanAddr"), Read(h, "channelsMain.channel_SocketSettings.cmbChanSocketProtocol") });
+                Assert.Equal("0", h.Get<XmlDocument>("doc")["enkmConfig"]["channels"].ChildNodes[0].Attributes["channelNo"].Value);
             });
         }
 
