@@ -77,8 +77,8 @@ namespace Enkm_Configurator
             this.gbDevices.Name = "gbDevices";
             this.gbDevices.TabIndex = 1;
             this.gbDevices.Text = "Устройства на порту";
-            this.dgvDevices.AllowUserToAddRows = false;
-            this.dgvDevices.AllowUserToDeleteRows = false;
+            this.dgvDevices.AllowUserToAddRows = true;
+            this.dgvDevices.AllowUserToDeleteRows = true;
             this.dgvDevices.AllowUserToResizeRows = false;
             this.dgvDevices.BackgroundColor = System.Drawing.Color.White;
             this.dgvDevices.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
@@ -88,7 +88,6 @@ namespace Enkm_Configurator
             this.dgvDevices.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dgvDevices.MultiSelect = false;
             this.dgvDevices.Name = "dgvDevices";
-            this.dgvDevices.RowHeadersVisible = false;
             this.dgvDevices.TabIndex = 0;
             this.dgvDevices.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.dgv_CellValidating);
             this.dgvDevices.SelectionChanged += new System.EventHandler(this.dgvDevices_SelectionChanged);
@@ -109,12 +108,15 @@ namespace Enkm_Configurator
             this.colTU.HeaderText = "Нач. адрес ТУ";
             this.colTU.Name = "colTU";
             this.colTU.Width = 75;
+            this.colTU.CellTemplate.Style.ForeColor = System.Drawing.SystemColors.ControlText;
             this.colTS.HeaderText = "Нач. адрес ТС";
             this.colTS.Name = "colTS";
             this.colTS.Width = 75;
+            this.colTS.CellTemplate.Style.ForeColor = System.Drawing.SystemColors.ControlText;
             this.colTI.HeaderText = "Нач. адрес ТИ";
             this.colTI.Name = "colTI";
             this.colTI.Width = 75;
+            this.colTI.CellTemplate.Style.ForeColor = System.Drawing.SystemColors.ControlText;
             this.colTimeout.HeaderText = "Таймаут после приёма";
             this.colTimeout.Name = "colTimeout";
             this.colTimeout.Width = 80;
@@ -128,8 +130,8 @@ namespace Enkm_Configurator
             this.gbParameters.Size = new System.Drawing.Size(640, 200);
             this.gbParameters.TabIndex = 2;
             this.gbParameters.Text = "Параметры выбранного устройства";
-            this.dgvParameters.AllowUserToAddRows = false;
-            this.dgvParameters.AllowUserToDeleteRows = false;
+            this.dgvParameters.AllowUserToAddRows = true;
+            this.dgvParameters.AllowUserToDeleteRows = true;
             this.dgvParameters.AllowUserToResizeRows = false;
             this.dgvParameters.BackgroundColor = System.Drawing.Color.White;
             this.dgvParameters.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
@@ -137,7 +139,6 @@ namespace Enkm_Configurator
             this.colParamNumb, this.colParamValue});
             this.dgvParameters.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dgvParameters.Name = "dgvParameters";
-            this.dgvParameters.RowHeadersVisible = false;
             this.dgvParameters.TabIndex = 0;
             this.dgvParameters.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.dgv_CellValidating);
             this.colParamNumb.HeaderText = "Номер";
@@ -147,6 +148,7 @@ namespace Enkm_Configurator
             this.colParamValue.HeaderText = "Адрес";
             this.colParamValue.Name = "colParamValue";
             this.colParamValue.Width = 90;
+            this.colParamValue.CellTemplate.Style.ForeColor = System.Drawing.SystemColors.ControlText;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.White;

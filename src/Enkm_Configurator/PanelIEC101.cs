@@ -16,8 +16,8 @@ namespace Enkm_Configurator
     {
         private XmlNode port;
         private XmlDocument doc;
-        // Device whose parameters dgvParameters shows now.
-        private XmlNode paramsDevice;
+        // Device row whose parameters dgvParameters shows now.
+        private DataGridViewRow paramsRow;
 
         public PanelIEC101()
         {
@@ -32,7 +32,7 @@ namespace Enkm_Configurator
         {
             this.port = port;
             this.doc = d;
-            paramsDevice = null;
+            paramsRow = null;
             dgvDevices.Rows.Clear();
             dgvParameters.Rows.Clear();
             try
@@ -48,10 +48,13 @@ namespace Enkm_Configurator
                 if (port["devices"] != null)
                     foreach (XmlNode dev in port["devices"].ChildNodes)
                     {
-                        DataGridViewRow row = dgvDevices.Rows[dgvDevices.Rows.Add(dgvDevices.Rows.Count + 1, Attr(dev, "devAddress"), false, false,
-                            Attr(dev, "startAddressTU"), Attr(dev, "startAddressTS"), Attr(dev, "startAddressTI"), Attr(dev, "timeout_after_receive"),
-                            dev["parameters"] == null ? 0 : dev["parameters"].ChildNodes.Count)];
+                        // The row has its device before it is added: adding it can make it current.
+                        DataGridViewRow row = new DataGridViewRow();
                         row.Tag = dev;
+                        row.CreateCells(dgvDevices, dgvDevices.Rows.Count, Attr(dev, "devAddress"), false, false,
+                            Attr(dev, "startAddressTU"), Attr(dev, "startAddressTS"), Attr(dev, "startAddressTI"), Attr(dev, "timeout_after_receive"),
+                            dev["parameters"] == null ? 0 : dev["parameters"].ChildNodes.Count);
+                        dgvDevices.Rows.Add(row);
                         LoadFlag(row.Cells[colDisableOpros.Index], Attr(dev, "disable_opros"));
                         LoadFlag(row.Cells[colDisableSynh.Index], Attr(dev, "disable_synh"));
                         Stripe(row.Cells[colTU.Index], Color.Orange);
@@ -67,8 +70,9 @@ namespace Enkm_Configurator
         }
 
         /// <summary>
-        /// Writes the panel back into the port remembered by AfterSelect. Exceptions reach the
-        /// caller, which reports them (EnkmConfigurator.5.cs, beforeSelect26_3_1).
+        /// Writes the panel back into the port remembered by AfterSelect: its devices are those of
+        /// the rows, in their order. Exceptions reach the caller, which reports them
+        /// (EnkmConfigurator.5.cs, beforeSelect26_3_1).
         /// </summary>
         public void BeforeSelect()
         {
@@ -78,9 +82,11 @@ namespace Enkm_Configurator
             if (cmbBaudrate.Enabled && cmbBaudrate.SelectedItem != null) Write(port, "baudrate", cmbBaudrate.SelectedItem);
             if (chbEven.Enabled) Write(port, "Uart_485_even", FlagText(chbEven.Tag, chbEven.Checked));
             if (chbSendSynh.Enabled) Write(port, "send_synh_on_port", FlagText(chbSendSynh.Tag, chbSendSynh.Checked));
+            port["devices"].RemoveAll();
             foreach (DataGridViewRow row in dgvDevices.Rows)
             {
-                XmlNode dev = (XmlNode)row.Tag;
+                if (row.IsNewRow) continue;
+                XmlNode dev = port["devices"].AppendChild(Device(row));
                 Write(dev, "devAddress", row.Cells[colAddress.Index].Value);
                 Write(dev, "disable_opros", FlagText(row.Cells[colDisableOpros.Index].Tag, row.Cells[colDisableOpros.Index].Value));
                 Write(dev, "disable_synh", FlagText(row.Cells[colDisableSynh.Index].Tag, row.Cells[colDisableSynh.Index].Value));
@@ -98,19 +104,33 @@ namespace Enkm_Configurator
         }
 
         /// <summary>
-        /// Sets the attribute only if its text differs; an empty value never creates a missing
-        /// attribute.
+        /// Sets the attribute only if its text differs; an empty value (a cell of an added row
+        /// left blank) writes nothing.
         /// </summary>
         private static void Write(XmlNode node, string name, object value)
         {
             string s = value == null ? "" : value.ToString();
+            if (s == "") return;
             XmlAttribute a = node.Attributes[name];
-            if (a == null)
-            {
-                if (s == "") return;
-                a = node.Attributes.Append(node.OwnerDocument.CreateAttribute(name));
-            }
+            if (a == null) a = node.Attributes.Append(node.OwnerDocument.CreateAttribute(name));
             if (a.Value != s) a.Value = s;
+        }
+
+        /// <summary>
+        /// Device of a device row; a row the user added gets a new device with the attributes the
+        /// builder (EnkmConfigurator.12.cs) reads, all "0", and an empty parameter list.
+        /// </summary>
+        private XmlNode Device(DataGridViewRow row)
+        {
+            if (row.Tag == null) row.Tag = NewNode("device", "devAddress", "disable_opros", "disable_synh", "startAddressTU", "startAddressTS", "startAddressTI", "timeout_after_receive").AppendChild(doc.CreateElement("parameters")).ParentNode;
+            return (XmlNode)row.Tag;
+        }
+
+        private XmlNode NewNode(string name, params string[] attributes)
+        {
+            XmlNode node = doc.CreateElement(name);
+            foreach (string a in attributes) node.Attributes.Append(doc.CreateAttribute(a)).Value = "0";
+            return node;
         }
 
         // 0/1 flags: any text but "0" shows checked. A missing attribute disables the box.
@@ -147,18 +167,17 @@ namespace Enkm_Configurator
         }
 
         /// <summary>
-        /// Saves the parameter rows shown now into their device, then shows the parameters of the
-        /// current device row.
+        /// Saves the parameter rows shown now into their device (its parameters are those of the
+        /// rows, in their order), then shows the parameters of the current device row.
         /// </summary>
         private void ShowParameters()
         {
             SaveParameters();
             dgvParameters.Rows.Clear();
-            DataGridViewRow cur = dgvDevices.CurrentRow;
-            if (cur == null && dgvDevices.Rows.Count > 0) cur = dgvDevices.Rows[0];
-            paramsDevice = cur == null ? null : (XmlNode)cur.Tag;
-            if (paramsDevice == null || paramsDevice["parameters"] == null) return;
-            foreach (XmlNode p in paramsDevice["parameters"].ChildNodes)
+            paramsRow = dgvDevices.CurrentRow;
+            if (paramsRow == null && dgvDevices.Rows.Count > 0) paramsRow = dgvDevices.Rows[0];
+            if (paramsRow == null || paramsRow.IsNewRow || Device(paramsRow)["parameters"] == null) return;
+            foreach (XmlNode p in Device(paramsRow)["parameters"].ChildNodes)
             {
                 DataGridViewRow row = dgvParameters.Rows[dgvParameters.Rows.Add(Attr(p, "numb"), Attr(p, "value"))];
                 row.Tag = p;
@@ -168,9 +187,14 @@ namespace Enkm_Configurator
 
         private void SaveParameters()
         {
-            if (paramsDevice == null) return;
+            if (paramsRow == null || paramsRow.IsNewRow) return;
+            XmlNode list = Device(paramsRow)["parameters"];
+            list.RemoveAll();
             foreach (DataGridViewRow row in dgvParameters.Rows)
             {
+                if (row.IsNewRow) continue;
+                if (row.Tag == null) row.Tag = NewNode("parameter", "numb", "value");
+                list.AppendChild((XmlNode)row.Tag);
                 Write((XmlNode)row.Tag, "numb", row.Cells[colParamNumb.Index].Value);
                 Write((XmlNode)row.Tag, "value", row.Cells[colParamValue.Index].Value);
             }
@@ -178,7 +202,7 @@ namespace Enkm_Configurator
 
         private void dgvDevices_SelectionChanged(object sender, EventArgs e)
         {
-            if (doc != null && dgvDevices.CurrentRow != null && dgvDevices.CurrentRow.Tag != paramsDevice) ShowParameters();
+            if (doc != null && dgvDevices.CurrentRow != null && dgvDevices.CurrentRow != paramsRow) ShowParameters();
         }
 
         /// <summary>

@@ -166,6 +166,38 @@ namespace Enkm_Configurator.Tests
                 Assert.Empty(h.Messages);
             });
         }
+
+        [Fact]
+        public void IEC101PortDevicesAndParametersAreAddedAndDeleted()
+        {
+            FormHarness.Run(h =>
+            {
+                TreeNode enkm = h.Open(h.Template(Versions[4]));
+                DataGridView devices = (DataGridView)Resolve(h, "panelIEC101.dgvDevices"), parameters = (DataGridView)Resolve(h, "panelIEC101.dgvParameters");
+                // Port 1 loses its first device (row selected, Delete); port 2, which has none, gets one typed into the new row, with a parameter.
+                h.Select(enkm.Nodes[0]);
+                devices.CurrentCell = devices.Rows[0].Cells[1];
+                devices.Rows[0].Selected = true;
+                typeof(DataGridView).GetMethod("ProcessDeleteKey", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(devices, new object[] { Keys.Delete });
+                h.Select(enkm.Nodes[1]);
+                EditCell(devices, 1, "1A");
+                // Mono's grid goes on to the next new row: the added device is clicked to show its parameters.
+                devices.CurrentCell = devices.Rows[0].Cells[1];
+                EditCell(parameters, 0, "5");
+                EditCell(parameters, 1, "9");
+                Func<string> ports = () =>
+                {
+                    XmlNode list = h.Get<XmlDocument>("doc")["enkmConfig"]["ports"], dev = list.ChildNodes[1]["devices"].FirstChild;
+                    return list.ChildNodes[0]["devices"].ChildNodes.Count + " " + dev.Attributes["devAddress"].Value.ToUpper() + " " + dev["parameters"].FirstChild.Attributes["numb"].Value + "=" + dev["parameters"].FirstChild.Attributes["value"].Value;
+                };
+                enkm = SaveAndReopen(h, enkm.Nodes[1]).Parent;
+                Assert.Equal("1 1A 5=9", ports());
+                // The image built from it gives the device back on port 2.
+                h.Select(HexTests.LoadHex(h, enkm.Parent, HexTests.CreateHex(h, enkm, "ports")));
+                Assert.Equal("1 1A 5=9", ports());
+                Assert.Empty(h.Messages);
+            });
+        }
         static void Key(FormHarness h, string grid, Keys keys) { h.Call(grid + "_KeyDown", h.Get(grid), new KeyEventArgs(keys)); h.Pump(20); }
 
         [Fact]

@@ -47,7 +47,7 @@ namespace Enkm_Configurator.Tests
             return hex;
         }
 
-        static string CreateHex(FormHarness h, TreeNode enkm, string name)
+        internal static string CreateHex(FormHarness h, TreeNode enkm, string name)
         {
             h.Select(enkm);
             string path = Path.Combine(h.Dir, name + ".hex");
@@ -56,7 +56,7 @@ namespace Enkm_Configurator.Tests
             return path;
         }
 
-        static TreeNode LoadHex(FormHarness h, TreeNode obj, string path)
+        internal static TreeNode LoadHex(FormHarness h, TreeNode obj, string path)
         {
             int before = obj.Nodes.Count;
             h.Select(obj);
