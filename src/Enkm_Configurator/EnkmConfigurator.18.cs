@@ -172,7 +172,7 @@ namespace Enkm_Configurator
                     tbLoadToEnkm.Text = openFile.FileName;
                     // The folder of the chosen file becomes the dialog's starting folder for the
                     // next time it opens.
-                    String[] splDir = openFile.FileName.Split('\\');
+                    String[] splDir = openFile.FileName.Split('\\', '/');
                     String strdir = "";
 
                     for (int i = 0; i < splDir.Length - 1; i++)

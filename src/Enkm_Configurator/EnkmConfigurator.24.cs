@@ -424,7 +424,7 @@ namespace Enkm_Configurator
             if (openFile.ShowDialog() == DialogResult.OK && openFile.FileName.Length > 0)
             {
                 tbLoadToEnkm.Text = openFile.FileName;
-                string[] a = openFile.FileName.Split('\\');
+                string[] a = openFile.FileName.Split('\\', '/');
                 string ap = "";
                 for (int i = 0; i < a.Length - 1; i++)
                 {
@@ -441,7 +441,7 @@ namespace Enkm_Configurator
             if (saveFile.ShowDialog() == DialogResult.OK && saveFile.FileName.Length > 0)
             {
                 tbReadToEnkm.Text = saveFile.FileName;
-                string[] a = saveFile.FileName.Split('\\');
+                string[] a = saveFile.FileName.Split('\\', '/');
                 string ap = "";
                 for (int i = 0; i < a.Length - 1; i++)
                 {

@@ -299,7 +299,7 @@ namespace Enkm_Configurator
                         CreateReport(saveFile.FileName.ToString());
 
                         //оставляем последнюю папку сохранения
-                        string[] fnm = saveFile.FileName.Split('\\');
+                        string[] fnm = saveFile.FileName.Split('\\', '/');
                         string DirSave = "";
                         // The folder is rebuilt from every segment except the file name, keeping a
                         // trailing '\'. For example, C:\a\b.rtf gives C:\a\, so the next dialog

@@ -65,7 +65,7 @@ namespace Enkm_Configurator
                         {
                             // The folder of the chosen file, with its trailing "\", becomes the
                             // starting folder for the next save dialog.
-                            string[] strArray = saveFile.FileName.Split(new char[] { '\\' });
+                            string[] strArray = saveFile.FileName.Split(new char[] { '\\', '/' });
                             string str1 = "";
                             for (int i = 0; i < (int)strArray.Length - 1; i++)
                             {

@@ -77,6 +77,8 @@ namespace Enkm_Configurator.Tests
                     Assert.True((int)f[1] == hex.data.Count, f[0] + ": " + hex.data.Count + " bytes");
                     Assert.Equal((uint)f[2], hex.version);
                 }
+                // the next dialog opens in the folder of the image (Mono's dialogs give '/' paths)
+                Assert.Equal(h.Dir.Replace('/', '\\') + "\\", h.Get<SaveFileDialog>("saveFile").InitialDirectory);
                 Assert.Empty(h.Messages);
             });
         }
