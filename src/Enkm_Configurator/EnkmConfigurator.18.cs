@@ -220,14 +220,13 @@ namespace Enkm_Configurator
 
             try
             {
-                // If the text does not parse, the warning is shown but the commands are still
-                // queued, using the setSer value left from before.
                 ser = Convert.ToUInt32(tbProgramingSeriinik.Text);
                 channel.setSer = ser;
             }
             catch
             {
                 System.Windows.Forms.MessageBox.Show("Введённое значение недопустимо!", "Конфигуратор ЭНКМ", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
             }
 
             channel.ReserveByServer = false;

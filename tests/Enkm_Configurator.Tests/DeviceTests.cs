@@ -126,6 +126,11 @@ namespace Enkm_Configurator.Tests
                 h.Click("btnReadSeriinik_Click");
                 Await(h, "сер.ном.: 4294967295");
                 Assert.True(h.Get<Button>("btnProgrammingSeriinik").Enabled);
+                h.Get<TextBox>("tbProgramingSeriinik").Text = "12a45";
+                h.Click("btnProgrammingSeriinik_Click");
+                Assert.Equal(new[] { "Введённое значение недопустимо!" }, h.Messages);
+                h.Pump(1000);
+                Assert.DoesNotContain(h.Get<ListBox>("lbStatusEvents").Items.Cast<string>(), s => s.Contains("Программирование"));
                 h.Get<TextBox>("tbProgramingSeriinik").Text = "7654321";
                 h.Click("btnProgrammingSeriinik_Click");
                 Await(h, "Программирование серийного номера...   Успешно!");
