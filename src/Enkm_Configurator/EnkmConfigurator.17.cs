@@ -458,8 +458,8 @@ namespace Enkm_Configurator
         private void btnReadToEnkm_Click(object sender, EventArgs e)
         {
             // The target path is captured when the request starts. The reply that arrives later is
-            // saved to this path.
-            SavePath = tbReadToEnkm.Text;
+            // saved to this path; without "В файл" to Версии ЭНКМ\Edit\output.hex.
+            SavePath = tbReadToEnkm.Text != "" ? tbReadToEnkm.Text : PathEXE + "\\Версии ЭНКМ\\Edit\\output.hex";
             channel.ReserveByServer = false;
             channel.StackCommands.RemoveRange(0, channel.StackCommands.Count);
             channel.StackCommands.Add(ProtocolEnkmCalculation.GetSerialNumber);

@@ -182,8 +182,12 @@ namespace Enkm_Configurator.Tests
                     h.Get<ListBox>("lbStatusEvents").Items.Clear();
                     Assert.Equal(Data(hex), Data(saved));
                 }
+                h.Select(obj);
+                h.Click("tsBtnReadFromEnkm_Click");   // without "В файл"
+                h.Click("btnReadToEnkm_Click");
+                Await(h, "Сохранение и разбор конфигурации...   Успешно!", 15);
                 TreeNode output = h.Tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "output");
-                foreach (TreeNode enkm in new[] { output.Nodes[0], obj.Nodes[1] })
+                foreach (TreeNode enkm in new[] { output.Nodes[0], obj.Nodes[1], output.Nodes[1] })
                 {
                     h.Select(enkm);
                     Assert.Equal("Подстанция 7", h.Get<XmlDocument>("doc")["enkmConfig"].Attributes["commentEnkm"].Value);
