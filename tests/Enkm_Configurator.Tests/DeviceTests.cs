@@ -289,6 +289,10 @@ namespace Enkm_Configurator.Tests
                 Choose(h, "COM", "COM7");
                 h.Click("btnReadSeriinik_Click");
                 Await(h, "Ошибка соединения...   (нет ответа на запрос)");
+                h.Get<ListBox>("lbStatusEvents").Items.Clear();
+                h.Click("btnDisconnect_Click");
+                h.Pump(2000);
+                Assert.DoesNotContain(h.Get<ListBox>("lbStatusEvents").Items.Cast<string>(), s => s.Contains("нет ответа"));
             });
         }
     }

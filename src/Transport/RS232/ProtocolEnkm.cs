@@ -1049,7 +1049,7 @@ namespace Transport.RS232
             {
                 tempIncoming = null;
                 Events(0, null, "Ошибка соединения...   (нет ответа на запрос)");
-                responseTimeOut.Stop();
+                responseTimeOut.Close();
                 StackCommands.Clear();
                 if(protocol == ConnectionProtocolType.COM)
                     Disconnect();
