@@ -126,6 +126,11 @@ namespace Enkm_Configurator.Tests
                 h.Click("btnReadSeriinik_Click");
                 Await(h, "сер.ном.: 4294967295");
                 Assert.True(h.Get<Button>("btnProgrammingSeriinik").Enabled);
+                h.Get<TextBox>("tbProgramingSeriinik").Text = "12a45";
+                h.Click("btnProgrammingSeriinik_Click");
+                Assert.Equal(new[] { "Введённое значение недопустимо!" }, h.Messages);
+                h.Pump(1000);
+                Assert.DoesNotContain(h.Get<ListBox>("lbStatusEvents").Items.Cast<string>(), s => s.Contains("Программирование"));
                 h.Get<TextBox>("tbProgramingSeriinik").Text = "7654321";
                 h.Click("btnProgrammingSeriinik_Click");
                 Await(h, "Программирование серийного номера...   Успешно!");
@@ -177,8 +182,12 @@ namespace Enkm_Configurator.Tests
                     h.Get<ListBox>("lbStatusEvents").Items.Clear();
                     Assert.Equal(Data(hex), Data(saved));
                 }
+                h.Select(obj);
+                h.Click("tsBtnReadFromEnkm_Click");   // without "В файл"
+                h.Click("btnReadToEnkm_Click");
+                Await(h, "Сохранение и разбор конфигурации...   Успешно!", 15);
                 TreeNode output = h.Tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "output");
-                foreach (TreeNode enkm in new[] { output.Nodes[0], obj.Nodes[1] })
+                foreach (TreeNode enkm in new[] { output.Nodes[0], obj.Nodes[1], output.Nodes[1] })
                 {
                     h.Select(enkm);
                     Assert.Equal("Подстанция 7", h.Get<XmlDocument>("doc")["enkmConfig"].Attributes["commentEnkm"].Value);
@@ -280,6 +289,10 @@ namespace Enkm_Configurator.Tests
                 Choose(h, "COM", "COM7");
                 h.Click("btnReadSeriinik_Click");
                 Await(h, "Ошибка соединения...   (нет ответа на запрос)");
+                h.Get<ListBox>("lbStatusEvents").Items.Clear();
+                h.Click("btnDisconnect_Click");
+                h.Pump(2000);
+                Assert.DoesNotContain(h.Get<ListBox>("lbStatusEvents").Items.Cast<string>(), s => s.Contains("нет ответа"));
             });
         }
     }
