@@ -442,7 +442,7 @@ namespace Enkm_Configurator
 			{
 				for (int i = 0; i < openFile.FileNames.Length; i++)
 				{
-					int index = treeViewObject.SelectedNode.Index;
+					int index = treeViewObject.SelectedNode.Level == 0 ? treeViewObject.SelectedNode.Index : treeViewObject.SelectedNode.Parent.Index;
 					int n1 = 0;
 					// The folder is rebuilt from the path parts so the next dialog opens where the
 					// user left off, e.g. "C:\a\b.enkm" gives "C:\a\".
@@ -456,8 +456,8 @@ namespace Enkm_Configurator
 					for (int j = 0; j < treeViewObject.Nodes[index].Nodes.Count; j++)
 					{
 						// The node title is the upper-case file name with ".ENKM" removed. Replace
-						// removes that text anywhere in the name, not only at the end. index
-						// refers to the root, so this only works when an object node is selected.
+						// removes that text anywhere in the name, not only at the end. index is the
+						// selected object (or the selected configuration's object).
 						if (treeViewObject.Nodes[index].Nodes[j].Text == echo[echo.Length - 1].ToUpper().Replace(openFile.DefaultExt.Remove(0, 1).ToUpper(), "")) n1 = 1;
 					}
 					if (n1 == 0)

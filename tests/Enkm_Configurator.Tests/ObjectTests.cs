@@ -152,7 +152,7 @@ namespace Enkm_Configurator.Tests
                 h.Click("cmsiAddEnkmConfigFromFile_Click");
                 Assert.Equal(new[] { "A", "B", "C" }, obj.Nodes.Cast<TreeNode>().Select(n => n.Text));
 
-                h.Select(obj);
+                h.Select(obj.Nodes[1]);   // "Добавить" on a configuration checks its own object
                 h.Files.Enqueue(UserFile(h, "ЭНКМ-3 v2.1", "a"));
                 h.Click("cmsiAddEnkmConfigFromFile_Click");
                 Assert.Equal(new[] { "Уже имеется файл конфигурации с названием, A" }, h.Messages);
