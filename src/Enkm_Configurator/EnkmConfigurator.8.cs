@@ -287,7 +287,8 @@ namespace Enkm_Configurator
                 //Перезапись активного узла в edit-файл
                 String strFilePath = ReloadXml(false);
                 //Сохранение данных объекта во временый Edit-файл
-                beforeSelect(EnkmVersion, strFilePath, false);
+                if (strFilePath != "")
+                    beforeSelect(EnkmVersion, strFilePath, false);
                 //Присвоение новой версии Enkm
                 doc["enkmConfig"].Attributes["DateVer"].Value =
                     string.Format("{0}.{1}.{2}", DateTime.Now.Day.ToString().PadLeft(2, '0'),
@@ -303,10 +304,12 @@ namespace Enkm_Configurator
                     {
                         if (folderBrowser.SelectedPath.Length > 0)
                         {
-                            // Writes one file per child node into the chosen folder. The same doc
-                            // is saved for each of them.
+                            // Writes one file per child node into the chosen folder, each from
+                            // its own working copy.
                             for (int i = 0; i < treeViewObject.SelectedNode.GetNodeCount(false); i++)
                             {
+                                doc.Load(EditPath(treeViewObject.SelectedNode.Nodes[i]));
+                                doc["enkmConfig"].Attributes["DateVer"].Value = DateTime.Now.ToString("dd.MM.yyyy");
                                 DirectoryInfo dir =
                                     new DirectoryInfo(folderBrowser.SelectedPath + "\\" +
                                                       strchangeName[strchangeName.Length - 1]);

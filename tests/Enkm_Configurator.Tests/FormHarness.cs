@@ -13,7 +13,7 @@ namespace Enkm_Configurator.Tests
 {
     /// <summary>
     /// The program's main form in a fresh copy of the program folder, on its own STA thread.
-    /// Message boxes are recorded and answered, file dialogs are given the queued paths.
+    /// Message boxes are recorded and answered, file and folder dialogs are given the queued paths.
     /// </summary>
     public sealed class FormHarness
     {
@@ -105,7 +105,13 @@ namespace Enkm_Configurator.Tests
                 }
                 FileDialog dialog = new[] { "openFile", "saveFile" }.Select(n => (FileDialog)Get(n))
                     .FirstOrDefault(d => typeof(FileDialog).GetField("form", Any).GetValue(d) == f);
-                if (dialog != null && Files.Count > 0)
+                FolderBrowserDialog folder = Get<FolderBrowserDialog>("folderBrowser");
+                if (typeof(FolderBrowserDialog).GetField("form", Any).GetValue(folder) == f && Files.Count > 0)
+                {
+                    folder.SelectedPath = Files.Dequeue();
+                    ((Button)typeof(FolderBrowserDialog).GetField("okButton", Any).GetValue(folder)).PerformClick();
+                }
+                else if (dialog != null && Files.Count > 0)
                 {
                     ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(dialog)).Text = Files.Dequeue();
                     ((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(dialog)).PerformClick();

@@ -243,5 +243,22 @@ namespace Enkm_Configurator.Tests
                 Assert.Equal("01.01.2024", Comment(file, "DateVer"));
             });
         }
+
+        [Fact]
+        public void SaveAsOfAnObjectWritesEachConfiguration()
+        {
+            FormHarness.Run(h =>
+            {
+                TreeNode a = h.Open(UserFile(h, "ЭНКМ-3 v0.2", "A")), b = h.Open(UserFile(h, "ЭНКМ-3 v2.3", "B"));
+                h.Select(b);
+                h.Select(a.Parent);
+                string folder = Path.Combine(h.Dir, "out");
+                h.Files.Enqueue(folder);
+                h.Answer = DialogResult.Yes;   // the folder is made for A, then B asks to overwrite
+                h.Click("btnSaveAs_Click");
+                Assert.Equal("0.0.2.3", Comment(Path.Combine(folder, "work", "A.enkm"), "enkmVersion"));
+                Assert.Equal("25.2.3.2", Comment(Path.Combine(folder, "work", "B.enkm"), "enkmVersion"));
+            });
+        }
     }
 }
