@@ -733,7 +733,7 @@ namespace Enkm_Configurator
 
                         for (int y = 0; y < treeViewObject.Nodes[count].Nodes.Count; y++)
                         {
-                            if (treeViewObject.Nodes[count].Nodes[y].Text
+                            if (treeViewObject.Nodes[count].Nodes[y].Text.ToUpper()
                                 == name[name.Length - 1].ToUpper().Replace(openFile.DefaultExt.Remove(0, 1).ToUpper(), ""))
                                 isGood = 1;
                         }

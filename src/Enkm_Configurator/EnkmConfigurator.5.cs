@@ -455,10 +455,10 @@ namespace Enkm_Configurator
 					openFile.InitialDirectory = echo2;
 					for (int j = 0; j < treeViewObject.Nodes[index].Nodes.Count; j++)
 					{
-						// The node title is the upper-case file name with ".ENKM" removed. Replace
-						// removes that text anywhere in the name, not only at the end. index is the
-						// selected object (or the selected configuration's object).
-						if (treeViewObject.Nodes[index].Nodes[j].Text == echo[echo.Length - 1].ToUpper().Replace(openFile.DefaultExt.Remove(0, 1).ToUpper(), "")) n1 = 1;
+						// The node title and the file name with ".ENKM" removed are compared in upper
+						// case. Replace removes that text anywhere in the name, not only at the end.
+						// index is the selected object (or the selected configuration's object).
+						if (treeViewObject.Nodes[index].Nodes[j].Text.ToUpper() == echo[echo.Length - 1].ToUpper().Replace(openFile.DefaultExt.Remove(0, 1).ToUpper(), "")) n1 = 1;
 					}
 					if (n1 == 0)
 					{

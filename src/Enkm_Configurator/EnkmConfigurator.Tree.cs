@@ -104,7 +104,7 @@ namespace Enkm_Configurator
 
                 //Имя ЭНКМ
                 string name = file.Name.Substring(0, file.Name.Length - file.Extension.Length);
-                TreeNode tn = objectNode.Nodes.Add(name, name.ToUpper(), 1, 1);
+                TreeNode tn = objectNode.Nodes.Add(name, name, 1, 1);
                 tn.ContextMenuStrip = cmsInObject;
                 objectNode.Expand();
 
@@ -241,7 +241,7 @@ namespace Enkm_Configurator
                 bool exists = false;
                 if (objectNode != null)
                     foreach (TreeNode tn in objectNode.Nodes)
-                        if (tn.Text == name)
+                        if (tn.Text.ToUpper() == name)
                             exists = true;
                 if (exists)
                     MessageBox.Show("Уже имеется файл конфигурации с названием, " + name);

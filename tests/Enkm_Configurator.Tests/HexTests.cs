@@ -100,7 +100,7 @@ namespace Enkm_Configurator.Tests
                     string path = CreateHex(h, source, "round" + Array.IndexOf(Edits, e));
                     TreeNode loaded = LoadHex(h, source.Parent, path);
                     Assert.NotNull(loaded);
-                    Assert.Equal(Path.GetFileNameWithoutExtension(path).ToUpper(), loaded.Text);
+                    Assert.Equal(Path.GetFileNameWithoutExtension(path), loaded.Text);
                     XmlDocument back = new XmlDocument();
                     back.Load(EditFile(h, loaded));
                     for (int i = 1; i < e.Length; i += 2)
@@ -136,7 +136,7 @@ namespace Enkm_Configurator.Tests
                 h.Select(second);
                 h.Files.Enqueue(third);
                 h.Click("cmsiLoadEnkmFromHex_Click");
-                Assert.Equal(new[] { "ЭНКМ-3 V2.3", "SECOND", "THIRD" }, source.Parent.Nodes.Cast<TreeNode>().Select(n => n.Text));
+                Assert.Equal(new[] { "ЭНКМ-3 v2.3", "second", "third" }, source.Parent.Nodes.Cast<TreeNode>().Select(n => n.Text));
                 Assert.Empty(h.Messages);
             });
         }

@@ -28,7 +28,7 @@ namespace Enkm_Configurator.Tests
             FormHarness.Run(h =>
             {
                 TreeNode enkm = h.Open(h.Template("ЭНКМ-3 v2.3"));
-                Assert.Equal("ЭНКМ-3 V2.3", enkm.Text);
+                Assert.Equal("ЭНКМ-3 v2.3", enkm.Text);
                 h.Select(enkm);
                 Assert.True(h.Get<Panel>("panelMainEnkm2").Visible);
                 Assert.Empty(h.Messages);
@@ -87,7 +87,7 @@ namespace Enkm_Configurator.Tests
                     h.Pump();
                     TreeNode enkm = obj.Nodes[i];
                     Assert.True(enkm.IsEditing);
-                    Assert.Equal(items[i].Name.ToUpper(), enkm.Text);
+                    Assert.Equal(items[i].Name, enkm.Text);
                     Assert.True(File.Exists(EditFile(h, enkm)));
                     // ЭНКМ-1 has neither ports nor channels; v0.2 has two channels, the others four
                     bool enkm1 = items[i].Name.StartsWith("ЭНКМ-1");
@@ -150,7 +150,7 @@ namespace Enkm_Configurator.Tests
                 h.Select(obj);
                 h.Files.Enqueue("\"" + UserFile(h, "ЭНКМ-3 v2.2", "b") + "\" \"" + UserFile(h, "ЭНКМ-3 v3.1", "c") + "\"");
                 h.Click("cmsiAddEnkmConfigFromFile_Click");
-                Assert.Equal(new[] { "A", "B", "C" }, obj.Nodes.Cast<TreeNode>().Select(n => n.Text));
+                Assert.Equal(new[] { "a", "b", "c" }, obj.Nodes.Cast<TreeNode>().Select(n => n.Text));
 
                 h.Select(obj.Nodes[1]);   // "Добавить" on a configuration checks its own object
                 h.Files.Enqueue(UserFile(h, "ЭНКМ-3 v2.1", "a"));
@@ -162,7 +162,7 @@ namespace Enkm_Configurator.Tests
                 DataObject data = new DataObject(DataFormats.FileDrop, new[] { UserFile(h, "ЭНКМ-3 v0.2", "d") });
                 h.Call("treeViewObject_DragDrop", h.Tree, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
                 h.Pump();
-                Assert.Equal("D", obj.Nodes[3].Text);
+                Assert.Equal("d", obj.Nodes[3].Text);
                 Assert.Equal(4, obj.Nodes[3].Nodes.Count);
                 foreach (TreeNode enkm in obj.Nodes)
                     h.Select(enkm);
@@ -175,7 +175,7 @@ namespace Enkm_Configurator.Tests
         {
             FormHarness.Run(h =>
             {
-                string file = UserFile(h, "ЭНКМ-3 v2.3", "A");
+                string file = UserFile(h, "ЭНКМ-3 v2.3", "a");
                 TreeNode enkm = h.Open(file);
                 // Under Mono the paths are '/' paths: the label is the shortened folder.
                 Assert.Equal("\\...\\work", enkm.Parent.Text);
