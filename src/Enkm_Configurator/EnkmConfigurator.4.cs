@@ -211,8 +211,6 @@ namespace Enkm_Configurator
                     }
                 }
 
-                if (withPanelVisible) PanelVisible_Enkm3_2(1, false);
-
                 if (tabControlMainSettingsEnkm2.Visible)
                 {
                     try
@@ -234,6 +232,8 @@ namespace Enkm_Configurator
                     }
                     catch { }
                 }
+
+                if (withPanelVisible) PanelVisible_Enkm3_2(1, false);
             }
             else if (treeViewObject.SelectedNode.ImageIndex == 2)
             {

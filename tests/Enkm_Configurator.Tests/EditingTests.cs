@@ -420,6 +420,24 @@ namespace Enkm_Configurator.Tests
                 Assert.DoesNotContain(h.Messages, m => !m.StartsWith("Некоторые параметры в окне быстрых настроек"));
             });
         }
+        [Fact]
+        public void SaveAllAsksAboutUnappliedQuickEditsAndSavesThem()
+        {
+            FormHarness.Run(h =>
+            {
+                string file = h.Template("ЭНКМ-3 v2.1");
+                h.Select(h.Open(file));
+                h.Get<TabControl>("tabControlMainSettingsEnkm2").SelectedTab = h.Get<TabPage>("tabPageQuickSettingsEnkm3");
+                h.Get<TextBox>("tbQsApn").Text = "noapply";
+                h.Answer = DialogResult.Yes;
+                h.Click("tsmiSave_Click");
+                XmlDocument saved = new XmlDocument();
+                saved.Load(file);
+                Assert.Contains(saved["enkmConfig"]["commands"].ChildNodes.Cast<XmlNode>(), c => c.Attributes["note"].Value == "at+wipbr=2,6,11,'noapply'");
+                Assert.Equal("noapply", saved["enkmConfig"]["quick"].Attributes["apn"].Value);
+                Assert.Equal(new[] { "Некоторые параметры в окне быстрых настроек были изменены. Сохранить сделанные изменения?" }, h.Messages);
+            });
+        }
         static TreeNode Leaf(TreeNode enkm, string text) { return enkm.Nodes.Cast<TreeNode>().First(n => n.ImageIndex == 3).Nodes.Cast<TreeNode>().First(n => n.Text == text); }
 
         [Fact]
