@@ -170,11 +170,12 @@ namespace Enkm_Configurator.Channels_modules
                     {
                         // A missing groupVar falls back to the maximum of 6 group bits.
                         nudChanBitGroupParam.Value = nudChanBitGroupParam.Maximum;
+                        nudChanBitGroupParam.Enabled = false;
                     }
 
-                    // Address compression needs device 25 with ver at least 2 and subver at least
-                    // 3, or any device above 25. Each number is compared on its own.
-                    if ((verMicroProgramms.id_device == 25 && verMicroProgramms.ver_microprogramms >= 2 && verMicroProgramms.subver_microprogramms >= 3) || verMicroProgramms.id_device > 25)
+                    // Address compression needs device 25 with version 2.3 or later, or any
+                    // device above 25.
+                    if ((verMicroProgramms.id_device == 25 && (verMicroProgramms.ver_microprogramms > 2 || (verMicroProgramms.ver_microprogramms == 2 && verMicroProgramms.subver_microprogramms >= 3))) || verMicroProgramms.id_device > 25)
                     {
                         chbCompressAddress.Visible = true;
                         try
@@ -229,7 +230,7 @@ namespace Enkm_Configurator.Channels_modules
                     if (nudChanBitAdrParam.Enabled) d["enkmConfig"]["channels"].ChildNodes[chanNo]["header"].Attributes["addrVar"].Value = Convert.ToInt32(nudChanBitAdrParam.Value).ToString().ToLower();
                     if (nudChanBitGroupParam.Enabled) d["enkmConfig"]["channels"].ChildNodes[chanNo]["header"].Attributes["groupVar"].Value = Convert.ToInt32(nudChanBitGroupParam.Value).ToString().ToLower();
 
-                    if ((verMicroProgramms.id_device == 25 && verMicroProgramms.ver_microprogramms >= 2 && verMicroProgramms.subver_microprogramms >= 3) || verMicroProgramms.id_device > 25)
+                    if ((verMicroProgramms.id_device == 25 && (verMicroProgramms.ver_microprogramms > 2 || (verMicroProgramms.ver_microprogramms == 2 && verMicroProgramms.subver_microprogramms >= 3))) || verMicroProgramms.id_device > 25)
                     {
                         // Hidden again so a channel from an older device does not show it.
                         chbCompressAddress.Visible = false;
