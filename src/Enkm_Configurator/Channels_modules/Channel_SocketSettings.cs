@@ -90,12 +90,14 @@ namespace Enkm_Configurator.Channels_modules {
 				#endregion
 				#region select_protocol
 				try {
-					// Only "0" and "2" are mapped. Any other value keeps the previous channel's
-					// selection but still enables the combo.
+					// Only "0" and "2" are mapped. Any other value clears the selection, so the
+					// stored value is kept on save, but still enables the combo.
 					if(d["enkmConfig"]["channels"].ChildNodes[chanNo]["header"].Attributes["select_protocol"].Value == "0")
 						cmbChanSocketProtocol.SelectedItem = "IEC104";
 					else if(d["enkmConfig"]["channels"].ChildNodes[chanNo]["header"].Attributes["select_protocol"].Value == "2")
 						cmbChanSocketProtocol.SelectedItem = "Сквозной режим";
+					else
+						cmbChanSocketProtocol.SelectedIndex = -1;
 					cmbChanSocketProtocol.Enabled = true;
 				} catch(Exception) {
 					cmbChanSocketProtocol.Enabled = false;
@@ -122,10 +124,12 @@ namespace Enkm_Configurator.Channels_modules {
 			try {
 				#region master settings
 				#region chanPort
-				d["enkmConfig"]["channels"].ChildNodes[chanNo]["header"].Attributes["port"].Value = nudChanPort.Value.ToString().ToLower();
+				if(d["enkmConfig"]["channels"].ChildNodes[chanNo]["header"].Attributes["port"] != null)
+					d["enkmConfig"]["channels"].ChildNodes[chanNo]["header"].Attributes["port"].Value = nudChanPort.Value.ToString().ToLower();
 				#endregion
 				#region enable_IP
-				d["enkmConfig"]["channels"].ChildNodes[chanNo]["header"].Attributes["enable_IP"].Value = tbIpChan.Text;
+				if(d["enkmConfig"]["channels"].ChildNodes[chanNo]["header"].Attributes["enable_IP"] != null)
+					d["enkmConfig"]["channels"].ChildNodes[chanNo]["header"].Attributes["enable_IP"].Value = tbIpChan.Text;
 				#endregion
 				#region overwrite_default_port
 				// Skipped when the attribute was missing on load, so no write is tried on an
@@ -162,6 +166,8 @@ namespace Enkm_Configurator.Channels_modules {
             // Assumes the direct parent is ChannelsMain. Hosting this control elsewhere throws an
             // invalid cast here.
             channelsMain = (ChannelsMain)Parent;
+            if(cmbChanSocketProtocol.SelectedItem == null)
+                return;
             if(cmbChanSocketProtocol.SelectedItem.ToString() == "IEC104") {
                 channelsMain.channel_IEC104_Settings.Visible = true;
                 channelsMain.channel_ThroughtMode.Visible = false;
