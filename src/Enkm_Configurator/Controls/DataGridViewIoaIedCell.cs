@@ -14,11 +14,11 @@ namespace Enkm_Configurator.Controls
 
         public DataGridViewIoaIedCell()
         {
-            // Fore colors are set to the system control color. Paint always draws text with
+            // Fore colors are set to the system control text color. Paint always draws text with
             // ForeColor, even when the cell is selected.
-            this.Style.ForeColor = SystemColors.Control;
+            this.Style.ForeColor = SystemColors.ControlText;
             this.Style.BackColor = Color.White;
-            this.Style.SelectionForeColor = SystemColors.Control;
+            this.Style.SelectionForeColor = SystemColors.ControlText;
             this.Style.SelectionBackColor = Color.LightBlue;
             this.Style.Alignment = DataGridViewContentAlignment.MiddleLeft;
         }
