@@ -11,7 +11,7 @@ namespace Enkm_Configurator.Controls
     {
         public DataGridViewIoaIedRtuCell() : base()
         {
-            this.Style.ForeColor = SystemColors.Control;
+            this.Style.ForeColor = Color.Black;
             this.Style.BackColor = Color.White;
             this.Style.SelectionForeColor = Color.Black;
             this.Style.SelectionBackColor = Color.LightBlue;
