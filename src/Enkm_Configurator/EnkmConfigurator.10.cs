@@ -188,14 +188,15 @@ namespace Enkm_Configurator
                         enkm1.BaudRate485_2 = Convert.ToUInt32(doc["enkmConfig"]["ports"].ChildNodes[i].Attributes["baudrate"].Value);
                     // The device total covers all ports. It is checked for zero after the loop and
                     // stored as amount_.
+                    UInt16 dev_index = amount;
                     amount += Convert.ToUInt16(doc["enkmConfig"]["ports"].ChildNodes[i]["devices"].ChildNodes.Count);
                     for (byte k = 0; k < doc["enkmConfig"]["ports"].ChildNodes[i]["devices"].ChildNodes.Count; k++)
                     {
                         // Port numbers written to the device are 1-based: the first XML port is 1.
-                        enkm1.theading_device[k].port = Convert.ToByte(i + 1);
-                        enkm1.theading_device[k].type_device = Convert.ToByte(doc["enkmConfig"]["ports"].ChildNodes[i]["devices"].ChildNodes[k].Attributes["deviceId"].Value);
+                        enkm1.theading_device[dev_index + k].port = Convert.ToByte(i + 1);
+                        enkm1.theading_device[dev_index + k].type_device = Convert.ToByte(doc["enkmConfig"]["ports"].ChildNodes[i]["devices"].ChildNodes[k].Attributes["deviceId"].Value);
                         // The device address is hexadecimal text, so "1F" gives 31.
-                        enkm1.theading_device[k].address_device = Convert.ToUInt16(doc["enkmConfig"]["ports"].ChildNodes[i]["devices"].ChildNodes[k].Attributes["devAddress"].Value, 16);
+                        enkm1.theading_device[dev_index + k].address_device = Convert.ToUInt16(doc["enkmConfig"]["ports"].ChildNodes[i]["devices"].ChildNodes[k].Attributes["devAddress"].Value, 16);
                         byte[] password = new byte[6];
 
                         if (doc["enkmConfig"]["ports"].ChildNodes[i]["devices"].ChildNodes[k].Attributes["password"].Value.ToString() == "")
@@ -215,21 +216,21 @@ namespace Enkm_Configurator
                             }
                         }
 
-                        enkm1.theading_device[k].password = password;
+                        enkm1.theading_device[dev_index + k].password = password;
                         // For device types other than 4 and 5, the first two password bytes carry
                         // the port's cut and filter settings instead of password data.
-                        if (enkm1.theading_device[k].type_device != 4 && enkm1.theading_device[k].type_device != 5)
+                        if (enkm1.theading_device[dev_index + k].type_device != 4 && enkm1.theading_device[dev_index + k].type_device != 5)
                         {
-                            enkm1.theading_device[k].password[0] = Convert.ToByte(doc["enkmConfig"]["ports"].ChildNodes[i].Attributes["volt_curr_cut"].Value);
-                            enkm1.theading_device[k].password[1] = Convert.ToByte(doc["enkmConfig"]["ports"].ChildNodes[i].Attributes["freq_filtr"].Value);
+                            enkm1.theading_device[dev_index + k].password[0] = Convert.ToByte(doc["enkmConfig"]["ports"].ChildNodes[i].Attributes["volt_curr_cut"].Value);
+                            enkm1.theading_device[dev_index + k].password[1] = Convert.ToByte(doc["enkmConfig"]["ports"].ChildNodes[i].Attributes["freq_filtr"].Value);
                         }
                         for (byte l = 0; l < doc["enkmConfig"]["ports"].ChildNodes[i]["devices"].ChildNodes[k].ChildNodes.Count; l++)
                         {
                             // paramId is 1-based. Parameter 1 fills convert_table[0], and 0 throws
                             // when used as an index.
-                            enkm1.theading_device[k].convert_table[Convert.ToUInt16(doc["enkmConfig"]["ports"].ChildNodes[i]["devices"].ChildNodes[k].ChildNodes[l].Attributes["paramId"].Value) - 1].group = Convert.ToUInt16(doc["enkmConfig"]["ports"].ChildNodes[i]["devices"].ChildNodes[k].ChildNodes[l]["encsAddress"].Attributes["group"].Value);
-                            enkm1.theading_device[k].convert_table[Convert.ToUInt16(doc["enkmConfig"]["ports"].ChildNodes[i]["devices"].ChildNodes[k].ChildNodes[l].Attributes["paramId"].Value) - 1].parameters = Convert.ToUInt16(doc["enkmConfig"]["ports"].ChildNodes[i]["devices"].ChildNodes[k].ChildNodes[l]["encsAddress"].Attributes["parameter"].Value);
-                            enkm1.theading_device[k].param_number++;
+                            enkm1.theading_device[dev_index + k].convert_table[Convert.ToUInt16(doc["enkmConfig"]["ports"].ChildNodes[i]["devices"].ChildNodes[k].ChildNodes[l].Attributes["paramId"].Value) - 1].group = Convert.ToUInt16(doc["enkmConfig"]["ports"].ChildNodes[i]["devices"].ChildNodes[k].ChildNodes[l]["encsAddress"].Attributes["group"].Value);
+                            enkm1.theading_device[dev_index + k].convert_table[Convert.ToUInt16(doc["enkmConfig"]["ports"].ChildNodes[i]["devices"].ChildNodes[k].ChildNodes[l].Attributes["paramId"].Value) - 1].parameters = Convert.ToUInt16(doc["enkmConfig"]["ports"].ChildNodes[i]["devices"].ChildNodes[k].ChildNodes[l]["encsAddress"].Attributes["parameter"].Value);
+                            enkm1.theading_device[dev_index + k].param_number++;
                         }
                     }
                 }
@@ -334,7 +335,7 @@ namespace Enkm_Configurator
 
                     // Slot 0 of the 100 list is the common composition, so the loop runs one more
                     // time than the amount. An amount of 2 fills common100 and group_100[0..1].
-                    enkm1.transmit_element[i].amount_100_group = Convert.ToUInt16(Convert.ToUInt16(doc["enkmConfig"]["channels"].ChildNodes[0].Attributes["amount100"].Value) + 1);
+                    enkm1.transmit_element[i].amount_100_group = Convert.ToUInt16(Convert.ToUInt16(doc["enkmConfig"]["channels"].ChildNodes[i].Attributes["amount100"].Value) + 1);
                     for (int j = 0; j < enkm1.transmit_element[i].amount_100_group; j++)
                     {
                         System.Collections.ArrayList list_aqt100 = new System.Collections.ArrayList();
