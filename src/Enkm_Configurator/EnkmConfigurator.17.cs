@@ -207,10 +207,9 @@ namespace Enkm_Configurator
                         {
                             newDoc["enkmConfig"]["ports"].ChildNodes[i].Attributes["baudrate"].Value = enkm.BaudRate485.ToString();
                             newDoc["enkmConfig"]["ports"].ChildNodes[i].Attributes["Uart_485_even"].Value = enkm.time_refresh.Uart1_485_even.ToString();
-                            // EnkmVersion is a form field, not the version that was just read, so
-                            // whether these port attributes are written depends on state held
-                            // outside this method.
-                            if (EnkmVersion.ver_proshivka != 0)
+                            // Whether these port attributes are written depends on the firmware
+                            // version that was just read.
+                            if (enkm.version.ver_proshivka != 0)
                             {
                                 try
                                 {
@@ -227,7 +226,7 @@ namespace Enkm_Configurator
                         {
                             newDoc["enkmConfig"]["ports"].ChildNodes[i].Attributes["baudrate"].Value = enkm.BaudRate485_2.ToString();
                             newDoc["enkmConfig"]["ports"].ChildNodes[i].Attributes["Uart_485_even"].Value = enkm.time_refresh.Uart2_485_even.ToString();
-                            if (EnkmVersion.ver_proshivka != 0)
+                            if (enkm.version.ver_proshivka != 0)
                             {
                                 try
                                 {
@@ -273,7 +272,7 @@ namespace Enkm_Configurator
                         newDoc["enkmConfig"]["ports"].ChildNodes[NumberPort]["devices"].AppendChild(device).Attributes.Append(startAddressTS).Value = enkm.port_devices[i].TC_start_adr.ToString();
                         newDoc["enkmConfig"]["ports"].ChildNodes[NumberPort]["devices"].AppendChild(device).Attributes.Append(startAddressTI).Value = enkm.port_devices[i].TI_start_adr.ToString();
                         newDoc["enkmConfig"]["ports"].ChildNodes[NumberPort]["devices"].AppendChild(device).Attributes.Append(startAddressTU).Value = enkm.port_devices[i].TU_start_adr.ToString();
-                        if (EnkmVersion.ver_proshivka != 0)
+                        if (enkm.version.ver_proshivka != 0)
                             newDoc["enkmConfig"]["ports"].ChildNodes[NumberPort]["devices"].AppendChild(device).Attributes.Append(timeout_after_receive).Value = enkm.port_devices[i].port.timeout_after_receive.ToString();
                         
                         XmlElement parameters = newDoc.CreateElement("parameters");
