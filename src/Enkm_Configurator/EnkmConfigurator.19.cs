@@ -375,16 +375,16 @@ namespace Enkm_Configurator
                                         catch
                                         {
                                             // The fallback writes the defaults 1, 5, 11 and 15 by
-                                            // row position into dgvChanSetting row 0, not into the
-                                            // detail grid. Only the first four rows get a default.
+                                            // row position into the detail grid's new row. Only
+                                            // the first four rows get a default.
                                             if (dgvChanSettingOneType.Rows.Count - 1 == 0)
-                                                dgvChanSetting.Rows[0].Cells[dgvChanSettingOneType.Rows.Count - 1].Value = "1";
+                                                dgvChanSettingOneType.Rows[dgvChanSettingOneType.Rows.Count - 1].Cells[0].Value = "1";
                                             else if (dgvChanSettingOneType.Rows.Count - 1 == 1)
-                                                dgvChanSetting.Rows[0].Cells[dgvChanSettingOneType.Rows.Count - 1].Value = "5";
+                                                dgvChanSettingOneType.Rows[dgvChanSettingOneType.Rows.Count - 1].Cells[0].Value = "5";
                                             else if (dgvChanSettingOneType.Rows.Count - 1 == 2)
-                                                dgvChanSetting.Rows[0].Cells[dgvChanSettingOneType.Rows.Count - 1].Value = "11";
+                                                dgvChanSettingOneType.Rows[dgvChanSettingOneType.Rows.Count - 1].Cells[0].Value = "11";
                                             else if (dgvChanSettingOneType.Rows.Count - 1 == 3)
-                                                dgvChanSetting.Rows[0].Cells[dgvChanSettingOneType.Rows.Count - 1].Value = "15";
+                                                dgvChanSettingOneType.Rows[dgvChanSettingOneType.Rows.Count - 1].Cells[0].Value = "15";
                                         }
                                     }
                                     else
@@ -397,13 +397,13 @@ namespace Enkm_Configurator
                                         catch
                                         {
                                             if (dgvChanSettingOneType.Rows.Count - 1 == 0)
-                                                dgvChanSetting.Rows[0].Cells[dgvChanSettingOneType.Rows.Count - 1].Value = "1";
+                                                dgvChanSettingOneType.Rows[dgvChanSettingOneType.Rows.Count - 1].Cells[0].Value = "1";
                                             else if (dgvChanSettingOneType.Rows.Count - 1 == 1)
-                                                dgvChanSetting.Rows[0].Cells[dgvChanSettingOneType.Rows.Count - 1].Value = "5";
+                                                dgvChanSettingOneType.Rows[dgvChanSettingOneType.Rows.Count - 1].Cells[0].Value = "5";
                                             else if (dgvChanSettingOneType.Rows.Count - 1 == 2)
-                                                dgvChanSetting.Rows[0].Cells[dgvChanSettingOneType.Rows.Count - 1].Value = "11";
+                                                dgvChanSettingOneType.Rows[dgvChanSettingOneType.Rows.Count - 1].Cells[0].Value = "11";
                                             else if (dgvChanSettingOneType.Rows.Count - 1 == 3)
-                                                dgvChanSetting.Rows[0].Cells[dgvChanSettingOneType.Rows.Count - 1].Value = "15";
+                                                dgvChanSettingOneType.Rows[dgvChanSettingOneType.Rows.Count - 1].Cells[0].Value = "15";
                                         }
 
                                     }
@@ -418,13 +418,13 @@ namespace Enkm_Configurator
                                     catch
                                     {
                                         if (dgvChanSettingOneType.Rows.Count - 1 == 0)
-                                            dgvChanSetting.Rows[0].Cells[dgvChanSettingOneType.Rows.Count - 1].Value = "1";
+                                            dgvChanSettingOneType.Rows[dgvChanSettingOneType.Rows.Count - 1].Cells[0].Value = "1";
                                         else if (dgvChanSettingOneType.Rows.Count - 1 == 1)
-                                            dgvChanSetting.Rows[0].Cells[dgvChanSettingOneType.Rows.Count - 1].Value = "5";
+                                            dgvChanSettingOneType.Rows[dgvChanSettingOneType.Rows.Count - 1].Cells[0].Value = "5";
                                         else if (dgvChanSettingOneType.Rows.Count - 1 == 2)
-                                            dgvChanSetting.Rows[0].Cells[dgvChanSettingOneType.Rows.Count - 1].Value = "11";
+                                            dgvChanSettingOneType.Rows[dgvChanSettingOneType.Rows.Count - 1].Cells[0].Value = "11";
                                         else if (dgvChanSettingOneType.Rows.Count - 1 == 3)
-                                            dgvChanSetting.Rows[0].Cells[dgvChanSettingOneType.Rows.Count - 1].Value = "15";
+                                            dgvChanSettingOneType.Rows[dgvChanSettingOneType.Rows.Count - 1].Cells[0].Value = "15";
                                     }
                                 }
                                 else if (dgvChanSetting.CurrentRow.Index == 2)//  Опрос НИ
@@ -437,13 +437,13 @@ namespace Enkm_Configurator
                                     catch
                                     {
                                         if (dgvChanSettingOneType.Rows.Count - 1 == 0)
-                                            dgvChanSetting.Rows[0].Cells[dgvChanSettingOneType.Rows.Count - 1].Value = "1";
+                                            dgvChanSettingOneType.Rows[dgvChanSettingOneType.Rows.Count - 1].Cells[0].Value = "1";
                                         else if (dgvChanSettingOneType.Rows.Count - 1 == 1)
-                                            dgvChanSetting.Rows[0].Cells[dgvChanSettingOneType.Rows.Count - 1].Value = "5";
+                                            dgvChanSettingOneType.Rows[dgvChanSettingOneType.Rows.Count - 1].Cells[0].Value = "5";
                                         else if (dgvChanSettingOneType.Rows.Count - 1 == 2)
-                                            dgvChanSetting.Rows[0].Cells[dgvChanSettingOneType.Rows.Count - 1].Value = "11";
+                                            dgvChanSettingOneType.Rows[dgvChanSettingOneType.Rows.Count - 1].Cells[0].Value = "11";
                                         else if (dgvChanSettingOneType.Rows.Count - 1 == 3)
-                                            dgvChanSetting.Rows[0].Cells[dgvChanSettingOneType.Rows.Count - 1].Value = "15";
+                                            dgvChanSettingOneType.Rows[dgvChanSettingOneType.Rows.Count - 1].Cells[0].Value = "15";
                                     }
                                 }
                                 else if (dgvChanSetting.CurrentRow.Index == 1)//  Оперативное конфигурирование
@@ -456,13 +456,13 @@ namespace Enkm_Configurator
                                     catch
                                     {
                                         if (dgvChanSettingOneType.Rows.Count - 1 == 0)
-                                            dgvChanSetting.Rows[0].Cells[dgvChanSettingOneType.Rows.Count - 1].Value = "1";
+                                            dgvChanSettingOneType.Rows[dgvChanSettingOneType.Rows.Count - 1].Cells[0].Value = "1";
                                         else if (dgvChanSettingOneType.Rows.Count - 1 == 1)
-                                            dgvChanSetting.Rows[0].Cells[dgvChanSettingOneType.Rows.Count - 1].Value = "5";
+                                            dgvChanSettingOneType.Rows[dgvChanSettingOneType.Rows.Count - 1].Cells[0].Value = "5";
                                         else if (dgvChanSettingOneType.Rows.Count - 1 == 2)
-                                            dgvChanSetting.Rows[0].Cells[dgvChanSettingOneType.Rows.Count - 1].Value = "11";
+                                            dgvChanSettingOneType.Rows[dgvChanSettingOneType.Rows.Count - 1].Cells[0].Value = "11";
                                         else if (dgvChanSettingOneType.Rows.Count - 1 == 3)
-                                            dgvChanSetting.Rows[0].Cells[dgvChanSettingOneType.Rows.Count - 1].Value = "15";
+                                            dgvChanSettingOneType.Rows[dgvChanSettingOneType.Rows.Count - 1].Cells[0].Value = "15";
                                     }
                                 }
                                 else if (dgvChanSetting.CurrentRow.Index == 0)//  Фоновый опрос
@@ -475,13 +475,13 @@ namespace Enkm_Configurator
                                     catch
                                     {
                                         if (dgvChanSettingOneType.Rows.Count - 1 == 0)
-                                            dgvChanSetting.Rows[0].Cells[dgvChanSettingOneType.Rows.Count - 1].Value = "1";
+                                            dgvChanSettingOneType.Rows[dgvChanSettingOneType.Rows.Count - 1].Cells[0].Value = "1";
                                         else if (dgvChanSettingOneType.Rows.Count - 1 == 1)
-                                            dgvChanSetting.Rows[0].Cells[dgvChanSettingOneType.Rows.Count - 1].Value = "5";
+                                            dgvChanSettingOneType.Rows[dgvChanSettingOneType.Rows.Count - 1].Cells[0].Value = "5";
                                         else if (dgvChanSettingOneType.Rows.Count - 1 == 2)
-                                            dgvChanSetting.Rows[0].Cells[dgvChanSettingOneType.Rows.Count - 1].Value = "11";
+                                            dgvChanSettingOneType.Rows[dgvChanSettingOneType.Rows.Count - 1].Cells[0].Value = "11";
                                         else if (dgvChanSettingOneType.Rows.Count - 1 == 3)
-                                            dgvChanSetting.Rows[0].Cells[dgvChanSettingOneType.Rows.Count - 1].Value = "15";
+                                            dgvChanSettingOneType.Rows[dgvChanSettingOneType.Rows.Count - 1].Cells[0].Value = "15";
                                     }
                                 }
                             }
@@ -513,8 +513,7 @@ namespace Enkm_Configurator
                                 if (doc["enkmConfig"]["groups"].ChildNodes[i]["descriptor"].Attributes["type"].Value == indexType)
                                 {
                                     // Defaults used by row position when the XML lacks the
-                                    // setting. More than four matching groups would index past
-                                    // this array and throw.
+                                    // setting. Rows past the fourth get no default.
                                     string[] alsTI = { "1", "5", "11", "15" };
                                     DataGridViewRow dgvrThis = new DataGridViewRow();
                                     dgvrThis.HeaderCell.Value = doc["enkmConfig"]["groups"].ChildNodes[i].Attributes["note"].Value;
@@ -532,7 +531,8 @@ namespace Enkm_Configurator
                                             }
                                             catch
                                             {
-                                                dgvChanSettingOneType.Rows[j].Cells[0].Value = alsTI[j];
+                                                if (j < alsTI.Length)
+                                                    dgvChanSettingOneType.Rows[j].Cells[0].Value = alsTI[j];
                                             }
                                         }
                                         else
@@ -544,7 +544,8 @@ namespace Enkm_Configurator
                                             }
                                             catch
                                             {
-                                                dgvChanSettingOneType.Rows[j].Cells[0].Value = alsTI[j];
+                                                if (j < alsTI.Length)
+                                                    dgvChanSettingOneType.Rows[j].Cells[0].Value = alsTI[j];
                                             }
                                         }
                                     }
@@ -557,7 +558,8 @@ namespace Enkm_Configurator
                                         }
                                         catch
                                         {
-                                            dgvChanSettingOneType.Rows[j].Cells[0].Value = alsTI[j];
+                                            if (j < alsTI.Length)
+                                                dgvChanSettingOneType.Rows[j].Cells[0].Value = alsTI[j];
                                         }
                                     }
                                     else if (str == dgvChanSetting.Rows[2].HeaderCell.Value.ToString())//  Опрос НИ
@@ -569,7 +571,8 @@ namespace Enkm_Configurator
                                         }
                                         catch
                                         {
-                                            dgvChanSettingOneType.Rows[j].Cells[0].Value = alsTI[j];
+                                            if (j < alsTI.Length)
+                                                dgvChanSettingOneType.Rows[j].Cells[0].Value = alsTI[j];
                                         }
                                     }
                                     else if (str == dgvChanSetting.Rows[1].HeaderCell.Value.ToString())//  Оперативное конфигурирование
@@ -581,7 +584,8 @@ namespace Enkm_Configurator
                                         }
                                         catch
                                         {
-                                            dgvChanSettingOneType.Rows[j].Cells[0].Value = alsTI[j];
+                                            if (j < alsTI.Length)
+                                                dgvChanSettingOneType.Rows[j].Cells[0].Value = alsTI[j];
                                         }
                                     }
                                     else if (str == dgvChanSetting.Rows[0].HeaderCell.Value.ToString())//  Фоновый опрос
@@ -593,7 +597,8 @@ namespace Enkm_Configurator
                                         }
                                         catch
                                         {
-                                            dgvChanSettingOneType.Rows[j].Cells[0].Value = alsTI[j];
+                                            if (j < alsTI.Length)
+                                                dgvChanSettingOneType.Rows[j].Cells[0].Value = alsTI[j];
                                         }
                                     }
                                     j++;
