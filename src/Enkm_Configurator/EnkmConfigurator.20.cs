@@ -162,6 +162,7 @@ namespace Enkm_Configurator
                             for (int j = 0; j < La.Count; j++)
                             {
                                 string note = "";
+                                int startLen = sTemp.Length;
                                 try
                                 {
                                     // Each id is looked up as a parameter. Ids from deviceSeries
@@ -226,6 +227,7 @@ namespace Enkm_Configurator
                                 }
                                 catch (Exception ex)
                                 {
+                                    sTemp = sTemp.Substring(0, startLen);
                                 }
                             }
                             doc["enkmConfig"]["ports"].ChildNodes[NumPort - 1]["devices"].ChildNodes[NumDevice].Attributes["password"].Value = sTemp;
@@ -318,10 +320,10 @@ namespace Enkm_Configurator
                                 else
                                 {
                                     // Converts without encsAddress are removed here. The removal
-                                    // shifts the following siblings down, so the next node is
-                                    // skipped in this pass and is only handled in a later group
-                                    // iteration.
+                                    // shifts the following siblings down, so k is stepped back
+                                    // to visit the next node in this pass.
                                     doc["enkmConfig"]["ports"].ChildNodes[j]["devices"].ChildNodes[m].RemoveChild(doc["enkmConfig"]["ports"].ChildNodes[j]["devices"].ChildNodes[m].ChildNodes[k]);
+                                    k--;
                                 }
                             }
                         }
