@@ -555,7 +555,7 @@ namespace Enkm_Configurator
                 {
                     // A zero scale is not accepted. The value saved in CellBeginEdit is put back
                     // instead.
-                    if (Convert.ToDecimal(dgvPortSettingDevice.CurrentRow.Cells[3].Value) != 0)//проверка не равна ли 3я ячейка нулю                          
+                    if (Convert.ToDecimal(e.FormattedValue) != 0)//проверка не равна ли 3я ячейка нулю                          
                     {
                         int i = 0;
                         for (i = 0; i < ((DataGridViewComboBoxCell)dgvPortSettingDevice.CurrentRow.Cells[2]).Items.Count; i++)
@@ -571,6 +571,8 @@ namespace Enkm_Configurator
                     else
                     {
                         dgvPortSettingDevice.CurrentRow.Cells[3].Value = koef_scale;// блочим возможный ввод 0 (возвращаем значения до ввода некорректного значения)
+                        if (dgvPortSettingDevice.EditingControl != null)
+                            dgvPortSettingDevice.EditingControl.Text = koef_scale;
                     }
                 }
             }            
@@ -695,7 +697,7 @@ namespace Enkm_Configurator
 
             // On a right click, the clicked cell is selected first so the context menu acts on
             // that row.
-            if (e.RowIndex >= 0 && dgvPortSettingDevice != null && !dgvPortSettingDevice.Rows[e.RowIndex].Selected) //проверка что нажатие произошло не на заголовке и dataGridView не пустой
+            if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && dgvPortSettingDevice != null && !dgvPortSettingDevice.Rows[e.RowIndex].Selected) //проверка что нажатие произошло не на заголовке и dataGridView не пустой
             {
                 if (e.Button == MouseButtons.Right) // если кнопка правой клавиши мышки
                 {
