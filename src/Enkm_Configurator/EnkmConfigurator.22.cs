@@ -286,7 +286,7 @@ namespace Enkm_Configurator
 
             // A right press on an unselected row selects the pressed cell, so the menu acts on it.
             // A press on an already selected row keeps the selection.
-            if (e.RowIndex >= 0 && dgvChanTable != null && !dgvChanTable.Rows[e.RowIndex].Selected)
+            if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && dgvChanTable != null && !dgvChanTable.Rows[e.RowIndex].Selected)
             {
                 if (e.Button == MouseButtons.Right)
                 {
@@ -432,10 +432,10 @@ namespace Enkm_Configurator
                             doc["enkmConfig"]["commands"].ChildNodes[j1].Attributes["commandNo"].Value = j1.ToString();
                         }
 
-                        // Swapping j1 and j1+1 for j1 from j+1 up to i sends the reference to the
+                        // Swapping j1 and j1+1 for j1 from i down to j+1 sends the reference to the
                         // command that was at i+1 to j+1, and raises the block's numbers by one.
                         // Example: j+1=1, i=2 turns references 1,2,3 into 2,3,1.
-                        for (int j1 = j + 1; j1 < i + 1; j1++)
+                        for (int j1 = i; j1 >= j + 1; j1--)
                         {
                             for (int j2 = 0; j2 < dgvAnswerSettingsEnkm2.RowCount; j2++)
                             {
@@ -513,7 +513,7 @@ namespace Enkm_Configurator
                         }
                         // Each pass drops references equal to j1 and lowers larger ones by one.
                         // Smaller ones are kept as they are.
-                        for (int j1 = i; j1 < j; j1++)
+                        for (int j1 = j - 1; j1 >= i; j1--)
                         {
                             for (int j2 = 0; j2 < dgvAnswerSettingsEnkm2.RowCount; j2++)
                             {
