@@ -173,7 +173,7 @@ namespace Enkm_Configurator
             while (dgvCommandSettingsEnkm2.RowCount > (int)nudMaxCommandEnkm2.Value)
             {
                 dgvCommandSettingsEnkm2.Rows.RemoveAt(dgvCommandSettingsEnkm2.RowCount - 1);
-                doc["enkmConfig"]["commands"].RemoveChild(doc["enkmConfig"]["commands"].ChildNodes[dgvCommandSettingsEnkm2.RowCount - 1]);
+                doc["enkmConfig"]["commands"].RemoveChild(doc["enkmConfig"]["commands"].ChildNodes[dgvCommandSettingsEnkm2.RowCount]);
 
                 // The reset command is one-based in the combo and is clamped to the new count. It
                 // is then written back to the modem resetCommand attribute.
@@ -351,8 +351,8 @@ namespace Enkm_Configurator
             while (dgvAnswerSettingsEnkm2.RowCount > (int)nudMaxAnswerEnkm2.Value)
             {
                 dgvAnswerSettingsEnkm2.Rows.RemoveAt(dgvAnswerSettingsEnkm2.RowCount - 1);
-                doc["enkmConfig"]["answers"].RemoveChild(doc["enkmConfig"]["answers"].ChildNodes[dgvAnswerSettingsEnkm2.RowCount - 1]);
-                if (nudCommandGprsOk.Value >= dgvAnswerSettingsEnkm2.RowCount)
+                doc["enkmConfig"]["answers"].RemoveChild(doc["enkmConfig"]["answers"].ChildNodes[dgvAnswerSettingsEnkm2.RowCount]);
+                if (nudCommandGprsOk.Value >= dgvAnswerSettingsEnkm2.RowCount && nudCommandGprsOk.Value > 0)
                 {
                     // The same detach-and-reattach pattern is used here, so clamping these three
                     // selectors after a removal shows no warning.
@@ -360,13 +360,13 @@ namespace Enkm_Configurator
                     nudCommandGprsOk.Value--;
                     nudCommandGprsOk.ValueChanged += new EventHandler(nudCommandGprsOk_ValueChanged);//разрешение пожирания
                 }
-                if (nudRingAnswer.Value >= dgvAnswerSettingsEnkm2.RowCount)
+                if (nudRingAnswer.Value >= dgvAnswerSettingsEnkm2.RowCount && nudRingAnswer.Value > 0)
                 {
                     nudRingAnswer.ValueChanged -= new EventHandler(nudRingAnswer_ValueChanged);//Запрет пожирания
                     nudRingAnswer.Value--;
                     nudRingAnswer.ValueChanged += new EventHandler(nudRingAnswer_ValueChanged);//разрешение пожирания
                 }
-                if (nudNoCarrierAnswer.Value >= dgvAnswerSettingsEnkm2.RowCount)
+                if (nudNoCarrierAnswer.Value >= dgvAnswerSettingsEnkm2.RowCount && nudNoCarrierAnswer.Value > 0)
                 {
                     nudNoCarrierAnswer.ValueChanged -= new EventHandler(nudNoCarrierAnswer_ValueChanged);//Запрет пожирания
                     nudNoCarrierAnswer.Value--;
@@ -375,7 +375,7 @@ namespace Enkm_Configurator
             }
             while (doc["enkmConfig"]["answers"].ChildNodes.Count > (int)nudMaxAnswerEnkm2.Value)
             {
-                doc["enkmConfig"]["answers"].RemoveChild(doc["enkmConfig"]["answers"].ChildNodes[dgvCommandSettingsEnkm2.RowCount - 1]);
+                doc["enkmConfig"]["answers"].RemoveChild(doc["enkmConfig"]["answers"].LastChild);
             }
             // New Enkm2 answers default to command "0", a count of 1, a time of 1000 and absolut
             // "false". Their numbering is zero-based, like the row header.
@@ -411,14 +411,15 @@ namespace Enkm_Configurator
                 doc["enkmConfig"]["answers"].AppendChild(xe).Attributes.Append(xatr3).Value = dgvAnswerSettingsEnkm2.Rows[dgvAnswerSettingsEnkm2.RowCount - 1].Cells[2].Value.ToString().ToLower();
                 doc["enkmConfig"]["answers"].AppendChild(xe).Attributes.Append(xatr4).Value = dgvAnswerSettingsEnkm2.Rows[dgvAnswerSettingsEnkm2.RowCount - 1].Cells[5].Value.ToString().ToLower();
                 doc["enkmConfig"]["answers"].AppendChild(xe).Attributes.Append(xatr5).Value = dgvAnswerSettingsEnkm2.Rows[dgvAnswerSettingsEnkm2.RowCount - 1].Cells[4].Value.ToString().ToLower();
-                doc["enkmConfig"]["answers"].AppendChild(xe).Attributes.Append(xatr6).Value = dgvAnswerSettingsEnkm2.Rows[dgvAnswerSettingsEnkm2.RowCount - 1].Cells[6].Value.ToString().Length.ToString().ToLower();
+                doc["enkmConfig"]["answers"].AppendChild(xe).Attributes.Append(xatr6).Value = dgvAnswerSettingsEnkm2.Rows[dgvAnswerSettingsEnkm2.RowCount - 1].Cells[6].Value.ToString().ToLower();
                 doc["enkmConfig"]["answers"].AppendChild(xe).Attributes.Append(xatr7).Value = dgvAnswerSettingsEnkm2.Rows[dgvAnswerSettingsEnkm2.RowCount - 1].Cells[1].Value.ToString().ToLower();
 
                 dgvAnswerSettingsEnkm2.FirstDisplayedScrollingRowIndex = dgvAnswerSettingsEnkm2.RowCount - 1;
                 dgvAnswerSettingsEnkm2.Rows[dgvAnswerSettingsEnkm2.RowCount - 1].Selected = true;
             }
-            // The GPRS OK selector is checked again against the new answer count.
-            nudCommandGprsOk_ValueChanged(this, null);
+            // The GPRS OK selector is checked again against the new answer count, if any.
+            if (dgvAnswerSettingsEnkm2.RowCount > 0)
+                nudCommandGprsOk_ValueChanged(this, null);
         }
         private void nudMaxAnswer_ValueChanged(object sender, EventArgs e)
         {
@@ -464,7 +465,7 @@ namespace Enkm_Configurator
                 doc["enkmConfig"].AppendChild(xe).Attributes.Append(xatr2).Value = dgvAnswerSettings.Rows[dgvAnswerSettings.RowCount - 1].Cells[4].Value.ToString().ToLower();
                 doc["enkmConfig"].AppendChild(xe).Attributes.Append(xatr3).Value = dgvAnswerSettings.Rows[dgvAnswerSettings.RowCount - 1].Cells[2].Value.ToString().ToLower();
                 doc["enkmConfig"].AppendChild(xe).Attributes.Append(xatr4).Value = dgvAnswerSettings.Rows[dgvAnswerSettings.RowCount - 1].Cells[3].Value.ToString().ToLower();
-                doc["enkmConfig"].AppendChild(xe).Attributes.Append(xatr5).Value = dgvAnswerSettings.Rows[dgvAnswerSettings.RowCount - 1].Cells[5].Value.ToString().Length.ToString().ToLower();
+                doc["enkmConfig"].AppendChild(xe).Attributes.Append(xatr5).Value = dgvAnswerSettings.Rows[dgvAnswerSettings.RowCount - 1].Cells[5].Value.ToString().ToLower();
                 doc["enkmConfig"].AppendChild(xe).Attributes.Append(xatr6).Value = dgvAnswerSettings.Rows[dgvAnswerSettings.RowCount - 1].Cells[1].Value.ToString().ToLower();
                 // The appended answer is moved to directly after the existing answers so that the
                 // block stays contiguous.
