@@ -135,7 +135,7 @@ namespace Enkm_Configurator
                     nudCommandNewStateGPRS.Value = 0;
                     chbCommandNewStateSockets.Checked = false;
                     nudCommandNewStateSockets.Value = 0;
-                    nudCommandTimeoutEnkm3.Value = 0;
+                    nudCommandTimeoutToNextCommand.Value = 0;
                     tbCommandSelectSockets.Text = "";
                     chbCommandNewIndex104.Checked = false;
                     nudCommandNewIndex104.Value = 0;
@@ -296,7 +296,7 @@ namespace Enkm_Configurator
                     nudCommandNewStateGPRS.Value = 0;
                     chbCommandNewStateSockets.Checked = false;
                     nudCommandNewStateSockets.Value = 0;
-                    nudCommandTimeoutEnkm3.Value = 0;
+                    nudCommandTimeoutToNextCommand.Value = 0;
                     tbCommandSelectSockets.Text = "";
                     chbCommandNewIndex104.Checked = false;
                     nudCommandNewIndex104.Value = 0;
