@@ -172,6 +172,8 @@ namespace Enkm_Configurator
                                     if (doc["enkmConfig"]["commands"].ChildNodes[i].Attributes["count_to_reset"].Value != doc_templQs["enkmConfig"]["commands"].ChildNodes[i].Attributes["count_to_reset"].Value) return false;
                                     if (doc["enkmConfig"]["commands"].ChildNodes[i].Attributes["time"].Value != doc_templQs["enkmConfig"]["commands"].ChildNodes[i].Attributes["time"].Value) return false;
                                 }
+                                //другие команды такой длины
+                                else if (doc["enkmConfig"]["commands"].ChildNodes[i].OuterXml != doc_templQs["enkmConfig"]["commands"].ChildNodes[i].OuterXml) return false;
                             } // конец создания репортинга сервера 1-го и 2-го типа 
                             //остальные команды
                             else
@@ -680,9 +682,16 @@ namespace Enkm_Configurator
                     // It takes the checkbox state only from the next save on.
                     doc["enkmConfig"]["common"].Attributes.Append(AttrData).Value = "0";
                 }
-                // shift_from_UTC is written without a fallback. If it is missing, the outer catch
-                // skips every later write as well as QsSet3_3.
-                doc["enkmConfig"]["modem"].Attributes["shift_from_UTC"].Value = nudShiftFromUTC.Value.ToString();
+                // If shift_from_UTC is missing, it is created in the modem section.
+                try
+                {
+                    doc["enkmConfig"]["modem"].Attributes["shift_from_UTC"].Value = nudShiftFromUTC.Value.ToString();
+                }
+                catch (Exception)
+                {
+                    XmlAttribute AttrData = doc.CreateAttribute("shift_from_UTC");
+                    doc["enkmConfig"]["modem"].Attributes.Append(AttrData).Value = nudShiftFromUTC.Value.ToString();
+                }
                 if (nud104ProtocolTimer1.Enabled)
                     doc["enkmConfig"]["protocol104"].Attributes["timer1"].Value = nud104ProtocolTimer1.Value.ToString();
                 if (nud104ProtocolTimer2.Enabled)
