@@ -419,15 +419,15 @@ namespace Enkm_Configurator
         {
             try
             {
-                if (dgvCommandSettingsEnkm3.CurrentRow != null)
+                if (dgvMessagesSettingsEnkm3.CurrentRow != null)
                 {
                     // The count comes from the messages numeric control. Each index must exist
                     // both in the grid and in the XML.
                     for (int i = 0; i < Convert.ToByte(nudMessagesCountEnkm3.Value); i++)
                     {
                         doc["enkmConfig"]["messages"].ChildNodes[i].Attributes["messagesNo"].Value = dgvMessagesSettingsEnkm3.Rows[i].Cells[dgMessagesIdEnkm3.Name].Value.ToString();
-                        doc["enkmConfig"]["messages"].ChildNodes[i].Attributes["length"].Value = doc["enkmConfig"]["messages"].ChildNodes[i].Attributes["messagesNo"].Value.Length.ToString();
                         doc["enkmConfig"]["messages"].ChildNodes[i].Attributes["note"].Value = dgvMessagesSettingsEnkm3.Rows[i].Cells[dgMessagesValueEnkm3.Name].Value.ToString().Replace("\"","'");
+                        doc["enkmConfig"]["messages"].ChildNodes[i].Attributes["length"].Value = doc["enkmConfig"]["messages"].ChildNodes[i].Attributes["note"].Value.Length.ToString();
                         // The check cell value is saved as "1" or "0".
                         doc["enkmConfig"]["messages"].ChildNodes[i].Attributes["index_in_answer"].Value = Convert.ToByte(Convert.ToBoolean(dgvMessagesSettingsEnkm3.Rows[i].Cells[dgMessagesFiltrEnkm3.Name].Value )).ToString();
                         doc["enkmConfig"]["messages"].ChildNodes[i].Attributes["sockets"].Value = dgvMessagesSettingsEnkm3.Rows[i].Cells[dgMessagesSocketsEnkm3.Name].Value.ToString();
@@ -456,15 +456,15 @@ namespace Enkm_Configurator
         {
             try
             {
-                if (dgvCommandSettingsEnkm3.CurrentRow != null)
+                if (dgvMessagesSettingsEnkm3.CurrentRow != null)
                 {
                     // The count comes from the messages numeric control. Each index must exist
                     // both in the grid and in the XML.
                     for (int i = 0; i < Convert.ToByte(nudMessagesCountEnkm3.Value); i++)
                     {
                         doc["enkmConfig"]["messages"].ChildNodes[i].Attributes["messagesNo"].Value = dgvMessagesSettingsEnkm3.Rows[i].Cells[dgMessagesIdEnkm3.Name].Value.ToString();
-                        doc["enkmConfig"]["messages"].ChildNodes[i].Attributes["length"].Value = doc["enkmConfig"]["messages"].ChildNodes[i].Attributes["messagesNo"].Value.Length.ToString();
                         doc["enkmConfig"]["messages"].ChildNodes[i].Attributes["note"].Value = dgvMessagesSettingsEnkm3.Rows[i].Cells[dgMessagesValueEnkm3.Name].Value.ToString().Replace("\"", "'");
+                        doc["enkmConfig"]["messages"].ChildNodes[i].Attributes["length"].Value = doc["enkmConfig"]["messages"].ChildNodes[i].Attributes["note"].Value.Length.ToString();
                         doc["enkmConfig"]["messages"].ChildNodes[i].Attributes["message_timeout"].Value = dgvMessagesSettingsEnkm3.Rows[i].Cells[dgMessagesTimeoutEnkm3.Name].Value.ToString();
                         doc["enkmConfig"]["messages"].ChildNodes[i].Attributes["new_status"].Value = dgvMessagesSettingsEnkm3.Rows[i].Cells[dgMessagesStateGPRSEnkm3.Name].Value.ToString();
                     }
