@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO.Ports;
 using System.Windows.Forms;
 using System.Xml;
@@ -219,9 +220,9 @@ namespace Enkm_Configurator
             catch (Exception) { nudInternalAddressCurrent1.Value = 1; }
             try { nudInternalAddressCurrent2.Value = Convert.ToInt32(doc["enkmConfig"]["internal_measurement"]["current"]["addresses"].ChildNodes[1].Attributes["value"].Value); }
             catch (Exception) { nudInternalAddressCurrent2.Value = 1; }
-            try { nudInternalCoeffCurrent1.Value = Convert.ToDecimal(doc["enkmConfig"]["internal_measurement"]["current"]["coefficients"].ChildNodes[0].Attributes["value"].Value); }
+            try { nudInternalCoeffCurrent1.Value = Convert.ToDecimal(doc["enkmConfig"]["internal_measurement"]["current"]["coefficients"].ChildNodes[0].Attributes["value"].Value.Replace(',', '.'), CultureInfo.InvariantCulture); }
             catch (Exception) { nudInternalCoeffCurrent1.Value = 1; }
-            try { nudInternalCoeffCurrent2.Value = Convert.ToDecimal(doc["enkmConfig"]["internal_measurement"]["current"]["coefficients"].ChildNodes[1].Attributes["value"].Value); }
+            try { nudInternalCoeffCurrent2.Value = Convert.ToDecimal(doc["enkmConfig"]["internal_measurement"]["current"]["coefficients"].ChildNodes[1].Attributes["value"].Value.Replace(',', '.'), CultureInfo.InvariantCulture); }
             catch (Exception) { nudInternalCoeffCurrent2.Value = 1; }
             try { nudInternalAbsoluteDelta.Value = Convert.ToInt32(doc["enkmConfig"]["internal_measurement"]["current"].Attributes["absolut_delta"].Value); }
             catch (Exception) { nudInternalAbsoluteDelta.Value = 1; }
