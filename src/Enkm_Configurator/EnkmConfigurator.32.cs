@@ -255,21 +255,25 @@ namespace Enkm_Configurator
                             tbQsIpServerChan1.Enabled = false;
                             treeViewObject.SelectedNode.Nodes[2].ForeColor = System.Drawing.Color.LightGray;
                         }
+                        else { tbQsIpServerChan1.Enabled = true; treeViewObject.SelectedNode.Nodes[2].ForeColor = System.Drawing.Color.Black; }
                         if (docTempl["enkmConfig"]["settinsVisible"]["SettingsServer"].Attributes["Ip2"].Value != "1")
                         {
                             tbQsIpServerChan2.Enabled = false;
                             treeViewObject.SelectedNode.Nodes[3].ForeColor = System.Drawing.Color.LightGray;
                         }
+                        else { tbQsIpServerChan2.Enabled = true; treeViewObject.SelectedNode.Nodes[3].ForeColor = System.Drawing.Color.Black; }
                         if (docTempl["enkmConfig"]["settinsVisible"]["SettingsServer"].Attributes["Ip3"].Value != "1")
                         {
                             tbQsIpServerChan3.Enabled = false;
                             treeViewObject.SelectedNode.Nodes[4].ForeColor = System.Drawing.Color.LightGray;
                         }
+                        else { tbQsIpServerChan3.Enabled = true; treeViewObject.SelectedNode.Nodes[4].ForeColor = System.Drawing.Color.Black; }
                         if (docTempl["enkmConfig"]["settinsVisible"]["SettingsServer"].Attributes["Ip4"].Value != "1")
                         {
                             tbQsIpServerChan4.Enabled = false;
                             treeViewObject.SelectedNode.Nodes[5].ForeColor = System.Drawing.Color.LightGray;
                         }
+                        else { tbQsIpServerChan4.Enabled = true; treeViewObject.SelectedNode.Nodes[5].ForeColor = System.Drawing.Color.Black; }
                     }
                     else
                         gbQsSettingsServer.Visible = false;
