@@ -51,7 +51,7 @@ namespace Enkm_Configurator
                     config = doc; 
 
                 //Кол-во каналов
-                for (int i = 0; i < doc["enkmConfig"]["channels"].ChildNodes.Count; i++)
+                for (int i = 0; i < config["enkmConfig"]["channels"].ChildNodes.Count; i++)
                 {
                     //Сравнение номеров каналов
                     if (config["enkmConfig"]["channels"].ChildNodes[i].Attributes["channelNo"].Value == cmbChanListChannels.SelectedIndex.ToString())
