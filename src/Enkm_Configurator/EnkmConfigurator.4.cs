@@ -109,9 +109,9 @@ namespace Enkm_Configurator
 
                 try
                 {
-                    // If any one of the five flags is missing, the catch recreates all five as
-                    // "0". Appending an attribute whose name already exists replaces the old one,
-                    // so the checkbox states are not stored on that pass.
+                    // If any one of the five flags is missing, the catch recreates all five from
+                    // the checkbox states. Appending an attribute whose name already exists
+                    // replaces the old one.
                     doc["enkmConfig"]["common"].Attributes["enable_104"].Value = Convert.ToByte(chbEnable104Enkm3.Checked).ToString();
                     doc["enkmConfig"]["common"].Attributes["enable_GSM_to_485"].Value = Convert.ToByte(chbEnableGSMto485.Checked).ToString();
                     doc["enkmConfig"]["common"].Attributes["enable_directGSM_485"].Value = Convert.ToByte(chbEnableDirectGSM485.Checked).ToString();
@@ -125,11 +125,11 @@ namespace Enkm_Configurator
                     XmlAttribute newAtribute3 = doc.CreateAttribute("enable_directGSM_485");
                     XmlAttribute newAtribute4 = doc.CreateAttribute("enable_Flash_progamming_from_GSM");
                     XmlAttribute newAtribute5 = doc.CreateAttribute("enable_transparent_mode_485_GSM");
-                    doc["enkmConfig"]["common"].Attributes.Append(newAtribute1).Value = "0";
-                    doc["enkmConfig"]["common"].Attributes.Append(newAtribute2).Value = "0";
-                    doc["enkmConfig"]["common"].Attributes.Append(newAtribute3).Value = "0";
-                    doc["enkmConfig"]["common"].Attributes.Append(newAtribute4).Value = "0";
-                    doc["enkmConfig"]["common"].Attributes.Append(newAtribute5).Value = "0";
+                    doc["enkmConfig"]["common"].Attributes.Append(newAtribute1).Value = Convert.ToByte(chbEnable104Enkm3.Checked).ToString();
+                    doc["enkmConfig"]["common"].Attributes.Append(newAtribute2).Value = Convert.ToByte(chbEnableGSMto485.Checked).ToString();
+                    doc["enkmConfig"]["common"].Attributes.Append(newAtribute3).Value = Convert.ToByte(chbEnableDirectGSM485.Checked).ToString();
+                    doc["enkmConfig"]["common"].Attributes.Append(newAtribute4).Value = Convert.ToByte(chbEnableFlashProgammingFromGSM.Checked).ToString();
+                    doc["enkmConfig"]["common"].Attributes.Append(newAtribute5).Value = Convert.ToByte(chbTransparentMode485GSM.Checked).ToString();
                 }
 
                 try
