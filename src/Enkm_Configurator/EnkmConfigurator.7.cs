@@ -86,11 +86,11 @@ namespace Enkm_Configurator
                 else
                 {
                     // Only an 8-element row is copied into the grid. Elements 3 and 7 are not
-                    // used. Cell 0 is set to 0 here instead of the row number, so a loaded group
-                    // is written with groupNo "0".
+                    // used. Cell 0 keeps the zero-based row number, so a loaded group is written
+                    // with its position as groupNo.
                     if (row.Length == 8)
                     {
-                        dgvGroupSettingsEnkm2.Rows[dgvGroupSettingsEnkm2.RowCount - 1].Cells[0].Value = 0;
+                        dgvGroupSettingsEnkm2.Rows[dgvGroupSettingsEnkm2.RowCount - 1].Cells[0].Value = dgvGroupSettingsEnkm2.RowCount - 1;
                         dgvGroupSettingsEnkm2.Rows[dgvGroupSettingsEnkm2.RowCount - 1].Cells[1].Value = row[0];
                         dgvGroupSettingsEnkm2.Rows[dgvGroupSettingsEnkm2.RowCount - 1].Cells[2].Value = row[1];
                         dgvGroupSettingsEnkm2.Rows[dgvGroupSettingsEnkm2.RowCount - 1].Cells[3].Value = row[2];
