@@ -75,14 +75,15 @@ namespace Enkm_Configurator
 
 					amount += Convert.ToUInt16(doc [ "enkmConfig" ][ "ports" ].ChildNodes[i]["devices" ].ChildNodes.Count);
 
-					// The meter slot index j restarts at 0 for every port.
+					// The node index j restarts at 0 for every port; d is the meter slot across all ports.
 					for (byte j=0; j<doc ["enkmConfig"][ "ports" ].ChildNodes[i][ "devices" ].ChildNodes.Count; j++)
 					{
-						enkm.theading_device[j].port = Convert.ToByte(i+1);
-						enkm.theading_device[j].type_device = Convert.ToByte(doc [ "enkmConfig" ][ "ports" ].ChildNodes[i]["devices" ].ChildNodes[j].Attributes[ "deviceId" ].Value);
+						int d = amount - doc ["enkmConfig"][ "ports" ].ChildNodes[i][ "devices" ].ChildNodes.Count + j;
+						enkm.theading_device[d].port = Convert.ToByte(i+1);
+						enkm.theading_device[d].type_device = Convert.ToByte(doc [ "enkmConfig" ][ "ports" ].ChildNodes[i]["devices" ].ChildNodes[j].Attributes[ "deviceId" ].Value);
 
 						// The meter address is read as hexadecimal, so "1A" becomes 26.
-						enkm.theading_device[j].address_device = Convert.ToUInt16(doc [ "enkmConfig" ][ "ports" ].ChildNodes[i]["devices" ].ChildNodes[j].Attributes[ "devAddress" ].Value, 16);
+						enkm.theading_device[d].address_device = Convert.ToUInt16(doc [ "enkmConfig" ][ "ports" ].ChildNodes[i]["devices" ].ChildNodes[j].Attributes[ "devAddress" ].Value, 16);
                         
 						byte[] pass = new byte [6];
                         
@@ -104,33 +105,33 @@ namespace Enkm_Configurator
 								pass[k] = Convert.ToByte(Convert.ToString(pass_char[(k*2)].ToString() + pass_char[(k*2)+1].ToString()));
 							}
 						}
-						enkm.theading_device[j].password = pass;
+						enkm.theading_device[d].password = pass;
 
 						// For every meter type except 4 and 5, bytes 0 and 1 of the password array
 						// are then reused as the port's volt_curr_cut and freq_filtr flags. They
 						// overwrite the parsed password digits.
-						if ((enkm.theading_device[j].type_device != 4)&&(enkm.theading_device[j].type_device != 5))
+						if ((enkm.theading_device[d].type_device != 4)&&(enkm.theading_device[d].type_device != 5))
 						{
 							// This try/catch pattern repeats for every flag below.
-							// Convert.ToBoolean accepts "True"/"False", and "True" sets 1 while
-							// "False" leaves the existing value. A numeric string such as "1"
+							// Convert.ToBoolean accepts "True"/"False"; here "True" sets 1 and
+							// "False" sets 0. A numeric string such as "1"
 							// makes ToBoolean throw FormatException, and the catch then reads the
 							// value as a byte instead.
 							try
 							{
-								if (Convert.ToBoolean(doc["enkmConfig"]["ports"].ChildNodes[i].Attributes[ "volt_curr_cut" ].Value) == true) enkm.theading_device[j].password[0] = 0x01;
+								enkm.theading_device[d].password[0] = Convert.ToBoolean(doc["enkmConfig"]["ports"].ChildNodes[i].Attributes[ "volt_curr_cut" ].Value) ? (byte)0x01 : (byte)0x00;
 							}
 							catch
 							{
-								enkm.theading_device[j].password[0] = Convert.ToByte(doc["enkmConfig"]["ports"].ChildNodes[i].Attributes[ "volt_curr_cut" ].Value);
+								enkm.theading_device[d].password[0] = Convert.ToByte(doc["enkmConfig"]["ports"].ChildNodes[i].Attributes[ "volt_curr_cut" ].Value);
 							}
 							try
 							{
-								if (Convert.ToBoolean(doc["enkmConfig"]["ports"].ChildNodes[i].Attributes[ "freq_filtr" ].Value) == true) enkm.theading_device[j].password[1] = 0x01;
+								enkm.theading_device[d].password[1] = Convert.ToBoolean(doc["enkmConfig"]["ports"].ChildNodes[i].Attributes[ "freq_filtr" ].Value) ? (byte)0x01 : (byte)0x00;
 							}
 							catch
 							{
-								enkm.theading_device[j].password[1] = Convert.ToByte(doc["enkmConfig"]["ports"].ChildNodes[i].Attributes[ "freq_filtr" ].Value);
+								enkm.theading_device[d].password[1] = Convert.ToByte(doc["enkmConfig"]["ports"].ChildNodes[i].Attributes[ "freq_filtr" ].Value);
 							}
 						}
 						for (byte k=0; k<doc ["enkmConfig"][ "ports" ].ChildNodes[i][ "devices" ].ChildNodes[j].ChildNodes.Count; k++)
@@ -138,11 +139,11 @@ namespace Enkm_Configurator
 							// paramId is 1-based: paramId 1 fills convert_table slot 0. A paramId
 							// of 0 gives index -1 and aborts the whole build through the outer
 							// catch.
-							enkm.theading_device[j].convert_table[Convert.ToUInt16(doc [ "enkmConfig" ][ "ports" ].ChildNodes[i]["devices" ].ChildNodes[j].ChildNodes[k].Attributes[ "paramId" ].Value)-1].group = Convert.ToUInt16(doc [ "enkmConfig" ][ "ports" ].ChildNodes[i]["devices" ].ChildNodes[j].ChildNodes[k]["encsAddress" ].Attributes[ "group" ].Value);
-							enkm.theading_device[j].convert_table[Convert.ToUInt16(doc [ "enkmConfig" ][ "ports" ].ChildNodes[i]["devices" ].ChildNodes[j].ChildNodes[k].Attributes[ "paramId" ].Value)-1].parameters = Convert.ToUInt16(doc [ "enkmConfig" ][ "ports" ].ChildNodes[i]["devices" ].ChildNodes[j].ChildNodes[k]["encsAddress" ].Attributes[ "parameter" ].Value);
+							enkm.theading_device[d].convert_table[Convert.ToUInt16(doc [ "enkmConfig" ][ "ports" ].ChildNodes[i]["devices" ].ChildNodes[j].ChildNodes[k].Attributes[ "paramId" ].Value)-1].group = Convert.ToUInt16(doc [ "enkmConfig" ][ "ports" ].ChildNodes[i]["devices" ].ChildNodes[j].ChildNodes[k]["encsAddress" ].Attributes[ "group" ].Value);
+							enkm.theading_device[d].convert_table[Convert.ToUInt16(doc [ "enkmConfig" ][ "ports" ].ChildNodes[i]["devices" ].ChildNodes[j].ChildNodes[k].Attributes[ "paramId" ].Value)-1].parameters = Convert.ToUInt16(doc [ "enkmConfig" ][ "ports" ].ChildNodes[i]["devices" ].ChildNodes[j].ChildNodes[k]["encsAddress" ].Attributes[ "parameter" ].Value);
 							// param_number counts the parameter rows seen for this slot, not the
 							// highest paramId.
-							enkm.theading_device[j].param_number++;
+							enkm.theading_device[d].param_number++;
 						}
 					}
 				}
