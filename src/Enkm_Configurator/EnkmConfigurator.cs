@@ -327,9 +327,11 @@ namespace Enkm_Configurator
             }
             catch
             {
-                // After this message execution continues; confun is then empty and
-                // confun["Config"] is null, so the next line throws during Load.
+                // After this message execution continues with an empty <Config> node, so no
+                // device types are listed.
                 MessageBox.Show("Файл настроек устройств config.c3 не найден...");
+                confun.RemoveAll();
+                confun.AppendChild(confun.CreateElement("Config"));
             }
 
             // One entry per child of <Config>; t_p elements are filled by index, so the array
