@@ -201,7 +201,7 @@ namespace Enkm_Configurator
 
         /// <summary>
         /// Everything runs inside one outer try. The first write that throws skips every write
-        /// after it, and the outer catch only reads the node name.
+        /// after it, and the outer catch reports the error with the node name.
         /// </summary>
         private void CommonBeforeselect26_3_1()
         {
@@ -246,9 +246,13 @@ namespace Enkm_Configurator
                 {
                     doc["enkmConfig"]["common"].Attributes["enable_104"].Value = Convert.ToByte(chbEnable104Enkm3.Checked).ToString();//ПДЦС
                 }
-                catch (Exception) { doc["enkmConfig"]["common"].Attributes.Append(doc.CreateAttribute("enable_104")).Value = "0"; }
+                catch (Exception) { doc["enkmConfig"]["common"].Attributes.Append(doc.CreateAttribute("enable_104")).Value = Convert.ToByte(chbEnable104Enkm3.Checked).ToString(); }
                 //--сохранение сдвига часового пояса
-                doc["enkmConfig"]["modem"].Attributes["shift_from_UTC"].Value = nudShiftFromUTC.Value.ToString();
+                try
+                {
+                    doc["enkmConfig"]["modem"].Attributes["shift_from_UTC"].Value = nudShiftFromUTC.Value.ToString();
+                }
+                catch (Exception) { doc["enkmConfig"]["modem"].Attributes.Append(doc.CreateAttribute("shift_from_UTC")).Value = nudShiftFromUTC.Value.ToString(); }
                 //---104Protocol---
                 //--protocol104_timer1
                 if (nud104ProtocolTimer1.Enabled)
@@ -277,14 +281,14 @@ namespace Enkm_Configurator
                 //--
                 if (EnkmVersion.ver_proshivka != 0)
                 {
-                    // A missing attribute is created with "0" here, not with the checkbox state.
+                    // A missing attribute is created here with the checkbox state.
                     try
                     {
                         doc["enkmConfig"]["common"].Attributes["enable_synh_without_GPS"].Value = Convert.ToByte(chbSynch26.Checked).ToString();
                     }
                     catch (Exception)
                     {
-                        doc["enkmConfig"]["common"].Attributes.Append(doc.CreateAttribute("enable_synh_without_GPS")).Value = "0";
+                        doc["enkmConfig"]["common"].Attributes.Append(doc.CreateAttribute("enable_synh_without_GPS")).Value = Convert.ToByte(chbSynch26.Checked).ToString();
                     }
                 }
                 //--
@@ -293,6 +297,7 @@ namespace Enkm_Configurator
             catch (Exception)
             {
                 string s = treeViewObject.SelectedNode.ToString();
+                MessageBox.Show("Ошибка сохранения файла (общие)" + s + ".enkm");
             }
         }
        //***********/*/КОММОН*/**********//
@@ -453,10 +458,10 @@ namespace Enkm_Configurator
                 // The 0-based combo index is stored 1-based, e.g. index 2 is written as "3".
                 doc["enkmConfig"]["modem"].Attributes["resetCommand"].Value = (cmbDoCommand.SelectedIndex + 1).ToString();
                 //Скорость обмена по GSM
+                // When no baud rate is selected, the stored value is left as it is.
+                if (cmbChanBaudRate.SelectedItem != null)
                 try
                 {
-                    // This throws in both branches when no baud rate is selected, and the outer
-                    // catch then skips the remaining modem writes.
                     doc["enkmConfig"]["modem"].Attributes["baudrateGsm"].Value = cmbChanBaudRate.SelectedItem.ToString();
                 }
                 catch (Exception) { doc["enkmConfig"]["modem"].Attributes.Append(doc.CreateAttribute("baudrateGsm")).Value = cmbChanBaudRate.SelectedItem.ToString(); }
@@ -473,6 +478,7 @@ namespace Enkm_Configurator
             catch (Exception)
             {
                 string s = treeViewObject.SelectedNode.ToString();
+                MessageBox.Show("Ошибка сохранения файла (модем)" + s + ".enkm");
             }
         }
        //***********/*/МОДЕМ*/**********//
@@ -559,7 +565,9 @@ namespace Enkm_Configurator
                 // If the ping element is missing, it is created here and appended under
                 // enkmConfig. This must run first so the later writes find
                 // doc["enkmConfig"]["ping"].
-                XmlElement xelRoot = doc.CreateElement("ping"); doc["enkmConfig"].AppendChild(xelRoot).Attributes.Append(doc.CreateAttribute("enable_PING")).Value = Convert.ToByte(chbPingEnable.Checked).ToString();
+                XmlElement xelRoot = doc["enkmConfig"]["ping"];
+                if (xelRoot == null) { xelRoot = doc.CreateElement("ping"); doc["enkmConfig"].AppendChild(xelRoot); }
+                xelRoot.Attributes.Append(doc.CreateAttribute("enable_PING")).Value = Convert.ToByte(chbPingEnable.Checked).ToString();
             }
             //---
             try
