@@ -197,7 +197,7 @@ namespace Enkm_Configurator
                 cmbDoCommand.SelectedIndex = (Int32)nudCommandCountEnkm3.Value - 1;
 
             // The selection is written back 1-based. With no commands this writes "0".
-            doc["enkmConfig"]["modem"].Attributes["resetCommand"].Value = (cmbDoCommand.SelectedIndex + 1).ToString();
+            doc["enkmConfig"]["modem"].SetAttribute("resetCommand", (cmbDoCommand.SelectedIndex + 1).ToString());
 
             if (dgvCommandSettingsEnkm3.RowCount > 0)
             {
