@@ -633,7 +633,7 @@ namespace Enkm_Configurator
 					try
 					{
 						// The enabled flag may be "0"/"1" or "True"/"False". A parse failure falls
-						// back to a plain comparison with "1".
+						// back to a text comparison with "1" or "True".
 						if (Convert.ToBoolean(Convert.ToByte(rdoc["enkmConfig"]["groups"].ChildNodes[j]["channels"].ChildNodes[i]["config"]["adaptivAlg"].Attributes["enabled"].Value)))
 						{
 							if (adaptAlg != "") adaptAlg = adaptAlg + "; " + rdoc["enkmConfig"]["groups"].ChildNodes[j].Attributes["note"].Value;
@@ -644,7 +644,7 @@ namespace Enkm_Configurator
 					{
 						// Group names joined here with "; " are split later on ';' only. Names
 						// containing ';' would be split apart.
-						if (rdoc["enkmConfig"]["groups"].ChildNodes[j]["channels"].ChildNodes[i]["config"]["adaptivAlg"].Attributes["enabled"].Value == "1")
+						if (rdoc["enkmConfig"]["groups"].ChildNodes[j]["channels"].ChildNodes[i]["config"]["adaptivAlg"].Attributes["enabled"].Value == "1" || rdoc["enkmConfig"]["groups"].ChildNodes[j]["channels"].ChildNodes[i]["config"]["adaptivAlg"].Attributes["enabled"].Value.Trim().Equals("true", StringComparison.OrdinalIgnoreCase))
 						{
 							if (adaptAlg != "") adaptAlg = adaptAlg + "; " + rdoc["enkmConfig"]["groups"].ChildNodes[j].Attributes["note"].Value;
 							else adaptAlg = adaptAlg + rdoc["enkmConfig"]["groups"].ChildNodes[j].Attributes["note"].Value;
@@ -658,7 +658,14 @@ namespace Enkm_Configurator
 							else periodAlg = periodAlg + rdoc["enkmConfig"]["groups"].ChildNodes[j].Attributes["note"].Value;
 						}
 					}
-					catch { }
+					catch
+					{
+						if (rdoc["enkmConfig"]["groups"].ChildNodes[j]["channels"].ChildNodes[i]["config"]["periodicAlg"].Attributes["enabled"].Value == "1" || rdoc["enkmConfig"]["groups"].ChildNodes[j]["channels"].ChildNodes[i]["config"]["periodicAlg"].Attributes["enabled"].Value.Trim().Equals("true", StringComparison.OrdinalIgnoreCase))
+						{
+							if (periodAlg != "") periodAlg = periodAlg + "; " + rdoc["enkmConfig"]["groups"].ChildNodes[j].Attributes["note"].Value;
+							else periodAlg = periodAlg + rdoc["enkmConfig"]["groups"].ChildNodes[j].Attributes["note"].Value;
+						}
+					}
 					try
 					{
 						if (rdoc["enkmConfig"]["groups"].ChildNodes[j]["channels"].ChildNodes[i]["config"]["backgndAlg"].Attributes["enabled"].Value == "1")
@@ -1307,15 +1314,16 @@ namespace Enkm_Configurator
 											int NT = 0;
 
 											string str3 = "";
+											addr_dev = -1;
 											try
 											{
-												str3 = rdoc["enkmConfig"]["ports"].ChildNodes[m]["devices"].ChildNodes[n].Attributes["note"].Value.Replace("\r", "").Replace("\n", "");
 												// The device address is parsed as hex. Row output
 												// uses addr_dev.ToString(), so it appears in
 												// decimal, unlike the "0x" hex column in the port
-												// table. If the parse fails, the catch leaves the
-												// previous device's value in place.
+												// table. If the parse fails, the address is shown
+												// as "-".
 												addr_dev = Convert.ToInt32(rdoc["enkmConfig"]["ports"].ChildNodes[m]["devices"].ChildNodes[n].Attributes["devAddress"].Value, 16);
+												str3 = rdoc["enkmConfig"]["ports"].ChildNodes[m]["devices"].ChildNodes[n].Attributes["note"].Value.Replace("\r", "").Replace("\n", "");
 
 												while (str3 != "")
 												{
@@ -1357,7 +1365,7 @@ namespace Enkm_Configurator
 											// group/parameter bit layout is used.
 											if (!Convert.ToBoolean(Convert.ToByte(rdoc["enkmConfig"]["channels"].ChildNodes[i]["header"].Attributes["addressCompression"].Value)))
 												NT = Convert.ToInt32(rdoc["enkmConfig"]["ports"].ChildNodes[m]["devices"].ChildNodes[n].ChildNodes[k]["encsAddress"].Attributes["parameter"].Value)
-												+ ((num9) * Convert.ToInt32(Math.Exp(Math.Log(2) * Convert.ToDouble(rdoc["enkmConfig"]["channels"].ChildNodes[0]["header"].Attributes["addrVar"].Value))));
+												+ ((num9) * Convert.ToInt32(Math.Exp(Math.Log(2) * Convert.ToDouble(rdoc["enkmConfig"]["channels"].ChildNodes[i]["header"].Attributes["addrVar"].Value))));
 											else
 												NT = num1 + 1;
 											List<string> str_list = new List<string>();
@@ -1400,7 +1408,7 @@ namespace Enkm_Configurator
 											if (str_list_new_1.Count == 0)
 											{ str_list_new_1.Add("\t\t\t"); }
 
-											string addr = addr_dev.ToString().ToUpper().PadLeft(2, '0');
+											string addr = addr_dev < 0 ? "-" : addr_dev.ToString().ToUpper().PadLeft(2, '0');
 											int w1 = TextRenderer.MeasureText(pc, myFont).Width;
 											for (int kk = 0; kk < ((100 - w1) / 50); kk++) pc = pc + "\t";
 											// The group name, device note and parameter note are
@@ -1857,9 +1865,10 @@ namespace Enkm_Configurator
 							if (rdoc["enkmConfig"]["ports"].ChildNodes[m]["devices"].ChildNodes[n].Attributes["devTypeTag"].Value == "{0D2B463B-C102-4C3D-8E19-6780521312DA}" && i_c_tu > 1) strn = " (внешн.)"; else strn = "\t";
 							// This fills in any remaining outputs up to itu when the wrapped note
 							// used fewer lines than the device has outputs.
-							for (int k = i_c_tu; k < itu; k++)
+							for (int k = i_c_tu; k <= itu; k++)
 							{
 								rtb.AppendText("| " + d1 + "\t| \t| \t\t| \t\t| " + name + i_c_tu + strn + "\t\t| " + Convert.ToString(65020 + 4 * num1 + i_c_tu - 1).ToUpper().PadLeft(5, '0') + "\r");
+								i_c_tu++;
 							}
 							rtb.AppendText("-----------------------------------------------------------------------------------------------------------------------------------------------------------------" + "\r");
 							// i_c_tu is reset after each device so the next device starts its
