@@ -387,6 +387,9 @@ namespace Enkms.Devices
         {
             number.csd_gprs = (byte) (((byte)bin[0]) & 0x01);
             number.enable_skvRez_or_104 = (byte) ((((byte)bin[0]) >> 1) & 0x01);
+            number.enable_GSM_to_485 = (byte) ((((byte)bin[0]) >> 2) & 0x01);
+            number.enable_directGSM_485 = (byte) ((((byte)bin[0]) >> 3) & 0x01);
+            number.enable_Flash_progamming_from_GSM = (byte) ((((byte)bin[0]) >> 4) & 0x01);
             bin.RemoveAt(0);
         }
         private void ReadBin(ref ArrayList bin, ref string str, byte length)
