@@ -897,7 +897,9 @@ namespace Enkms.Devices
             int count = bin.Count;
             byte[] str_arr = new byte[length];         
             str = str.Replace('\'', '\"');
-            bin.AddRange(encoding.GetBytes(str));
+            byte[] str_bytes = encoding.GetBytes(str);
+            Array.Copy(str_bytes, str_arr, Math.Min(str_bytes.Length, (int)length));
+            bin.AddRange(str_arr);
             for (int i = bin.Count - count; i < length; i++)
             {
                 bin.Add((byte)(0));
