@@ -857,7 +857,7 @@ namespace Enkms.Devices
                     ReadBin(ref bin, ref port_devices[i].password, defines.password);
                     for (int j = 0; j < defines.max_device_parameters; j++)
                     {
-                        if (((byte)bin[0] != 0 || (byte)bin[0] != 0) && ((byte)bin[1] != 255 && (byte)bin[1] != 255))
+                        if (((byte)bin[0] != 0 || (byte)bin[1] != 0) && ((byte)bin[0] != 255 || (byte)bin[1] != 255))
                             ReadBin(ref bin, ref port_devices[i].convert_table[j]);
                         else ReadBinEmpty(ref bin, 2);
                     }
