@@ -603,7 +603,9 @@ namespace Enkms.Devices
             // Init runs again here because the table sizes depend on the firmware number just
             // read. max_enable_group and reserv change with ver_proshivka % 100, and every later
             // section is sized from them.
+            EnkmStructur.Tcsd_gprs csd_gprs_read = csd_gprs;
             Init();
+            csd_gprs = csd_gprs_read;
         }
 
         private void SetBinGsmAndPorts(ref ArrayList bin)
@@ -658,10 +660,9 @@ namespace Enkms.Devices
             ReadBin(ref bin, ref spisok_TCP_CLOSE);
             ReadBin(ref bin, ref max_numbr_of_message);
             ReadBin(ref bin, ref numbr_of_uncon_message);
-            // The RING block is read only when version.ver_proshivka (ver_proshivka % 1000, set by
-            // GetVersion in SetBinCommon) is at least 3. The writer tests ver_proshivka % 100
-            // instead.
-            if (version.ver_proshivka >= 3)
+            // The RING block is read only when ver_proshivka % 100 is at least 3, the same test
+            // the writer uses.
+            if (ver_proshivka % 100 >= 3)
             {
                 ReadBin(ref bin, ref RING_answer);
                 ReadBin(ref bin, ref RING_timeout);
