@@ -481,8 +481,10 @@ namespace Transport.RS232
                             responseTimeOut.Start();
                             return;
                         }
-                        else if (tempIncoming[2] == tempIncoming.Length - 4)
+                        else
                         {
+                            if (tempIncoming[2] < tempIncoming.Length - 4)
+                                Array.Resize(ref tempIncoming, tempIncoming[2] + 4);
                             #region Проверка на наличие в буфере неоправданного мусора.
                             try
                             {
