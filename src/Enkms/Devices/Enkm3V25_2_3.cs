@@ -1023,15 +1023,16 @@ namespace Enkms.Devices
 
         /// <summary>
         /// Encodes in Windows-1251 after turning single quotes into double quotes, then zero-pads
-        /// up to length. A longer string is written whole and not cut, which grows the image and
-        /// breaks the length check.
+        /// up to length. A longer string is cut to length.
         /// </summary>
         private ArrayList AddBin(ArrayList bin, string str, byte length)
         {
             int begin_length = bin.Count;
             byte[] a = new byte[length];
             str = str.Replace("'", "\"");
-            bin.AddRange(encoding.GetBytes(str));
+            byte[] s = encoding.GetBytes(str);
+            Array.Copy(s, a, Math.Min(s.Length, (int)length));
+            bin.AddRange(a);
             for (int i = bin.Count - begin_length; i < length; i++)
             {
                 bin.Add(0);
