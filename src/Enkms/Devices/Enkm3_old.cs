@@ -687,11 +687,11 @@ namespace Enkms.Devices
                     ReadBin(ref bin, ref theading_device[i].password, password);
                     for (int j = 0; j < max_device_parameters; j++)
                     {
-                        // A convert-table entry counts as empty when both bytes are zero or either
-                        // byte is 255. Such entries are skipped as two bytes and left at their
+                        // A convert-table entry counts as empty when both bytes are zero or both
+                        // bytes are 255. Such entries are skipped as two bytes and left at their
                         // default value.
                         if (((((Byte)bin[0 + 0]) != 0) || (((Byte)bin[0 + 1]) != 0)) &&
-                            ((((Byte)bin[0 + 0]) != 255) && (((Byte)bin[0 + 1]) != 255)))
+                            ((((Byte)bin[0 + 0]) != 255) || (((Byte)bin[0 + 1]) != 255)))
                             ReadBin(ref bin, ref theading_device[i].convert_table[j]);
                         else ReadBinEmpty(ref bin, 2);
                     }
@@ -931,13 +931,15 @@ namespace Enkms.Devices
         }
 
         /// <summary>
-        /// Only bits 0 and 1 are taken from this byte; the three higher flags that GetTcsd_gprs
-        /// packs keep their previous values.
+        /// Bits 0 to 4 are taken from this byte, as GetTcsd_gprs packs them.
         /// </summary>
         private void ReadBin(ref ArrayList bin, ref EnkmStructur.Tcsd_gprs csd_gprs)
         {
             csd_gprs.csd_gprs = (Byte)(((Byte)bin[0]) & 0x01);
             csd_gprs.enable_skvRez_or_104 = (Byte)(((Byte)bin[0] >> 1) & 0x01);
+            csd_gprs.enable_GSM_to_485 = (Byte)(((Byte)bin[0] >> 2) & 0x01);
+            csd_gprs.enable_directGSM_485 = (Byte)(((Byte)bin[0] >> 3) & 0x01);
+            csd_gprs.enable_Flash_progamming_from_GSM = (Byte)(((Byte)bin[0] >> 4) & 0x01);
         
             bin.RemoveAt(0);
         }
