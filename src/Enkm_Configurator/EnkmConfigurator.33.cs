@@ -87,7 +87,7 @@ namespace Enkm_Configurator
                 for (int i = 0; i < doc["enkmConfig"]["groups"].ChildNodes.Count; i++)
                 {
                     //group канал
-                    for (int g = 0; g < doc["enkmConfig"]["groups"].ChildNodes[i]["channels"].ChildNodes.Count; g++)
+                    for (int g = 0; g < config["enkmConfig"]["groups"].ChildNodes[i]["channels"].ChildNodes.Count; g++)
                     {
                         //Сравнение номеров каналов
                         if (config["enkmConfig"]["channels"].ChildNodes[g].Attributes["channelNo"].Value == cmbChanListChannels.SelectedIndex.ToString())
