@@ -678,9 +678,7 @@ namespace Enkm_Configurator
                 catch (Exception)
                 {
                     XmlAttribute AttrData = doc.CreateAttribute("enable_104");
-                    // If enable_104 is missing it is created as "0" whatever the checkbox shows.
-                    // It takes the checkbox state only from the next save on.
-                    doc["enkmConfig"]["common"].Attributes.Append(AttrData).Value = "0";
+                    doc["enkmConfig"]["common"].Attributes.Append(AttrData).Value = Convert.ToByte(chbEnable104Enkm3.Checked).ToString();
                 }
                 // If shift_from_UTC is missing, it is created in the modem section.
                 try
@@ -727,6 +725,7 @@ namespace Enkm_Configurator
                 // This reads the selected tree node only. It throws when no node is selected, and
                 // that exception is not caught here.
                 test = treeViewObject.SelectedNode.ToString();
+                MessageBox.Show("Ошибка сохранения файла (общие)" + test + ".enkm");
             }
         }
         #endregion

@@ -438,6 +438,8 @@ namespace Enkm_Configurator
                     type.Value = chbSummerTimeEnkm2.Checked.ToString();
                 }
                 //---
+                // When no baud rate is selected, the stored value is left as it is.
+                if (cmbChanBaudRate.SelectedItem != null)
                 try
                 {
                     // baudrateGsm is taken from the channel baud-rate combo box.

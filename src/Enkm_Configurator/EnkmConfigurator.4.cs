@@ -132,6 +132,8 @@ namespace Enkm_Configurator
                     doc["enkmConfig"]["common"].Attributes.Append(newAtribute5).Value = Convert.ToByte(chbTransparentMode485GSM.Checked).ToString();
                 }
 
+                // When no baud rate is selected, the stored value is left as it is.
+                if (cmbChanBaudRate.SelectedItem != null)
                 try
                 {
                     doc["enkmConfig"]["modem"].Attributes["baudrateGsm"].Value = cmbChanBaudRate.SelectedItem.ToString();
@@ -142,14 +144,18 @@ namespace Enkm_Configurator
                     doc["enkmConfig"]["modem"].Attributes.Append(newAtribute).Value = cmbChanBaudRate.SelectedItem.ToString();
                 }
 
-                // These four writes have no fallback. A missing attribute throws out of the method
+                // These three writes have no fallback. A missing attribute throws out of the method
                 // and the file is not saved.
                 doc["enkmConfig"]["modem"].Attributes["timeoutTcpModbus"].Value = nudGSMWaitTimeEnkm2.Value.ToString();
                 doc["enkmConfig"]["modem"].Attributes["repeatAnswer"].Value = nudNumAnswerEnkm2.Value.ToString();
                 // Stored as a 1-based index: the first item becomes "1". With no selection,
                 // SelectedIndex is -1 and this writes "0".
                 doc["enkmConfig"]["modem"].Attributes["resetCommand"].Value = (cmbDoCommand.SelectedIndex + 1).ToString();
-                doc["enkmConfig"]["modem"].Attributes["shift_from_UTC"].Value = nudShiftFromUTC.Value.ToString();
+                try
+                {
+                    doc["enkmConfig"]["modem"].Attributes["shift_from_UTC"].Value = nudShiftFromUTC.Value.ToString();
+                }
+                catch (Exception) { doc["enkmConfig"]["modem"].Attributes.Append(doc.CreateAttribute("shift_from_UTC")).Value = nudShiftFromUTC.Value.ToString(); }
 
                 // Only the currently open settings tab is committed. Each of these helpers saves
                 // just its own tab.

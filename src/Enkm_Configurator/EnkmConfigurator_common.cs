@@ -468,7 +468,11 @@ namespace Enkm_Configurator
                 //-- запись допольнительных настроек
                 doc["enkmConfig"]["modem"].Attributes["timeoutTcpModbus"].Value = nudGSMWaitTimeEnkm2.Value.ToString();
                 //Сдвиг часового пояса
-                doc["enkmConfig"]["modem"].Attributes["shift_from_UTC"].Value = nudShiftFromUTC.Value.ToString();
+                try
+                {
+                    doc["enkmConfig"]["modem"].Attributes["shift_from_UTC"].Value = nudShiftFromUTC.Value.ToString();
+                }
+                catch (Exception) { doc["enkmConfig"]["modem"].Attributes.Append(doc.CreateAttribute("shift_from_UTC")).Value = nudShiftFromUTC.Value.ToString(); }
 
                 // These three writes assume the attributes exist, since nothing here creates them.
                 doc["enkmConfig"]["modem"].Attributes["RING_timeout"].Value = nudRingTimeout_.Value.ToString();
