@@ -181,7 +181,7 @@ namespace Enkm_Configurator
                 {
                     cmbDoCommand.SelectedIndex = (int)nudMaxCommandEnkm2.Value - 1;
                 }
-                doc["enkmConfig"]["modem"].Attributes["resetCommand"].Value = (cmbDoCommand.SelectedIndex + 1).ToString();
+                doc["enkmConfig"]["modem"].SetAttribute("resetCommand", (cmbDoCommand.SelectedIndex + 1).ToString());
 
                 // After commands are dropped, every answer's command list keeps only numbers below
                 // the new command count. For example, with a limit of 4, "0,3,5" becomes "0,3"
@@ -221,7 +221,7 @@ namespace Enkm_Configurator
             }
             while (doc["enkmConfig"]["commands"].ChildNodes.Count > (int)nudMaxCommandEnkm2.Value)
             {
-                doc["enkmConfig"]["commands"].RemoveChild(doc["enkmConfig"]["commands"].ChildNodes[dgvCommandSettingsEnkm2.RowCount - 1]);
+                doc["enkmConfig"]["commands"].RemoveChild(doc["enkmConfig"]["commands"].LastChild);
             }
             while (dgvCommandSettingsEnkm2.RowCount < (int)nudMaxCommandEnkm2.Value)
             {

@@ -283,7 +283,7 @@ namespace Enkm_Configurator
             if (cmbDoCommand.SelectedIndex + 1 > nudCommandCountEnkm3.Value)
                 cmbDoCommand.SelectedIndex = (Int32)nudCommandCountEnkm3.Value - 1;
 
-            doc["enkmConfig"]["modem"].Attributes["resetCommand"].Value = (cmbDoCommand.SelectedIndex + 1).ToString();
+            doc["enkmConfig"]["modem"].SetAttribute("resetCommand", (cmbDoCommand.SelectedIndex + 1).ToString());
 
             if (dgvCommandSettingsEnkm3.RowCount > 0)
             {
