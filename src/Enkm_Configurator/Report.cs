@@ -46,11 +46,10 @@ namespace Enkm_Configurator
             }
             catch
             {
-                
+                xml_conf.RemoveAll();
+                xml_conf.AppendChild(xml_conf.CreateElement("Config"));
             }
 
-			// The constructor throws if config.c3 is absent or has no Config root, because the
-			// failed Load is ignored and the root is then dereferenced.
 			t_p = new type_param_peport[xml_conf["Config"].ChildNodes.Count];
 			for (int i = 0; i < xml_conf["Config"].ChildNodes.Count; i++)
 			{
@@ -668,7 +667,7 @@ namespace Enkm_Configurator
 					}
 					try
 					{
-						if (rdoc["enkmConfig"]["groups"].ChildNodes[j]["channels"].ChildNodes[i]["config"]["backgndAlg"].Attributes["enabled"].Value == "1")
+						if (rdoc["enkmConfig"]["groups"].ChildNodes[j]["channels"].ChildNodes[i]["config"]["backgndAlg"].Attributes["enabled"].Value == "1" || rdoc["enkmConfig"]["groups"].ChildNodes[j]["channels"].ChildNodes[i]["config"]["backgndAlg"].Attributes["enabled"].Value.Trim().Equals("true", StringComparison.OrdinalIgnoreCase))
 						{
 							if (backAlg != "") backAlg = backAlg + "; " + rdoc["enkmConfig"]["groups"].ChildNodes[j].Attributes["note"].Value;
 							else backAlg = backAlg + rdoc["enkmConfig"]["groups"].ChildNodes[j].Attributes["note"].Value;
