@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Globalization;
 using System.IO.Ports;
 using System.Windows.Forms;
 using Enkms.Structurs;
@@ -243,7 +244,7 @@ namespace Enkm_Configurator
 
                 for (int i = 0; i < doc["enkmConfig"]["internal_measurement"]["current"]["coefficients"].ChildNodes.Count; i++)
                 {
-                    Enkm26_3.Internal_measurement.current_koeff[i] = Convert.ToSingle(doc["enkmConfig"]["internal_measurement"]["current"]["coefficients"].ChildNodes[i].Attributes["value"].Value);
+                    Enkm26_3.Internal_measurement.current_koeff[i] = Convert.ToSingle(doc["enkmConfig"]["internal_measurement"]["current"]["coefficients"].ChildNodes[i].Attributes["value"].Value.Replace(',', '.'), CultureInfo.InvariantCulture);
                 }
 
                 for (int i = 0; i < doc["enkmConfig"]["channels"].ChildNodes.Count; i++)
