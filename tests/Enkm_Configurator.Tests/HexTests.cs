@@ -29,7 +29,7 @@ namespace Enkm_Configurator.Tests
             new[] { "ЭНКМ-3 v0.2", "/enkmConfig/@commentEnkm", "Подстанция 7", "/enkmConfig/common/@timeout", "45000", "/enkmConfig/modem/@repeatAnswer", "5",
                     "/enkmConfig/channels/channel[1]/protocol104/@timer1", "17" },
             new[] { "ЭНКМ-3 v2.1", "/enkmConfig/@commentEnkm", "Подстанция 7", "/enkmConfig/common/@timeout", "45000", "/enkmConfig/modem/@repeatAnswer", "5",
-                    "(//request_100_101)[1]/@enabled", "1", "(//request_100_101)[2]/@enabled", "0" },
+                    "(//request_100_101)[1]/@enabled", "1", "(//request_100_101)[2]/@enabled", "0", "/enkmConfig/channels/channel[2]/@amount100", "2" },
             new[] { "ЭНКМ-3 v2.3", "/enkmConfig/@commentEnkm", "Подстанция 7", "/enkmConfig/common/@TCPtimeout", "75", "/enkmConfig/modem/@repeatAnswer", "5" },
             new[] { "ЭНКМ-3 v3.1", "/enkmConfig/@commentEnkm", "Подстанция 7", "/enkmConfig/common/@TCPtimeout", "75", "/enkmConfig/modem/@repeatAnswer", "5",
                     "(//parameter)[2]/@value", "77" },
@@ -107,6 +107,54 @@ namespace Enkm_Configurator.Tests
                         Assert.True(e[i + 1] == back.SelectSingleNode(e[i]).Value, e[0] + " " + e[i] + " = " + back.SelectSingleNode(e[i]).Value);
                     Assert.Equal(source.Nodes.Count, loaded.Nodes.Count);
                     Assert.True(doc.SelectNodes("//parameter").Count == back.SelectNodes("//parameter").Count, e[0] + " parameters " + back.SelectNodes("//parameter").Count);
+                }
+                Assert.Empty(h.Messages);
+            });
+        }
+
+        [Fact]
+        public void DevicesOfEachPortComeBackFromTheImage()
+        {
+            FormHarness.Run(h =>
+            {
+                foreach (string template in new[] { "ЭНКМ-3 v0.2", "ЭНКМ-3 v2.1" })
+                {
+                    // The second device of port 1 goes to port 2.
+                    TreeNode source = h.Open(h.Template(template));
+                    XmlDocument doc = new XmlDocument();
+                    doc.Load(EditFile(h, source));
+                    doc.SelectSingleNode("(//port)[2]/devices").AppendChild(doc.SelectSingleNode("(//port)[1]/devices/device[2]"));
+                    doc.Save(EditFile(h, source));
+
+                    TreeNode loaded = LoadHex(h, source.Parent, CreateHex(h, source, "ports" + template.Length + template[template.Length - 1]));
+                    Assert.NotNull(loaded);
+                    XmlDocument back = new XmlDocument();
+                    back.Load(EditFile(h, loaded));
+                    Assert.Equal(new[] { "1" }, back.SelectNodes("(//port)[1]/devices/device/@devAddress").Cast<XmlNode>().Select(a => a.Value));
+                    Assert.Equal(new[] { "2" }, back.SelectNodes("(//port)[2]/devices/device/@devAddress").Cast<XmlNode>().Select(a => a.Value));
+                }
+                Assert.Empty(h.Messages);
+            });
+        }
+
+        [Fact]
+        public void ATextLongerThanItsFieldIsCutInTheImage()
+        {
+            FormHarness.Run(h =>
+            {
+                foreach (object[] f in Firmwares.Skip(4))
+                {
+                    TreeNode source = h.Open(h.Template((string)f[0]));
+                    XmlDocument doc = new XmlDocument();
+                    doc.Load(EditFile(h, source));
+                    doc["enkmConfig"].SetAttribute("commentEnkm", new string('W', 200));
+                    doc.Save(EditFile(h, source));
+
+                    string path = CreateHex(h, source, "long" + f[1]);
+                    Assert.Equal((int)f[1], Read(path).data.Count);
+                    XmlDocument back = new XmlDocument();
+                    back.Load(EditFile(h, LoadHex(h, source.Parent, path)));
+                    Assert.Equal(new string('W', 128), back["enkmConfig"].GetAttribute("commentEnkm"));
                 }
                 Assert.Empty(h.Messages);
             });
