@@ -544,6 +544,45 @@ namespace Enkm_Configurator.Tests
         }
 
         [Fact]
+        public void AnAddedCommandKeepsItsTimeWhenSelected()
+        {
+            FormHarness.Run(h =>
+            {
+                TreeNode enkm = h.Open(h.Template(Versions[2]));
+                h.Select(enkm);
+                h.Call("lLblQsExpertSettings_LinkClicked", h.Form, null);
+                Edit(h, "tabPageCommandSettingsEnkm3", 0);
+                NumericUpDown count = h.Get<NumericUpDown>("nudCommandCountEnkm3");
+                Edit(h, "nudCommandCountEnkm3", count.Value + 1);
+                DataGridView commands = h.Get<DataGridView>("dgvCommandSettingsEnkm3");
+                commands.CurrentCell = commands.Rows[commands.RowCount - 1].Cells[1];
+                h.Pump(20);
+                commands.CurrentCell = commands.Rows[0].Cells[1];
+                h.Pump(20);
+                SaveAndReopen(h, enkm);
+                Assert.Equal("10", h.Get<XmlDocument>("doc")["enkmConfig"]["commands"].LastChild.Attributes["time"].Value);
+            });
+        }
+
+        [Fact]
+        public void DeletedCommandsOf02LeaveTheirAnswersOnTheCommandsThatStay()
+        {
+            FormHarness.Run(h =>
+            {
+                TreeNode enkm = h.Open(h.Template(Versions[1]));
+                h.Select(enkm);
+                DataGridView commands = h.Get<DataGridView>("dgvCommandSettingsEnkm2");
+                commands.ClearSelection();
+                commands.Rows[1].Selected = true;
+                commands.Rows[2].Selected = true;
+                Key(h, "dgvCommandSettingsEnkm2", Keys.Delete);
+                SaveAndReopen(h, enkm);
+                Assert.Equal("0", h.Get<XmlDocument>("doc")["enkmConfig"]["answers"].FirstChild.Attributes["command"].Value);
+                Assert.Empty(h.Messages);
+            });
+        }
+
+        [Fact]
         public void GroupTypeChangeOf02SetsTheTiOfItsChannels()
         {
             FormHarness.Run(h =>
