@@ -72,7 +72,7 @@ namespace Enkm_Configurator
         /// <summary>
         /// Writes the panel back into the port remembered by AfterSelect: its devices are those of
         /// the rows, in their order. Exceptions reach the caller, which reports them
-        /// (EnkmConfigurator.5.cs, beforeSelect26_3_1).
+        /// (EnkmConfigurator.BeforeSelectV25_2_3.cs, beforeSelect26_3_1).
         /// </summary>
         public void BeforeSelect()
         {
@@ -118,7 +118,7 @@ namespace Enkm_Configurator
 
         /// <summary>
         /// Device of a device row; a row the user added gets a new device with the attributes the
-        /// builder (EnkmConfigurator.12.cs) reads, all "0", and an empty parameter list.
+        /// builder (EnkmConfigurator.ImageEnkm26_3_1.cs) reads, all "0", and an empty parameter list.
         /// </summary>
         private XmlNode Device(DataGridViewRow row)
         {
@@ -206,7 +206,7 @@ namespace Enkm_Configurator
         }
 
         /// <summary>
-        /// Refuses a value the 26.3.1 builder (EnkmConfigurator.12.cs) could not parse: the
+        /// Refuses a value the 26.3.1 builder (EnkmConfigurator.ImageEnkm26_3_1.cs) could not parse: the
         /// device address is hexadecimal, the timeout a byte, the rest 16-bit numbers.
         /// </summary>
         private void dgv_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)

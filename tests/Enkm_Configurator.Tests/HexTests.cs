@@ -11,7 +11,7 @@ namespace Enkm_Configurator.Tests
 {
     public class HexTests
     {
-        // Template, image length (.18.cs:698-832), packed version of the template.
+        // Template, image length (EnkmConfigurator.Flasher.cs), packed version of the template.
         static readonly object[][] Firmwares =
         {
             new object[] { "ЭНКМ-1 v0.1", 4260, 1003u },

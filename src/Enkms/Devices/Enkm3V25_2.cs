@@ -63,7 +63,7 @@ namespace Enkms.Devices
         public EnkmStructur.Tadj_tx_element[] transmit_element;
 
         /// <summary>
-        /// Whole image length, CRC included (see the 25.2.x limits in EnkmConfigurator.18.cs).
+        /// Whole image length, CRC included (see the 25.2.x limits in EnkmConfigurator.Flasher.cs).
         /// </summary>
         private int lenProsh = 17676;
 
