@@ -583,6 +583,19 @@ namespace Enkm_Configurator.Tests
         }
 
         [Fact]
+        public void AnswersOf02CanBeLoweredToNone()
+        {
+            FormHarness.Run(h =>
+            {
+                h.Select(h.Open(h.Template(Versions[1])));
+                Edit(h, "nudMaxAnswerEnkm2", 0);
+                Assert.Equal(0, h.Get<DataGridView>("dgvAnswerSettingsEnkm2").RowCount);
+                Assert.Empty(h.Get<XmlDocument>("doc")["enkmConfig"]["answers"].ChildNodes);
+                Assert.Empty(h.Messages);
+            });
+        }
+
+        [Fact]
         public void GroupTypeChangeOf02SetsTheTiOfItsChannels()
         {
             FormHarness.Run(h =>
