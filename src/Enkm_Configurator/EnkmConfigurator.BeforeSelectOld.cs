@@ -134,7 +134,7 @@ namespace Enkm_Configurator
                                             // and above.
                                             doc["enkmConfig"].ChildNodes[i].Attributes["timeout"].Value = nudTimeout.Value.ToString();
                                         }
-                                        catch (Exception timett)
+                                        catch (Exception)
                                         {
                                             XmlAttribute commandNo = doc.CreateAttribute("timeout");
                                             commandNo = doc["enkmConfig"].ChildNodes[i].Attributes.Append(commandNo);
@@ -147,7 +147,7 @@ namespace Enkm_Configurator
                                             // common attributes unwritten.
                                             doc["enkmConfig"].ChildNodes[i].Attributes["type"].Value = cmbType.SelectedItem.ToString();
                                         }
-                                        catch (Exception tetrt)
+                                        catch (Exception)
                                         {
                                             XmlAttribute type = doc.CreateAttribute("type");
                                             type = doc["enkmConfig"].ChildNodes[i].Attributes.Append(type);
@@ -163,7 +163,7 @@ namespace Enkm_Configurator
                                                 // or "0", not "True" or "False".
                                                 doc["enkmConfig"].ChildNodes[i].Attributes["skvoznoiRezim"].Value = Convert.ToByte(cbSkvoznoiRezim.Checked).ToString();
                                             }
-                                            catch (Exception tttttttt)
+                                            catch (Exception)
                                             {
                                                 XmlAttribute skvoznoi = doc.CreateAttribute("skvoznoiRezim");
                                                 skvoznoi = doc["enkmConfig"].ChildNodes[i].Attributes.Append(skvoznoi);
@@ -193,7 +193,7 @@ namespace Enkm_Configurator
                                     // an older file gains these attributes on its first save.
                                     doc["enkmConfig"].ChildNodes[i].Attributes["baudrate"].Value = cmbComPortSpeed.SelectedItem.ToString();
                                 }
-                                catch (Exception tttrtrt)
+                                catch (Exception)
                                 {
                                     XmlAttribute timeout = doc.CreateAttribute("baudrate");
                                     timeout = doc["enkmConfig"].ChildNodes[i].Attributes.Append(timeout);
@@ -203,7 +203,7 @@ namespace Enkm_Configurator
                                 {
                                     doc["enkmConfig"].ChildNodes[i].Attributes["portNo"].Value = nudComPortNumber.Value.ToString();
                                 }
-                                catch (Exception e11)
+                                catch (Exception)
                                 {
                                     XmlAttribute nomerCOM = doc.CreateAttribute("portNo");
                                     nomerCOM = doc["enkmConfig"].ChildNodes[i].Attributes.Append(nomerCOM);
@@ -214,7 +214,7 @@ namespace Enkm_Configurator
                                 {
                                     doc["enkmConfig"].ChildNodes[i].Attributes["tcpport"].Value = nudTcpServerPort.Value.ToString();
                                 }
-                                catch (Exception e31)
+                                catch (Exception)
                                 {
                                     XmlAttribute tcpServerPort = doc.CreateAttribute("tcpport");
                                     tcpServerPort = doc["enkmConfig"].ChildNodes[i].Attributes.Append(tcpServerPort);
@@ -234,7 +234,7 @@ namespace Enkm_Configurator
                                 {
                                     doc["enkmConfig"].ChildNodes[i].Attributes["baudrate"].Value = cmbGSMBaudrate.SelectedItem.ToString();
                                 }
-                                catch (Exception tttrtrt)
+                                catch (Exception)
                                 {
                                     XmlAttribute baudrate = doc.CreateAttribute("baudrate");
                                     baudrate = doc["enkmConfig"].ChildNodes[i].Attributes.Append(baudrate);
@@ -264,7 +264,7 @@ namespace Enkm_Configurator
                                     // leaves the method without saving.
                                     doc["enkmConfig"].ChildNodes[i].Attributes["baudrate"].Value = cmbPortBaudrate.SelectedItem.ToString();
                                 }
-                                catch (Exception tttrtraaat)
+                                catch (Exception)
                                 {
                                     XmlAttribute baudrate = doc.CreateAttribute("baudrate");
                                     baudrate = doc["enkmConfig"].ChildNodes[i].Attributes.Append(baudrate);
@@ -313,7 +313,7 @@ namespace Enkm_Configurator
                                 }
                             }
                         }
-                        catch (Exception tytt)
+                        catch (Exception)
                         {
                             // The message names the node text with an .enkm extension, though the
                             // failure comes from copying grid rows.
@@ -389,7 +389,7 @@ namespace Enkm_Configurator
                     // catch then fails too, and the method exits without saving.
                     doc["enkmConfig"]["common"].Attributes["timeout"].Value = nudTimeoutEnkm2.Value.ToString();
                 }
-                catch (Exception timett)
+                catch (Exception)
                 {
                     // Each common attribute is created if missing, so an older file gains timeout,
                     // type, timeRefresh and dayLight on its first save.
@@ -403,7 +403,7 @@ namespace Enkm_Configurator
                     // The combo text is stored as it is, not as an index.
                     doc["enkmConfig"]["common"].Attributes["type"].Value = cmbTypeEnkm2.SelectedItem.ToString();
                 }
-                catch (Exception tetrt)
+                catch (Exception)
                 {
                     // A null SelectedItem makes this catch throw as well, and the exception leaves
                     // the method.
@@ -416,7 +416,7 @@ namespace Enkm_Configurator
                     // timeRefresh is read from its own numeric control and stored as text.
                     doc["enkmConfig"]["common"].Attributes["timeRefresh"].Value = nudTimeRefreshEnkm2.Value.ToString();
                 }
-                catch (Exception tetrt)
+                catch (Exception)
                 {
                     // The create fallback is the same as for timeout and type.
                     XmlAttribute type = doc.CreateAttribute("timeRefresh");
@@ -430,7 +430,7 @@ namespace Enkm_Configurator
                     // booleans written for ports and channels.
                     doc["enkmConfig"]["common"].Attributes["dayLight"].Value = chbSummerTimeEnkm2.Checked.ToString();
                 }
-                catch (Exception tetrt)
+                catch (Exception)
                 {
                     // The same capitalised value is used when the attribute is created.
                     XmlAttribute type = doc.CreateAttribute("dayLight");
@@ -445,7 +445,7 @@ namespace Enkm_Configurator
                     // baudrateGsm is taken from the channel baud-rate combo box.
                     doc["enkmConfig"]["modem"].Attributes["baudrateGsm"].Value = cmbChanBaudRate.SelectedItem.ToString();
                 }
-                catch (Exception tetrt)
+                catch (Exception)
                 {
                     // The same add-if-missing fallback is used, and it fails again when the modem
                     // element is absent.
@@ -538,7 +538,7 @@ namespace Enkm_Configurator
 
 
                 }
-                catch (Exception tyyt)
+                catch (Exception)
                 {
                     // The node text is read but not used.
                     string asdadsd = treeViewObject.SelectedNode.ToString();
