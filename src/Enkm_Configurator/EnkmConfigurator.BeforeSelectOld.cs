@@ -114,7 +114,7 @@ namespace Enkm_Configurator
                         {
                             // The exception is discarded. A failure in the date or version writes
                             // leaves no trace.
-                            string trerer = treeViewObject.SelectedNode.ToString();
+                            string nodeText = treeViewObject.SelectedNode.ToString();
                         }
                         try
                         {
@@ -317,10 +317,10 @@ namespace Enkm_Configurator
                         {
                             // The message names the node text with an .enkm extension, though the
                             // failure comes from copying grid rows.
-                            string asdadsd = treeViewObject.SelectedNode.ToString();
+                            string nodeText = treeViewObject.SelectedNode.ToString();
                             // Shown only for the command and answer copy. Earlier failures in this
                             // method are silent.
-                            MessageBox.Show("Ошибка чтения файла " + asdadsd + ".enkm");
+                            MessageBox.Show("Ошибка чтения файла " + nodeText + ".enkm");
                         }
                     }
                     // The file name is node name, "%", parent index, "%", node index, then
@@ -381,7 +381,7 @@ namespace Enkm_Configurator
                 catch (Exception err)
                 {
                     // The exception is discarded.
-                    string trerer = treeViewObject.SelectedNode.ToString();
+                    string nodeText = treeViewObject.SelectedNode.ToString();
                 }
                 try
                 {
@@ -541,7 +541,7 @@ namespace Enkm_Configurator
                 catch (Exception)
                 {
                     // The node text is read but not used.
-                    string asdadsd = treeViewObject.SelectedNode.ToString();
+                    string nodeText = treeViewObject.SelectedNode.ToString();
                     // Shown for any failure in the command and answer copy.
                     MessageBox.Show("При сохранении настроек команд и ответов модема произошла ошибка");
                 }
