@@ -416,14 +416,14 @@ namespace Enkm_Configurator {
                         // above amount_of_group, gives a null node, and the import fails in the
                         // outer catch.
                         for (int loop_transm = 0; loop_transm < e.transmit_element.Length; loop_transm++) {
-                            for (int loop_grouphkbcf = 0; loop_grouphkbcf < e.transmit_element[loop_transm].adaptive_composition.amount; loop_grouphkbcf++) {
-                                newDoc["enkmConfig"]["groups"].ChildNodes[Convert.ToByte(e.transmit_element[loop_transm].adaptive_composition.member[loop_grouphkbcf]) - 1]["channels"].ChildNodes[loop_transm]["config"]["adaptivAlg"].Attributes["enabled"].Value = "1";
+                            for (int loop_member = 0; loop_member < e.transmit_element[loop_transm].adaptive_composition.amount; loop_member++) {
+                                newDoc["enkmConfig"]["groups"].ChildNodes[Convert.ToByte(e.transmit_element[loop_transm].adaptive_composition.member[loop_member]) - 1]["channels"].ChildNodes[loop_transm]["config"]["adaptivAlg"].Attributes["enabled"].Value = "1";
                             }
-                            for (int loop_grouphkbcf = 0; loop_grouphkbcf < e.transmit_element[loop_transm].background_composition.amount; loop_grouphkbcf++) {
-                                newDoc["enkmConfig"]["groups"].ChildNodes[Convert.ToByte(e.transmit_element[loop_transm].background_composition.member[loop_grouphkbcf]) - 1]["channels"].ChildNodes[loop_transm]["config"]["backgndAlg"].Attributes["enabled"].Value = "1";
+                            for (int loop_member = 0; loop_member < e.transmit_element[loop_transm].background_composition.amount; loop_member++) {
+                                newDoc["enkmConfig"]["groups"].ChildNodes[Convert.ToByte(e.transmit_element[loop_transm].background_composition.member[loop_member]) - 1]["channels"].ChildNodes[loop_transm]["config"]["backgndAlg"].Attributes["enabled"].Value = "1";
                             }
-                            for (int loop_grouphkbcf = 0; loop_grouphkbcf < e.transmit_element[loop_transm].periodic_composition.amount; loop_grouphkbcf++) {
-                                newDoc["enkmConfig"]["groups"].ChildNodes[Convert.ToByte(e.transmit_element[loop_transm].periodic_composition.member[loop_grouphkbcf]) - 1]["channels"].ChildNodes[loop_transm]["config"]["periodicAlg"].Attributes["enabled"].Value = "1";
+                            for (int loop_member = 0; loop_member < e.transmit_element[loop_transm].periodic_composition.amount; loop_member++) {
+                                newDoc["enkmConfig"]["groups"].ChildNodes[Convert.ToByte(e.transmit_element[loop_transm].periodic_composition.member[loop_member]) - 1]["channels"].ChildNodes[loop_transm]["config"]["periodicAlg"].Attributes["enabled"].Value = "1";
                             }
 
                             // amount_100_group counts the common set as well, so the XML stores
@@ -432,18 +432,18 @@ namespace Enkm_Configurator {
                             newDoc["enkmConfig"]["channels"].ChildNodes[loop_transm].Attributes["amount100"].Value = (e.transmit_element[loop_transm].amount_100_group-1).ToString();
                             // Members of the common 100 set are written with groupNo "0", in front
                             // of the numbered groups.
-                            for (int loop_grouphkbcf = 0; loop_grouphkbcf < e.transmit_element[loop_transm].common100_composition.amount; loop_grouphkbcf++) {
+                            for (int loop_member = 0; loop_member < e.transmit_element[loop_transm].common100_composition.amount; loop_member++) {
                                 XmlElement elemGroup = newDoc.CreateElement("group");
                                 XmlAttribute attgroupNo = newDoc.CreateAttribute("groupNo");
-                                newDoc["enkmConfig"]["groups"].ChildNodes[Convert.ToByte(e.transmit_element[loop_transm].common100_composition.member[loop_grouphkbcf]) - 1]["channels"].ChildNodes[loop_transm]["query100"].AppendChild(elemGroup).Attributes.Append(attgroupNo).Value = "0";
+                                newDoc["enkmConfig"]["groups"].ChildNodes[Convert.ToByte(e.transmit_element[loop_transm].common100_composition.member[loop_member]) - 1]["channels"].ChildNodes[loop_transm]["query100"].AppendChild(elemGroup).Attributes.Append(attgroupNo).Value = "0";
                             }
                             // The loop starts at 1 because slot 0 of the count is the common set,
-                            // so group_100 is read at index loop_grouphkbcf - 1.
-                            for (int loop_grouphkbcf = 1; loop_grouphkbcf < e.transmit_element[loop_transm].amount_100_group; loop_grouphkbcf++) {
-                                for (int loop_gruppa = 0; loop_gruppa < e.transmit_element[loop_transm].group_100[loop_grouphkbcf - 1].amount; loop_gruppa++) {
+                            // so group_100 is read at index loop_query_group - 1.
+                            for (int loop_query_group = 1; loop_query_group < e.transmit_element[loop_transm].amount_100_group; loop_query_group++) {
+                                for (int loop_gruppa = 0; loop_gruppa < e.transmit_element[loop_transm].group_100[loop_query_group - 1].amount; loop_gruppa++) {
                                     XmlElement elemGroup = newDoc.CreateElement("group");
                                     XmlAttribute attgroupNo = newDoc.CreateAttribute("groupNo");
-                                    newDoc["enkmConfig"]["groups"].ChildNodes[Convert.ToByte(e.transmit_element[loop_transm].group_100[loop_grouphkbcf - 1].member[loop_gruppa]) - 1]["channels"].ChildNodes[loop_transm]["query100"].AppendChild(elemGroup).Attributes.Append(attgroupNo).Value = (loop_grouphkbcf).ToString().ToLower();
+                                    newDoc["enkmConfig"]["groups"].ChildNodes[Convert.ToByte(e.transmit_element[loop_transm].group_100[loop_query_group - 1].member[loop_gruppa]) - 1]["channels"].ChildNodes[loop_transm]["query100"].AppendChild(elemGroup).Attributes.Append(attgroupNo).Value = (loop_query_group).ToString().ToLower();
                                 }
                             }
                             
@@ -451,11 +451,11 @@ namespace Enkm_Configurator {
                             // Unlike 100, amount101 is stored as read, and the groupNo values run
                             // from 0, so group_101[0] is written as "0".
                             newDoc["enkmConfig"]["channels"].ChildNodes[loop_transm].Attributes["amount101"].Value = e.transmit_element[loop_transm].amount_101_group.ToString();
-                            for (int loop_grouphkbcf = 0; loop_grouphkbcf < e.transmit_element[loop_transm].amount_101_group; loop_grouphkbcf++) {
-                                for (int loop_gruppa = 0; loop_gruppa < e.transmit_element[loop_transm].group_101[loop_grouphkbcf].amount; loop_gruppa++) {
+                            for (int loop_query_group = 0; loop_query_group < e.transmit_element[loop_transm].amount_101_group; loop_query_group++) {
+                                for (int loop_gruppa = 0; loop_gruppa < e.transmit_element[loop_transm].group_101[loop_query_group].amount; loop_gruppa++) {
                                     XmlElement elemGroup = newDoc.CreateElement("group");
                                     XmlAttribute attgroupNo = newDoc.CreateAttribute("groupNo");
-                                    newDoc["enkmConfig"]["groups"].ChildNodes[Convert.ToByte(e.transmit_element[loop_transm].group_101[loop_grouphkbcf].member[loop_gruppa]) - 1]["channels"].ChildNodes[loop_transm]["query101"].AppendChild(elemGroup).Attributes.Append(attgroupNo).Value = (loop_grouphkbcf).ToString().ToLower();
+                                    newDoc["enkmConfig"]["groups"].ChildNodes[Convert.ToByte(e.transmit_element[loop_transm].group_101[loop_query_group].member[loop_gruppa]) - 1]["channels"].ChildNodes[loop_transm]["query101"].AppendChild(elemGroup).Attributes.Append(attgroupNo).Value = (loop_query_group).ToString().ToLower();
                                 }
                             }
                         }
