@@ -103,11 +103,11 @@ namespace Enkm_Configurator
                                 // Appending to the element's attribute collection attaches the new
                                 // attribute to the element, so setting Value afterwards changes
                                 // the document.
-                                XmlAttribute password = doc.CreateAttribute("commentEnkm");
+                                XmlAttribute comment = doc.CreateAttribute("commentEnkm");
                                 // Append returns the node actually stored in the collection, and
                                 // that returned node is the one whose value is set.
-                                password = doc["enkmConfig"].Attributes.Append(password);
-                                password.Value = tbEnkmComment.Text;
+                                comment = doc["enkmConfig"].Attributes.Append(comment);
+                                comment.Value = tbEnkmComment.Text;
                             }
                         }
                         catch (Exception err)
@@ -136,9 +136,9 @@ namespace Enkm_Configurator
                                         }
                                         catch (Exception)
                                         {
-                                            XmlAttribute commandNo = doc.CreateAttribute("timeout");
-                                            commandNo = doc["enkmConfig"].ChildNodes[i].Attributes.Append(commandNo);
-                                            commandNo.Value = nudTimeout.Value.ToString();
+                                            XmlAttribute timeout = doc.CreateAttribute("timeout");
+                                            timeout = doc["enkmConfig"].ChildNodes[i].Attributes.Append(timeout);
+                                            timeout.Value = nudTimeout.Value.ToString();
                                         }
                                         try
                                         {
@@ -195,9 +195,9 @@ namespace Enkm_Configurator
                                 }
                                 catch (Exception)
                                 {
-                                    XmlAttribute timeout = doc.CreateAttribute("baudrate");
-                                    timeout = doc["enkmConfig"].ChildNodes[i].Attributes.Append(timeout);
-                                    timeout.Value = cmbComPortSpeed.SelectedItem.ToString();
+                                    XmlAttribute baudrate = doc.CreateAttribute("baudrate");
+                                    baudrate = doc["enkmConfig"].ChildNodes[i].Attributes.Append(baudrate);
+                                    baudrate.Value = cmbComPortSpeed.SelectedItem.ToString();
                                 }
                                 try
                                 {
@@ -373,9 +373,9 @@ namespace Enkm_Configurator
                     }
                     catch (Exception er)
                     {
-                        XmlAttribute password = doc.CreateAttribute("commentEnkm");
-                        password = doc["enkmConfig"].Attributes.Append(password);
-                        password.Value = tbEnkm2Comment.Text;
+                        XmlAttribute comment = doc.CreateAttribute("commentEnkm");
+                        comment = doc["enkmConfig"].Attributes.Append(comment);
+                        comment.Value = tbEnkm2Comment.Text;
                     }
                 }
                 catch (Exception err)
@@ -393,9 +393,9 @@ namespace Enkm_Configurator
                 {
                     // Each common attribute is created if missing, so an older file gains timeout,
                     // type, timeRefresh and dayLight on its first save.
-                    XmlAttribute commandNo = doc.CreateAttribute("timeout");
-                    commandNo = doc["enkmConfig"]["common"].Attributes.Append(commandNo);
-                    commandNo.Value = nudTimeoutEnkm2.Value.ToString();
+                    XmlAttribute timeout = doc.CreateAttribute("timeout");
+                    timeout = doc["enkmConfig"]["common"].Attributes.Append(timeout);
+                    timeout.Value = nudTimeoutEnkm2.Value.ToString();
                 }
 
                 try
@@ -419,9 +419,9 @@ namespace Enkm_Configurator
                 catch (Exception)
                 {
                     // The create fallback is the same as for timeout and type.
-                    XmlAttribute type = doc.CreateAttribute("timeRefresh");
-                    type = doc["enkmConfig"]["common"].Attributes.Append(type);
-                    type.Value = nudTimeRefreshEnkm2.Value.ToString();
+                    XmlAttribute timeRefresh = doc.CreateAttribute("timeRefresh");
+                    timeRefresh = doc["enkmConfig"]["common"].Attributes.Append(timeRefresh);
+                    timeRefresh.Value = nudTimeRefreshEnkm2.Value.ToString();
                 }
                 //Для суммерного времени
                 try
@@ -433,9 +433,9 @@ namespace Enkm_Configurator
                 catch (Exception)
                 {
                     // The same capitalised value is used when the attribute is created.
-                    XmlAttribute type = doc.CreateAttribute("dayLight");
-                    type = doc["enkmConfig"]["common"].Attributes.Append(type);
-                    type.Value = chbSummerTimeEnkm2.Checked.ToString();
+                    XmlAttribute dayLight = doc.CreateAttribute("dayLight");
+                    dayLight = doc["enkmConfig"]["common"].Attributes.Append(dayLight);
+                    dayLight.Value = chbSummerTimeEnkm2.Checked.ToString();
                 }
                 //---
                 // When no baud rate is selected, the stored value is left as it is.
@@ -449,9 +449,9 @@ namespace Enkm_Configurator
                 {
                     // The same add-if-missing fallback is used, and it fails again when the modem
                     // element is absent.
-                    XmlAttribute type = doc.CreateAttribute("baudrateGsm");
-                    type = doc["enkmConfig"]["modem"].Attributes.Append(type);
-                    type.Value = cmbChanBaudRate.SelectedItem.ToString();
+                    XmlAttribute baudrateGsm = doc.CreateAttribute("baudrateGsm");
+                    baudrateGsm = doc["enkmConfig"]["modem"].Attributes.Append(baudrateGsm);
+                    baudrateGsm.Value = cmbChanBaudRate.SelectedItem.ToString();
                 }
                 // These five modem attributes have no fallback. A missing one throws out of the
                 // method, and the file is not saved.
