@@ -51,7 +51,7 @@ namespace Enkm_Configurator
                 // Each XmlAttribute can belong to only one element, so every attribute is created
                 // as its own object.
                 XmlElement group = doc.CreateElement("group");
-                XmlElement sign = doc.CreateElement("descriptor");
+                XmlElement descriptor = doc.CreateElement("descriptor");
                 XmlAttribute groupNo = doc.CreateAttribute("groupNo");
                 XmlAttribute note = doc.CreateAttribute("note");
                 XmlAttribute signAttribute = doc.CreateAttribute("sign");
@@ -68,12 +68,12 @@ namespace Enkm_Configurator
                 // The XML takes its values from table cells by column index, so the column order
                 // must match the cell names filled above.
                 doc["enkmConfig"]["groups"].AppendChild(group).Attributes.Append(note).Value = dgvGroupSettingsEnkm2.Rows[iRow].Cells[1].Value.ToString();
-                doc["enkmConfig"]["groups"].AppendChild(group).AppendChild(sign).Attributes.Append(signAttribute).Value = dgvGroupSettingsEnkm2.Rows[iRow].Cells[2].Value.ToString().ToLower();
-                doc["enkmConfig"]["groups"].AppendChild(group).AppendChild(sign).Attributes.Append(type).Value = "0";
-                doc["enkmConfig"]["groups"].AppendChild(group).AppendChild(sign).Attributes.Append(relAlg).Value = dgvGroupSettingsEnkm2.Rows[iRow].Cells[6].Value.ToString().ToLower();
-                doc["enkmConfig"]["groups"].AppendChild(group).AppendChild(sign).Attributes.Append(fixEnergyTime).Value = false.ToString().ToLower();
-                doc["enkmConfig"]["groups"].AppendChild(group).AppendChild(sign).Attributes.Append(absAlg).Value = dgvGroupSettingsEnkm2.Rows[iRow].Cells[5].Value.ToString().ToLower();
-                doc["enkmConfig"]["groups"].AppendChild(group).AppendChild(sign).Attributes.Append(limAlg).Value = dgvGroupSettingsEnkm2.Rows[iRow].Cells[7].Value.ToString().ToLower();
+                doc["enkmConfig"]["groups"].AppendChild(group).AppendChild(descriptor).Attributes.Append(signAttribute).Value = dgvGroupSettingsEnkm2.Rows[iRow].Cells[2].Value.ToString().ToLower();
+                doc["enkmConfig"]["groups"].AppendChild(group).AppendChild(descriptor).Attributes.Append(type).Value = "0";
+                doc["enkmConfig"]["groups"].AppendChild(group).AppendChild(descriptor).Attributes.Append(relAlg).Value = dgvGroupSettingsEnkm2.Rows[iRow].Cells[6].Value.ToString().ToLower();
+                doc["enkmConfig"]["groups"].AppendChild(group).AppendChild(descriptor).Attributes.Append(fixEnergyTime).Value = false.ToString().ToLower();
+                doc["enkmConfig"]["groups"].AppendChild(group).AppendChild(descriptor).Attributes.Append(absAlg).Value = dgvGroupSettingsEnkm2.Rows[iRow].Cells[5].Value.ToString().ToLower();
+                doc["enkmConfig"]["groups"].AppendChild(group).AppendChild(descriptor).Attributes.Append(limAlg).Value = dgvGroupSettingsEnkm2.Rows[iRow].Cells[7].Value.ToString().ToLower();
                 doc["enkmConfig"]["groups"].AppendChild(group).AppendChild(channels);
                 // Every group gets one channel entry per channel defined under
                 // enkmConfig/channels, numbered from 1.
@@ -103,7 +103,7 @@ namespace Enkm_Configurator
                     XmlElement periodicAlg = doc.CreateElement("periodicAlg");
                     XmlElement transmit = doc.CreateElement("timeTransmit");
                     XmlAttribute minute = doc.CreateAttribute("minute");
-                    XmlAttribute smift = doc.CreateAttribute("shift");
+                    XmlAttribute shift = doc.CreateAttribute("shift");
                     XmlElement backgndAlg = doc.CreateElement("backgndAlg");
                     XmlElement query100 = doc.CreateElement("query100");
                     XmlElement query101 = doc.CreateElement("query101");
@@ -134,7 +134,7 @@ namespace Enkm_Configurator
                     if (doc["enkmConfig"].Attributes["enkmVersion"].Value.ToString().Split('.')[0] == "0") doc["enkmConfig"]["groups"].AppendChild(group).AppendChild(channels).AppendChild(channel).AppendChild(config).AppendChild(periodicAlg).Attributes.Append(periodicEnabled).Value = false.ToString().ToLower();
                     else doc["enkmConfig"]["groups"].AppendChild(group).AppendChild(channels).AppendChild(channel).AppendChild(config).AppendChild(periodicAlg).Attributes.Append(periodicEnabled).Value = "0";
                     doc["enkmConfig"]["groups"].AppendChild(group).AppendChild(channels).AppendChild(channel).AppendChild(config).AppendChild(periodicAlg).AppendChild(transmit).Attributes.Append(minute).Value = 1.ToString();
-                    doc["enkmConfig"]["groups"].AppendChild(group).AppendChild(channels).AppendChild(channel).AppendChild(config).AppendChild(periodicAlg).AppendChild(transmit).Attributes.Append(smift).Value = 0.ToString();
+                    doc["enkmConfig"]["groups"].AppendChild(group).AppendChild(channels).AppendChild(channel).AppendChild(config).AppendChild(periodicAlg).AppendChild(transmit).Attributes.Append(shift).Value = 0.ToString();
                     doc["enkmConfig"]["groups"].AppendChild(group).AppendChild(channels).AppendChild(channel).AppendChild(config).AppendChild(backgndAlg).Attributes.Append(backgoundTI).Value = "1";
                     if (doc["enkmConfig"].Attributes["enkmVersion"].Value.ToString().Split('.')[0] == "0") doc["enkmConfig"]["groups"].AppendChild(group).AppendChild(channels).AppendChild(channel).AppendChild(config).AppendChild(backgndAlg).Attributes.Append(backgoundEnabled).Value = false.ToString().ToLower();
                     else doc["enkmConfig"]["groups"].AppendChild(group).AppendChild(channels).AppendChild(channel).AppendChild(config).AppendChild(backgndAlg).Attributes.Append(backgoundEnabled).Value = "0";
