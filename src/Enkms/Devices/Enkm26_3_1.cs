@@ -916,12 +916,12 @@ namespace Enkms.Devices
         {
             byte[] str_arr = new byte[length];
             string tmp;
-            string[] poks;
+            string[] parts;
             tmp = str;
-            poks = tmp.Split(new char[] { ',' });
-            for (int k = 0; k < length && k < poks.Length; k++)
+            parts = tmp.Split(new char[] { ',' });
+            for (int k = 0; k < length && k < parts.Length; k++)
             {
-                if (poks[k] != "") str_arr[k] = Convert.ToByte(poks[k]);
+                if (parts[k] != "") str_arr[k] = Convert.ToByte(parts[k]);
             }
             bin.AddRange(str_arr);
             return (bin);
@@ -1201,12 +1201,12 @@ namespace Enkms.Devices
         /// </summary>
         private bool compare_CRC(ArrayList crc1, ArrayList crc2)
         {
-            bool copmare = true;
+            bool equal = true;
             for (int i = 0; i < 4; i++)
             {
-                if (!((byte)crc1[i] == (byte)crc2[i])) copmare = false;
+                if (!((byte)crc1[i] == (byte)crc2[i])) equal = false;
             }
-            return copmare;
+            return equal;
         }
         #endregion
     }
