@@ -630,17 +630,17 @@ namespace Enkm_Configurator
                     int q = treeViewObject.SelectedNode.Index + 1;
                     // The port is written only when portNo matches that expected number. Otherwise
                     // the values are dropped without notice, but SaveDev still runs.
-                    if (doc["enkmConfig"]["ports"].ChildNodes[(int)q - 1].Attributes["portNo"].Value == q.ToString())
+                    if (doc["enkmConfig"]["ports"].ChildNodes[q - 1].Attributes["portNo"].Value == q.ToString())
                     {
                         // Port booleans are stored lower-case, "true" or "false".
                         if (chbPortCutSmallCurrAndVoltage.Enabled == true)
-                            doc["enkmConfig"]["ports"].ChildNodes[(int)q - 1].Attributes["volt_curr_cut"].Value = chbPortCutSmallCurrAndVoltage.Checked.ToString().ToLower();
+                            doc["enkmConfig"]["ports"].ChildNodes[q - 1].Attributes["volt_curr_cut"].Value = chbPortCutSmallCurrAndVoltage.Checked.ToString().ToLower();
                         // freq_filtr is written only while its checkbox is enabled.
                         if (chbPortFiltrFrequency.Enabled == true)
-                            doc["enkmConfig"]["ports"].ChildNodes[(int)q - 1].Attributes["freq_filtr"].Value = chbPortFiltrFrequency.Checked.ToString().ToLower();
+                            doc["enkmConfig"]["ports"].ChildNodes[q - 1].Attributes["freq_filtr"].Value = chbPortFiltrFrequency.Checked.ToString().ToLower();
                         // A null baud selection throws, and the port error message is shown.
                         if (cmbPortBaud.Enabled == true)
-                            doc["enkmConfig"]["ports"].ChildNodes[(int)q - 1].Attributes["baudrate"].Value = cmbPortBaud.SelectedItem.ToString();
+                            doc["enkmConfig"]["ports"].ChildNodes[q - 1].Attributes["baudrate"].Value = cmbPortBaud.SelectedItem.ToString();
 
                     }
 
@@ -721,18 +721,18 @@ namespace Enkm_Configurator
                         // A disabled checkbox forces enableSuperAdaptiv to "false", rather than
                         // leaving it as it was.
                         if (chbChanOptimizAdaptAlgForTS.Enabled == true)
-                            doc["enkmConfig"]["channels"].ChildNodes[(int)t104 - 1]["header"].Attributes["enableSuperAdaptiv"].Value = chbChanOptimizAdaptAlgForTS.Checked.ToString().ToLower();
-                        else doc["enkmConfig"]["channels"].ChildNodes[(int)t104 - 1]["header"].Attributes["enableSuperAdaptiv"].Value = "false";
+                            doc["enkmConfig"]["channels"].ChildNodes[t104 - 1]["header"].Attributes["enableSuperAdaptiv"].Value = chbChanOptimizAdaptAlgForTS.Checked.ToString().ToLower();
+                        else doc["enkmConfig"]["channels"].ChildNodes[t104 - 1]["header"].Attributes["enableSuperAdaptiv"].Value = "false";
                         // List item q must correspond to group q. The three checked lists are read
                         // by the same index.
                         for (int q = 0; q < doc["enkmConfig"]["groups"].ChildNodes.Count; q++)
                         {
                             // The adaptive flag for each group is stored lower-case.
-                            doc["enkmConfig"]["groups"].ChildNodes[q]["channels"].ChildNodes[(int)t104 - 1]["config"]["adaptivAlg"].Attributes["enabled"].Value = chListBoxChanAdaptAlg.GetItemChecked(q).ToString().ToLower();
+                            doc["enkmConfig"]["groups"].ChildNodes[q]["channels"].ChildNodes[t104 - 1]["config"]["adaptivAlg"].Attributes["enabled"].Value = chListBoxChanAdaptAlg.GetItemChecked(q).ToString().ToLower();
                             // The periodic flag for each group is stored lower-case.
-                            doc["enkmConfig"]["groups"].ChildNodes[q]["channels"].ChildNodes[(int)t104 - 1]["config"]["periodicAlg"].Attributes["enabled"].Value = chListBoxChanPeriodAlg.GetItemChecked(q).ToString().ToLower();
+                            doc["enkmConfig"]["groups"].ChildNodes[q]["channels"].ChildNodes[t104 - 1]["config"]["periodicAlg"].Attributes["enabled"].Value = chListBoxChanPeriodAlg.GetItemChecked(q).ToString().ToLower();
                             // The background scan flag for each group is stored lower-case.
-                            doc["enkmConfig"]["groups"].ChildNodes[q]["channels"].ChildNodes[(int)t104 - 1]["config"]["backgndAlg"].Attributes["enabled"].Value = chListBoxChanFonScanAlg.GetItemChecked(q).ToString().ToLower();
+                            doc["enkmConfig"]["groups"].ChildNodes[q]["channels"].ChildNodes[t104 - 1]["config"]["backgndAlg"].Attributes["enabled"].Value = chListBoxChanFonScanAlg.GetItemChecked(q).ToString().ToLower();
                         }
 
                     }
@@ -784,18 +784,18 @@ namespace Enkm_Configurator
                             decimal bb = 1;
 
                             // minute and shift are copied as the cell text.
-                            doc["enkmConfig"]["groups"].ChildNodes[x]["channels"].ChildNodes[(int)t104 - 1]["config"]["periodicAlg"]["timeTransmit"].Attributes["minute"].Value = dgvChanTable.Rows[x].Cells[0].Value.ToString();
+                            doc["enkmConfig"]["groups"].ChildNodes[x]["channels"].ChildNodes[t104 - 1]["config"]["periodicAlg"]["timeTransmit"].Attributes["minute"].Value = dgvChanTable.Rows[x].Cells[0].Value.ToString();
                             // shift is stored without conversion.
-                            doc["enkmConfig"]["groups"].ChildNodes[x]["channels"].ChildNodes[(int)t104 - 1]["config"]["periodicAlg"]["timeTransmit"].Attributes["shift"].Value = dgvChanTable.Rows[x].Cells[1].Value.ToString();
+                            doc["enkmConfig"]["groups"].ChildNodes[x]["channels"].ChildNodes[t104 - 1]["config"]["periodicAlg"]["timeTransmit"].Attributes["shift"].Value = dgvChanTable.Rows[x].Cells[1].Value.ToString();
                             // An empty cell converts to 0 and is stored as "0".
-                            doc["enkmConfig"]["groups"].ChildNodes[x]["channels"].ChildNodes[(int)t104 - 1]["config"]["adaptivAlg"].Attributes["deltaAbs"].Value = (Convert.ToInt32(Convert.ToDecimal(dgvChanTable.Rows[x].Cells[2].Value) / bb)).ToString();
+                            doc["enkmConfig"]["groups"].ChildNodes[x]["channels"].ChildNodes[t104 - 1]["config"]["adaptivAlg"].Attributes["deltaAbs"].Value = (Convert.ToInt32(Convert.ToDecimal(dgvChanTable.Rows[x].Cells[2].Value) / bb)).ToString();
                             // The relative delta is a percent converted by PercentToPopugai before
                             // it is stored.
-                            doc["enkmConfig"]["groups"].ChildNodes[x]["channels"].ChildNodes[(int)t104 - 1]["config"]["adaptivAlg"].Attributes["deltaRel"].Value = PercentToPopugai(Convert.ToDecimal(dgvChanTable.Rows[x].Cells[3].Value), true).ToString();
+                            doc["enkmConfig"]["groups"].ChildNodes[x]["channels"].ChildNodes[t104 - 1]["config"]["adaptivAlg"].Attributes["deltaRel"].Value = PercentToPopugai(Convert.ToDecimal(dgvChanTable.Rows[x].Cells[3].Value), true).ToString();
                             // The upper bound is rounded the same way as the absolute delta.
-                            doc["enkmConfig"]["groups"].ChildNodes[x]["channels"].ChildNodes[(int)t104 - 1]["config"]["adaptivAlg"]["bounds"].Attributes["upper"].Value = (Convert.ToInt32(Convert.ToDecimal(dgvChanTable.Rows[x].Cells[4].Value) / bb)).ToString();
+                            doc["enkmConfig"]["groups"].ChildNodes[x]["channels"].ChildNodes[t104 - 1]["config"]["adaptivAlg"]["bounds"].Attributes["upper"].Value = (Convert.ToInt32(Convert.ToDecimal(dgvChanTable.Rows[x].Cells[4].Value) / bb)).ToString();
                             // The lower bound is rounded the same way.
-                            doc["enkmConfig"]["groups"].ChildNodes[x]["channels"].ChildNodes[(int)t104 - 1]["config"]["adaptivAlg"]["bounds"].Attributes["lower"].Value = (Convert.ToInt32(Convert.ToDecimal(dgvChanTable.Rows[x].Cells[5].Value) / bb)).ToString();
+                            doc["enkmConfig"]["groups"].ChildNodes[x]["channels"].ChildNodes[t104 - 1]["config"]["adaptivAlg"]["bounds"].Attributes["lower"].Value = (Convert.ToInt32(Convert.ToDecimal(dgvChanTable.Rows[x].Cells[5].Value) / bb)).ToString();
                         }
                     }
                     catch

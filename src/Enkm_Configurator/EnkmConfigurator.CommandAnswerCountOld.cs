@@ -197,7 +197,7 @@ namespace Enkm_Configurator
                     Str = "";
                     for (int j = 0; j < n.Length; j++)
                     {
-                        if ((int)Convert.ToInt32(n[j]) < (int)nudMaxCommandEnkm2.Value)
+                        if (Convert.ToInt32(n[j]) < (int)nudMaxCommandEnkm2.Value)
                         {
                             if (Str.Length > 0) Str += ",";
                             Str += n[j];
@@ -292,7 +292,7 @@ namespace Enkm_Configurator
                     Str = "";
                     for (int j = 0; j < n.Length; j++)
                     {
-                        if ((int)Convert.ToInt32(n[j]) < (int)nudMaxCommand.Value)
+                        if (Convert.ToInt32(n[j]) < (int)nudMaxCommand.Value)
                         {
                             if (Str.Length > 0) Str += ",";
                             Str += n[j];

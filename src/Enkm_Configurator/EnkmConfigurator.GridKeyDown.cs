@@ -74,7 +74,7 @@ namespace Enkm_Configurator
 
                         // The same move in the XML. After removing node i-1, the block's last node
                         // sits at m-2, and inserting after it puts the moved device at index m-1.
-                        XmlNode insert = (XmlNode)doc["enkmConfig"]["ports"].ChildNodes[n - 1]["devices"].ChildNodes[i - 1];
+                        XmlNode insert = doc["enkmConfig"]["ports"].ChildNodes[n - 1]["devices"].ChildNodes[i - 1];
                         (doc["enkmConfig"]["ports"].ChildNodes[n - 1]["devices"]).RemoveChild(doc["enkmConfig"]["ports"].ChildNodes[n - 1]["devices"].ChildNodes[i - 1]);
                         (doc["enkmConfig"]["ports"].ChildNodes[n - 1]["devices"]).InsertAfter(insert, doc["enkmConfig"]["ports"].ChildNodes[n - 1]["devices"].ChildNodes[m - 2]);
 
@@ -129,7 +129,7 @@ namespace Enkm_Configurator
 
                         // The device below the block is reinserted before the block's first node,
                         // which stays at m+1 after the removal.
-                        XmlNode insert = (XmlNode)doc["enkmConfig"]["ports"].ChildNodes[n - 1]["devices"].ChildNodes[i + 1];
+                        XmlNode insert = doc["enkmConfig"]["ports"].ChildNodes[n - 1]["devices"].ChildNodes[i + 1];
                         (doc["enkmConfig"]["ports"].ChildNodes[n - 1]["devices"]).RemoveChild(doc["enkmConfig"]["ports"].ChildNodes[n - 1]["devices"].ChildNodes[i + 1]);
                         (doc["enkmConfig"]["ports"].ChildNodes[n - 1]["devices"]).InsertBefore(insert, doc["enkmConfig"]["ports"].ChildNodes[n - 1]["devices"].ChildNodes[m + 1]);
 
@@ -324,7 +324,7 @@ namespace Enkm_Configurator
                         // The node's index matches its grid row, so the same remove and insert is
                         // done here. After removing node i-1, the block's last node sits at j-2,
                         // and inserting after it puts the displaced command at j-1.
-                        XmlNode insert = (XmlNode)doc["enkmConfig"]["commands"].ChildNodes[i - 1];
+                        XmlNode insert = doc["enkmConfig"]["commands"].ChildNodes[i - 1];
                         (doc["enkmConfig"]["commands"]).RemoveChild(doc["enkmConfig"]["commands"].ChildNodes[i - 1]);
                         (doc["enkmConfig"]["commands"]).InsertAfter(insert, doc["enkmConfig"]["commands"].ChildNodes[j - 2]);
 
@@ -414,7 +414,7 @@ namespace Enkm_Configurator
                         // The command just below the block is taken out and put back before the
                         // block's first node. That node is at j+1, since removing i+1 did not
                         // shift it.
-                        XmlNode insert = (XmlNode)doc["enkmConfig"]["commands"].ChildNodes[i + 1];
+                        XmlNode insert = doc["enkmConfig"]["commands"].ChildNodes[i + 1];
                         (doc["enkmConfig"]["commands"]).RemoveChild(doc["enkmConfig"]["commands"].ChildNodes[i + 1]);
                         (doc["enkmConfig"]["commands"]).InsertBefore(insert, doc["enkmConfig"]["commands"].ChildNodes[j + 1]);
 
@@ -588,7 +588,7 @@ namespace Enkm_Configurator
 
                         // After removing node i-1, the last block node is at j-2. The moved answer
                         // lands at j-1, in step with the grid.
-                        XmlNode insert = (XmlNode)doc["enkmConfig"]["answers"].ChildNodes[i - 1];
+                        XmlNode insert = doc["enkmConfig"]["answers"].ChildNodes[i - 1];
                         (doc["enkmConfig"]["answers"]).RemoveChild(doc["enkmConfig"]["answers"].ChildNodes[i - 1]);
                         (doc["enkmConfig"]["answers"]).InsertAfter(insert, doc["enkmConfig"]["answers"].ChildNodes[j - 2]);
 
@@ -627,7 +627,7 @@ namespace Enkm_Configurator
 
                         // The answer just below the block goes before the block's first node,
                         // which stays at j+1 after the removal.
-                        XmlNode insert = (XmlNode)doc["enkmConfig"]["answers"].ChildNodes[i + 1];
+                        XmlNode insert = doc["enkmConfig"]["answers"].ChildNodes[i + 1];
                         (doc["enkmConfig"]["answers"]).RemoveChild(doc["enkmConfig"]["answers"].ChildNodes[i + 1]);
                         (doc["enkmConfig"]["answers"]).InsertBefore(insert, doc["enkmConfig"]["answers"].ChildNodes[j + 1]);
 

@@ -42,14 +42,14 @@ namespace Enkm_Configurator
                     {
                         if (treeViewObject.SelectedNode.Parent.ImageIndex != 1)
                         {
-                            str = (treeViewObject.SelectedNode.Parent.Parent.ImageIndex != 1 ? "ЭНКМ" : string.Concat(strs[(int)strs.Length - 3], ".hex"));
+                            str = (treeViewObject.SelectedNode.Parent.Parent.ImageIndex != 1 ? "ЭНКМ" : string.Concat(strs[strs.Length - 3], ".hex"));
                         } else
                         {
-                            str = string.Concat(strs[(int)strs.Length - 2], ".hex");
+                            str = string.Concat(strs[strs.Length - 2], ".hex");
                         }
                     } else
                     {
-                        str = string.Concat(strs[(int)strs.Length - 1], ".hex");
+                        str = string.Concat(strs[strs.Length - 1], ".hex");
                     }
                     saveFile.FileName = str;
                     saveFile.DefaultExt = "*.hex";
@@ -67,7 +67,7 @@ namespace Enkm_Configurator
                             // starting folder for the next save dialog.
                             string[] strArray = saveFile.FileName.Split(new char[] { '\\', '/' });
                             string str1 = "";
-                            for (int i = 0; i < (int)strArray.Length - 1; i++)
+                            for (int i = 0; i < strArray.Length - 1; i++)
                             {
                                 str1 = string.Concat(str1, strArray[i], "\\");
                             }

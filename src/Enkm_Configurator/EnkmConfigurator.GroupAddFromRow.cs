@@ -192,7 +192,7 @@ namespace Enkm_Configurator
                     // the channel gets a query100101TI attribute. Any other major version writes
                     // flags as "0" and adds a request_100_101 element. Example: "0.9" takes the
                     // first branch and "1.2" takes the second.
-                    if (((XmlElement)doc["enkmConfig"]).Attributes["enkmVersion"].Value.ToString().Split('.')[0] == "0")
+                    if (doc["enkmConfig"].Attributes["enkmVersion"].Value.ToString().Split('.')[0] == "0")
                     {
                         doc["enkmConfig"]["groups"].AppendChild(xmlgr).AppendChild(xmlgrchanls).AppendChild(xmlchls).AppendChild(xmlconf).Attributes.Append(xmlconfqTI1).Value = 1.ToString();
                     }
@@ -207,7 +207,7 @@ namespace Enkm_Configurator
                     doc["enkmConfig"]["groups"].AppendChild(xmlgr).AppendChild(xmlgrchanls).AppendChild(xmlchls).AppendChild(xmlconf).AppendChild(xmladaptivAlg).Attributes.Append(xmladaptivAlgdAbsval).Value = 65535.ToString();
                     doc["enkmConfig"]["groups"].AppendChild(xmlgr).AppendChild(xmlgrchanls).AppendChild(xmlchls).AppendChild(xmlconf).AppendChild(xmladaptivAlg).Attributes.Append(xmladaptivAlgdRelVal).Value = 100.ToString();
                     doc["enkmConfig"]["groups"].AppendChild(xmlgr).AppendChild(xmlgrchanls).AppendChild(xmlchls).AppendChild(xmlconf).AppendChild(xmladaptivAlg).Attributes.Append(xmladaptivAlgdAbs).Value = 1.ToString();
-                    if (((XmlElement)doc["enkmConfig"]).Attributes["enkmVersion"].Value.ToString().Split('.')[0] == "0")
+                    if (doc["enkmConfig"].Attributes["enkmVersion"].Value.ToString().Split('.')[0] == "0")
                     {
                         // This "enabled" attribute is placed on adaptivAlg, even though its
                         // variable name refers to periodicAlg.
@@ -221,7 +221,7 @@ namespace Enkm_Configurator
                     doc["enkmConfig"]["groups"].AppendChild(xmlgr).AppendChild(xmlgrchanls).AppendChild(xmlchls).AppendChild(xmlconf).AppendChild(xmladaptivAlg).AppendChild(xmlbounds).Attributes.Append(xmlboundsl).Value = 0.ToString();
                     doc["enkmConfig"]["groups"].AppendChild(xmlgr).AppendChild(xmlgrchanls).AppendChild(xmlchls).AppendChild(xmlconf).AppendChild(xmlpAlg).Attributes.Append(xmladaptivAlgdRel).Value = 1.ToString();
 
-                    if (((XmlElement)doc["enkmConfig"]).Attributes["enkmVersion"].Value.ToString().Split('.')[0] == "0")
+                    if (doc["enkmConfig"].Attributes["enkmVersion"].Value.ToString().Split('.')[0] == "0")
                     {
                         // This "enabled" attribute is placed on periodicAlg, even though its
                         // variable name refers to timeTransmit.
@@ -236,7 +236,7 @@ namespace Enkm_Configurator
 
                     doc["enkmConfig"]["groups"].AppendChild(xmlgr).AppendChild(xmlgrchanls).AppendChild(xmlchls).AppendChild(xmlconf).AppendChild(xmlBAlg).Attributes.Append(xmladaptivAlgbTI).Value = 1.ToString();
 
-                    if (((XmlElement)doc["enkmConfig"]).Attributes["enkmVersion"].Value.ToString().Split('.')[0] == "0")
+                    if (doc["enkmConfig"].Attributes["enkmVersion"].Value.ToString().Split('.')[0] == "0")
                     {
                         doc["enkmConfig"]["groups"].AppendChild(xmlgr).AppendChild(xmlgrchanls).AppendChild(xmlchls).AppendChild(xmlconf).AppendChild(xmlBAlg).Attributes.Append(xmlBAlgEn).Value = false.ToString().ToLower();
                     }

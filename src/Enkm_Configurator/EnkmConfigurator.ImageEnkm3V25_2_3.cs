@@ -343,7 +343,7 @@ namespace Enkm_Configurator
                     // and group_100[1].
                     enkm.transmit_element[index1].amount_100_group = Convert.ToUInt16(Convert.ToInt16(this.doc["enkmConfig"]["channels"].ChildNodes[index1].Attributes["amount100"].Value) + 1);
                     enkm.transmit_element[index1].common100_composition.member = new ArrayList();
-                    for (int index2 = 0; (int)index2 < enkm.transmit_element[index1].amount_100_group; ++index2)
+                    for (int index2 = 0; index2 < enkm.transmit_element[index1].amount_100_group; ++index2)
                     {
                         ArrayList arrayList = new ArrayList();
                         for (byte index3 = 0; (int)index3 < this.doc["enkmConfig"]["groups"].ChildNodes.Count; ++index3)
@@ -377,7 +377,7 @@ namespace Enkm_Configurator
                     // Unlike amount100, amount101 has no extra common entry. Its indexes map
                     // directly onto group_101.
                     enkm.transmit_element[index1].amount_101_group = Convert.ToUInt16(this.doc["enkmConfig"]["channels"].ChildNodes[index1].Attributes["amount101"].Value);
-                    for (int index2 = 0; (int)index2 < enkm.transmit_element[index1].amount_101_group; ++index2)
+                    for (int index2 = 0; index2 < enkm.transmit_element[index1].amount_101_group; ++index2)
                     {
                         ArrayList arrayList = new ArrayList();
                         for (byte index3 = 0; (int)index3 < this.doc["enkmConfig"]["groups"].ChildNodes.Count; ++index3)
