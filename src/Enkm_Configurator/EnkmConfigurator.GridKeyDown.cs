@@ -40,7 +40,7 @@ namespace Enkm_Configurator
 
             // 38 is the Up key code. Ctrl+Up moves each selected block of devices one place up.
             // The row above the block is taken out and reinserted after it.
-            if (e.Control && e.KeyValue == 38)
+            if (e.Control && e.KeyCode == Keys.Up)
             {
                 // Edit and current-cell handlers are detached so the row moves do not fire them
                 // midway. They are reattached after the loop.
@@ -101,7 +101,7 @@ namespace Enkm_Configurator
                 dgvListDeviceInPort.CurrentCellChanged += dgvListDeviceInPort_CurrentCellChanged;
                 btnDeviceDown.Enabled = true;
             }
-            else if (e.Control && e.KeyValue == 40)
+            else if (e.Control && e.KeyCode == Keys.Down)
             {
                 dgvListDeviceInPort.CellValueChanged -= dgvListDeviceInPort_CellValueChanged;
                 dgvListDeviceInPort.CurrentCellChanged -= dgvListDeviceInPort_CurrentCellChanged;
@@ -304,7 +304,7 @@ namespace Enkm_Configurator
 
             // Ctrl+Up on commands. Commands are numbered from 0, so the row header, cell 0 and the
             // commandNo attribute all equal the row index, unlike devices, which count from 1.
-            if (e.Control && e.KeyValue == 38) //Команды Ctrl+Up
+            if (e.Control && e.KeyCode == Keys.Up) //Команды Ctrl+Up
             {
                 for (int i = 0; i < dgvCommandSettingsEnkm2.RowCount; i++)
                 {
@@ -390,7 +390,7 @@ namespace Enkm_Configurator
                     }
                 }
             }
-            else if (e.Control && e.KeyValue == 40)  //Команды Ctrl+Down
+            else if (e.Control && e.KeyCode == Keys.Down)  //Команды Ctrl+Down
             {
                 // Ctrl+Down mirrors Ctrl+Up, scanning from the bottom. Row i is the last row of a
                 // selected block, and j ends on the unselected row just above it, or -1.
@@ -474,7 +474,7 @@ namespace Enkm_Configurator
                     }
                 }
             }
-            else if (e.KeyValue == 46) //удаление команд Delete
+            else if (e.KeyCode == Keys.Delete) //удаление команд Delete
             {
                 // Delete. A selected block that starts at row 0 stops the whole delete, so command
                 // 0 is never removed by this key.
@@ -569,7 +569,7 @@ namespace Enkm_Configurator
             // Answer moves follow the same block logic as commands, with answerNo counted from 0.
             // No other table refers to answer numbers here, so only this table and the XML are
             // renumbered.
-            if (e.Control && e.KeyValue == 38) //Ответы Ctrl+Up
+            if (e.Control && e.KeyCode == Keys.Up) //Ответы Ctrl+Up
             {
                 for (int i = 0; i < dgvAnswerSettingsEnkm2.RowCount; i++)
                 {
@@ -608,7 +608,7 @@ namespace Enkm_Configurator
                     }
                 }
             }
-            else if (e.Control && e.KeyValue == 40)  //Ответы Ctrl+Down
+            else if (e.Control && e.KeyCode == Keys.Down)  //Ответы Ctrl+Down
             {
                 for (int i = dgvAnswerSettingsEnkm2.RowCount - 1; i >= 0; i--)
                 {
@@ -647,7 +647,7 @@ namespace Enkm_Configurator
                     }
                 }
             }
-            else if (e.KeyValue == 46) //удаление ответов Delete
+            else if (e.KeyCode == Keys.Delete) //удаление ответов Delete
             {
                 // As with commands, a block starting at row 0 blocks the delete, and rows go from
                 // the bottom up so indices stay valid.
