@@ -177,7 +177,7 @@ namespace Enkm_Configurator
                         catch (Exception err)
                         {
                             // The exception is discarded, as above.
-                            string asdsadwа = treeViewObject.SelectedNode.ToString();
+                            string nodeText = treeViewObject.SelectedNode.ToString();
                         }
                         //---------------------------------
                         for (int i = 0; i < doc["enkmConfig"].ChildNodes.Count; i++)
