@@ -857,7 +857,7 @@ namespace Enkms.Devices
                     ReadBin(ref bin, ref port_devices[i].password, defines.password);
                     for (int j = 0; j < defines.max_device_parameters; j++)
                     {
-                        if (((byte)bin[0] != 0 || (byte)bin[0] != 0) && ((byte)bin[1] != 255 && (byte)bin[1] != 255))
+                        if (((byte)bin[0] != 0 || (byte)bin[1] != 0) && ((byte)bin[0] != 255 || (byte)bin[1] != 255))
                             ReadBin(ref bin, ref port_devices[i].convert_table[j]);
                         else ReadBinEmpty(ref bin, 2);
                     }
@@ -1023,15 +1023,16 @@ namespace Enkms.Devices
 
         /// <summary>
         /// Encodes in Windows-1251 after turning single quotes into double quotes, then zero-pads
-        /// up to length. A longer string is written whole and not cut, which grows the image and
-        /// breaks the length check.
+        /// up to length. A longer string is cut to length.
         /// </summary>
         private ArrayList AddBin(ArrayList bin, string str, byte length)
         {
             int begin_length = bin.Count;
             byte[] a = new byte[length];
             str = str.Replace("'", "\"");
-            bin.AddRange(encoding.GetBytes(str));
+            byte[] s = encoding.GetBytes(str);
+            Array.Copy(s, a, Math.Min(s.Length, (int)length));
+            bin.AddRange(a);
             for (int i = bin.Count - begin_length; i < length; i++)
             {
                 bin.Add(0);

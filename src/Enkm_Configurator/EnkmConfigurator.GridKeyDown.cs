@@ -40,7 +40,7 @@ namespace Enkm_Configurator
 
             // 38 is the Up key code. Ctrl+Up moves each selected block of devices one place up.
             // The row above the block is taken out and reinserted after it.
-            if (e.Control && e.KeyValue == 38)
+            if (e.Control && e.KeyCode == Keys.Up)
             {
                 // Edit and current-cell handlers are detached so the row moves do not fire them
                 // midway. They are reattached after the loop.
@@ -74,7 +74,7 @@ namespace Enkm_Configurator
 
                         // The same move in the XML. After removing node i-1, the block's last node
                         // sits at m-2, and inserting after it puts the moved device at index m-1.
-                        XmlNode insert = (XmlNode)doc["enkmConfig"]["ports"].ChildNodes[n - 1]["devices"].ChildNodes[i - 1];
+                        XmlNode insert = doc["enkmConfig"]["ports"].ChildNodes[n - 1]["devices"].ChildNodes[i - 1];
                         (doc["enkmConfig"]["ports"].ChildNodes[n - 1]["devices"]).RemoveChild(doc["enkmConfig"]["ports"].ChildNodes[n - 1]["devices"].ChildNodes[i - 1]);
                         (doc["enkmConfig"]["ports"].ChildNodes[n - 1]["devices"]).InsertAfter(insert, doc["enkmConfig"]["ports"].ChildNodes[n - 1]["devices"].ChildNodes[m - 2]);
 
@@ -101,7 +101,7 @@ namespace Enkm_Configurator
                 dgvListDeviceInPort.CurrentCellChanged += dgvListDeviceInPort_CurrentCellChanged;
                 btnDeviceDown.Enabled = true;
             }
-            else if (e.Control && e.KeyValue == 40)
+            else if (e.Control && e.KeyCode == Keys.Down)
             {
                 dgvListDeviceInPort.CellValueChanged -= dgvListDeviceInPort_CellValueChanged;
                 dgvListDeviceInPort.CurrentCellChanged -= dgvListDeviceInPort_CurrentCellChanged;
@@ -129,7 +129,7 @@ namespace Enkm_Configurator
 
                         // The device below the block is reinserted before the block's first node,
                         // which stays at m+1 after the removal.
-                        XmlNode insert = (XmlNode)doc["enkmConfig"]["ports"].ChildNodes[n - 1]["devices"].ChildNodes[i + 1];
+                        XmlNode insert = doc["enkmConfig"]["ports"].ChildNodes[n - 1]["devices"].ChildNodes[i + 1];
                         (doc["enkmConfig"]["ports"].ChildNodes[n - 1]["devices"]).RemoveChild(doc["enkmConfig"]["ports"].ChildNodes[n - 1]["devices"].ChildNodes[i + 1]);
                         (doc["enkmConfig"]["ports"].ChildNodes[n - 1]["devices"]).InsertBefore(insert, doc["enkmConfig"]["ports"].ChildNodes[n - 1]["devices"].ChildNodes[m + 1]);
 
@@ -286,7 +286,7 @@ namespace Enkm_Configurator
 
             // A right press on an unselected row selects the pressed cell, so the menu acts on it.
             // A press on an already selected row keeps the selection.
-            if (e.RowIndex >= 0 && dgvChanTable != null && !dgvChanTable.Rows[e.RowIndex].Selected)
+            if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && dgvChanTable != null && !dgvChanTable.Rows[e.RowIndex].Selected)
             {
                 if (e.Button == MouseButtons.Right)
                 {
@@ -304,7 +304,7 @@ namespace Enkm_Configurator
 
             // Ctrl+Up on commands. Commands are numbered from 0, so the row header, cell 0 and the
             // commandNo attribute all equal the row index, unlike devices, which count from 1.
-            if (e.Control && e.KeyValue == 38) //Команды Ctrl+Up
+            if (e.Control && e.KeyCode == Keys.Up) //Команды Ctrl+Up
             {
                 for (int i = 0; i < dgvCommandSettingsEnkm2.RowCount; i++)
                 {
@@ -324,7 +324,7 @@ namespace Enkm_Configurator
                         // The node's index matches its grid row, so the same remove and insert is
                         // done here. After removing node i-1, the block's last node sits at j-2,
                         // and inserting after it puts the displaced command at j-1.
-                        XmlNode insert = (XmlNode)doc["enkmConfig"]["commands"].ChildNodes[i - 1];
+                        XmlNode insert = doc["enkmConfig"]["commands"].ChildNodes[i - 1];
                         (doc["enkmConfig"]["commands"]).RemoveChild(doc["enkmConfig"]["commands"].ChildNodes[i - 1]);
                         (doc["enkmConfig"]["commands"]).InsertAfter(insert, doc["enkmConfig"]["commands"].ChildNodes[j - 2]);
 
@@ -390,7 +390,7 @@ namespace Enkm_Configurator
                     }
                 }
             }
-            else if (e.Control && e.KeyValue == 40)  //Команды Ctrl+Down
+            else if (e.Control && e.KeyCode == Keys.Down)  //Команды Ctrl+Down
             {
                 // Ctrl+Down mirrors Ctrl+Up, scanning from the bottom. Row i is the last row of a
                 // selected block, and j ends on the unselected row just above it, or -1.
@@ -414,7 +414,7 @@ namespace Enkm_Configurator
                         // The command just below the block is taken out and put back before the
                         // block's first node. That node is at j+1, since removing i+1 did not
                         // shift it.
-                        XmlNode insert = (XmlNode)doc["enkmConfig"]["commands"].ChildNodes[i + 1];
+                        XmlNode insert = doc["enkmConfig"]["commands"].ChildNodes[i + 1];
                         (doc["enkmConfig"]["commands"]).RemoveChild(doc["enkmConfig"]["commands"].ChildNodes[i + 1]);
                         (doc["enkmConfig"]["commands"]).InsertBefore(insert, doc["enkmConfig"]["commands"].ChildNodes[j + 1]);
 
@@ -432,10 +432,10 @@ namespace Enkm_Configurator
                             doc["enkmConfig"]["commands"].ChildNodes[j1].Attributes["commandNo"].Value = j1.ToString();
                         }
 
-                        // Swapping j1 and j1+1 for j1 from j+1 up to i sends the reference to the
+                        // Swapping j1 and j1+1 for j1 from i down to j+1 sends the reference to the
                         // command that was at i+1 to j+1, and raises the block's numbers by one.
                         // Example: j+1=1, i=2 turns references 1,2,3 into 2,3,1.
-                        for (int j1 = j + 1; j1 < i + 1; j1++)
+                        for (int j1 = i; j1 >= j + 1; j1--)
                         {
                             for (int j2 = 0; j2 < dgvAnswerSettingsEnkm2.RowCount; j2++)
                             {
@@ -474,7 +474,7 @@ namespace Enkm_Configurator
                     }
                 }
             }
-            else if (e.KeyValue == 46) //удаление команд Delete
+            else if (e.KeyCode == Keys.Delete) //удаление команд Delete
             {
                 // Delete. A selected block that starts at row 0 stops the whole delete, so command
                 // 0 is never removed by this key.
@@ -513,7 +513,7 @@ namespace Enkm_Configurator
                         }
                         // Each pass drops references equal to j1 and lowers larger ones by one.
                         // Smaller ones are kept as they are.
-                        for (int j1 = i; j1 < j; j1++)
+                        for (int j1 = j - 1; j1 >= i; j1--)
                         {
                             for (int j2 = 0; j2 < dgvAnswerSettingsEnkm2.RowCount; j2++)
                             {
@@ -569,7 +569,7 @@ namespace Enkm_Configurator
             // Answer moves follow the same block logic as commands, with answerNo counted from 0.
             // No other table refers to answer numbers here, so only this table and the XML are
             // renumbered.
-            if (e.Control && e.KeyValue == 38) //Ответы Ctrl+Up
+            if (e.Control && e.KeyCode == Keys.Up) //Ответы Ctrl+Up
             {
                 for (int i = 0; i < dgvAnswerSettingsEnkm2.RowCount; i++)
                 {
@@ -588,7 +588,7 @@ namespace Enkm_Configurator
 
                         // After removing node i-1, the last block node is at j-2. The moved answer
                         // lands at j-1, in step with the grid.
-                        XmlNode insert = (XmlNode)doc["enkmConfig"]["answers"].ChildNodes[i - 1];
+                        XmlNode insert = doc["enkmConfig"]["answers"].ChildNodes[i - 1];
                         (doc["enkmConfig"]["answers"]).RemoveChild(doc["enkmConfig"]["answers"].ChildNodes[i - 1]);
                         (doc["enkmConfig"]["answers"]).InsertAfter(insert, doc["enkmConfig"]["answers"].ChildNodes[j - 2]);
 
@@ -608,7 +608,7 @@ namespace Enkm_Configurator
                     }
                 }
             }
-            else if (e.Control && e.KeyValue == 40)  //Ответы Ctrl+Down
+            else if (e.Control && e.KeyCode == Keys.Down)  //Ответы Ctrl+Down
             {
                 for (int i = dgvAnswerSettingsEnkm2.RowCount - 1; i >= 0; i--)
                 {
@@ -627,7 +627,7 @@ namespace Enkm_Configurator
 
                         // The answer just below the block goes before the block's first node,
                         // which stays at j+1 after the removal.
-                        XmlNode insert = (XmlNode)doc["enkmConfig"]["answers"].ChildNodes[i + 1];
+                        XmlNode insert = doc["enkmConfig"]["answers"].ChildNodes[i + 1];
                         (doc["enkmConfig"]["answers"]).RemoveChild(doc["enkmConfig"]["answers"].ChildNodes[i + 1]);
                         (doc["enkmConfig"]["answers"]).InsertBefore(insert, doc["enkmConfig"]["answers"].ChildNodes[j + 1]);
 
@@ -647,7 +647,7 @@ namespace Enkm_Configurator
                     }
                 }
             }
-            else if (e.KeyValue == 46) //удаление ответов Delete
+            else if (e.KeyCode == Keys.Delete) //удаление ответов Delete
             {
                 // As with commands, a block starting at row 0 blocks the delete, and rows go from
                 // the bottom up so indices stay valid.

@@ -103,18 +103,18 @@ namespace Enkm_Configurator
                                 // Appending to the element's attribute collection attaches the new
                                 // attribute to the element, so setting Value afterwards changes
                                 // the document.
-                                XmlAttribute password = doc.CreateAttribute("commentEnkm");
+                                XmlAttribute comment = doc.CreateAttribute("commentEnkm");
                                 // Append returns the node actually stored in the collection, and
                                 // that returned node is the one whose value is set.
-                                password = doc["enkmConfig"].Attributes.Append(password);
-                                password.Value = tbEnkmComment.Text;
+                                comment = doc["enkmConfig"].Attributes.Append(comment);
+                                comment.Value = tbEnkmComment.Text;
                             }
                         }
                         catch (Exception err)
                         {
                             // The exception is discarded. A failure in the date or version writes
                             // leaves no trace.
-                            string trerer = treeViewObject.SelectedNode.ToString();
+                            string nodeText = treeViewObject.SelectedNode.ToString();
                         }
                         try
                         {
@@ -134,11 +134,11 @@ namespace Enkm_Configurator
                                             // and above.
                                             doc["enkmConfig"].ChildNodes[i].Attributes["timeout"].Value = nudTimeout.Value.ToString();
                                         }
-                                        catch (Exception timett)
+                                        catch (Exception)
                                         {
-                                            XmlAttribute commandNo = doc.CreateAttribute("timeout");
-                                            commandNo = doc["enkmConfig"].ChildNodes[i].Attributes.Append(commandNo);
-                                            commandNo.Value = nudTimeout.Value.ToString();
+                                            XmlAttribute timeout = doc.CreateAttribute("timeout");
+                                            timeout = doc["enkmConfig"].ChildNodes[i].Attributes.Append(timeout);
+                                            timeout.Value = nudTimeout.Value.ToString();
                                         }
                                         try
                                         {
@@ -147,7 +147,7 @@ namespace Enkm_Configurator
                                             // common attributes unwritten.
                                             doc["enkmConfig"].ChildNodes[i].Attributes["type"].Value = cmbType.SelectedItem.ToString();
                                         }
-                                        catch (Exception tetrt)
+                                        catch (Exception)
                                         {
                                             XmlAttribute type = doc.CreateAttribute("type");
                                             type = doc["enkmConfig"].ChildNodes[i].Attributes.Append(type);
@@ -163,7 +163,7 @@ namespace Enkm_Configurator
                                                 // or "0", not "True" or "False".
                                                 doc["enkmConfig"].ChildNodes[i].Attributes["skvoznoiRezim"].Value = Convert.ToByte(cbSkvoznoiRezim.Checked).ToString();
                                             }
-                                            catch (Exception tttttttt)
+                                            catch (Exception)
                                             {
                                                 XmlAttribute skvoznoi = doc.CreateAttribute("skvoznoiRezim");
                                                 skvoznoi = doc["enkmConfig"].ChildNodes[i].Attributes.Append(skvoznoi);
@@ -177,7 +177,7 @@ namespace Enkm_Configurator
                         catch (Exception err)
                         {
                             // The exception is discarded, as above.
-                            string asdsadwа = treeViewObject.SelectedNode.ToString();
+                            string nodeText = treeViewObject.SelectedNode.ToString();
                         }
                         //---------------------------------
                         for (int i = 0; i < doc["enkmConfig"].ChildNodes.Count; i++)
@@ -193,17 +193,17 @@ namespace Enkm_Configurator
                                     // an older file gains these attributes on its first save.
                                     doc["enkmConfig"].ChildNodes[i].Attributes["baudrate"].Value = cmbComPortSpeed.SelectedItem.ToString();
                                 }
-                                catch (Exception tttrtrt)
+                                catch (Exception)
                                 {
-                                    XmlAttribute timeout = doc.CreateAttribute("baudrate");
-                                    timeout = doc["enkmConfig"].ChildNodes[i].Attributes.Append(timeout);
-                                    timeout.Value = cmbComPortSpeed.SelectedItem.ToString();
+                                    XmlAttribute baudrate = doc.CreateAttribute("baudrate");
+                                    baudrate = doc["enkmConfig"].ChildNodes[i].Attributes.Append(baudrate);
+                                    baudrate.Value = cmbComPortSpeed.SelectedItem.ToString();
                                 }
                                 try
                                 {
                                     doc["enkmConfig"].ChildNodes[i].Attributes["portNo"].Value = nudComPortNumber.Value.ToString();
                                 }
-                                catch (Exception e11)
+                                catch (Exception)
                                 {
                                     XmlAttribute nomerCOM = doc.CreateAttribute("portNo");
                                     nomerCOM = doc["enkmConfig"].ChildNodes[i].Attributes.Append(nomerCOM);
@@ -214,7 +214,7 @@ namespace Enkm_Configurator
                                 {
                                     doc["enkmConfig"].ChildNodes[i].Attributes["tcpport"].Value = nudTcpServerPort.Value.ToString();
                                 }
-                                catch (Exception e31)
+                                catch (Exception)
                                 {
                                     XmlAttribute tcpServerPort = doc.CreateAttribute("tcpport");
                                     tcpServerPort = doc["enkmConfig"].ChildNodes[i].Attributes.Append(tcpServerPort);
@@ -234,7 +234,7 @@ namespace Enkm_Configurator
                                 {
                                     doc["enkmConfig"].ChildNodes[i].Attributes["baudrate"].Value = cmbGSMBaudrate.SelectedItem.ToString();
                                 }
-                                catch (Exception tttrtrt)
+                                catch (Exception)
                                 {
                                     XmlAttribute baudrate = doc.CreateAttribute("baudrate");
                                     baudrate = doc["enkmConfig"].ChildNodes[i].Attributes.Append(baudrate);
@@ -264,7 +264,7 @@ namespace Enkm_Configurator
                                     // leaves the method without saving.
                                     doc["enkmConfig"].ChildNodes[i].Attributes["baudrate"].Value = cmbPortBaudrate.SelectedItem.ToString();
                                 }
-                                catch (Exception tttrtraaat)
+                                catch (Exception)
                                 {
                                     XmlAttribute baudrate = doc.CreateAttribute("baudrate");
                                     baudrate = doc["enkmConfig"].ChildNodes[i].Attributes.Append(baudrate);
@@ -313,14 +313,14 @@ namespace Enkm_Configurator
                                 }
                             }
                         }
-                        catch (Exception tytt)
+                        catch (Exception)
                         {
                             // The message names the node text with an .enkm extension, though the
                             // failure comes from copying grid rows.
-                            string asdadsd = treeViewObject.SelectedNode.ToString();
+                            string nodeText = treeViewObject.SelectedNode.ToString();
                             // Shown only for the command and answer copy. Earlier failures in this
                             // method are silent.
-                            MessageBox.Show("Ошибка чтения файла " + asdadsd + ".enkm");
+                            MessageBox.Show("Ошибка чтения файла " + nodeText + ".enkm");
                         }
                     }
                     // The file name is node name, "%", parent index, "%", node index, then
@@ -373,15 +373,15 @@ namespace Enkm_Configurator
                     }
                     catch (Exception er)
                     {
-                        XmlAttribute password = doc.CreateAttribute("commentEnkm");
-                        password = doc["enkmConfig"].Attributes.Append(password);
-                        password.Value = tbEnkm2Comment.Text;
+                        XmlAttribute comment = doc.CreateAttribute("commentEnkm");
+                        comment = doc["enkmConfig"].Attributes.Append(comment);
+                        comment.Value = tbEnkm2Comment.Text;
                     }
                 }
                 catch (Exception err)
                 {
                     // The exception is discarded.
-                    string trerer = treeViewObject.SelectedNode.ToString();
+                    string nodeText = treeViewObject.SelectedNode.ToString();
                 }
                 try
                 {
@@ -389,13 +389,13 @@ namespace Enkm_Configurator
                     // catch then fails too, and the method exits without saving.
                     doc["enkmConfig"]["common"].Attributes["timeout"].Value = nudTimeoutEnkm2.Value.ToString();
                 }
-                catch (Exception timett)
+                catch (Exception)
                 {
                     // Each common attribute is created if missing, so an older file gains timeout,
                     // type, timeRefresh and dayLight on its first save.
-                    XmlAttribute commandNo = doc.CreateAttribute("timeout");
-                    commandNo = doc["enkmConfig"]["common"].Attributes.Append(commandNo);
-                    commandNo.Value = nudTimeoutEnkm2.Value.ToString();
+                    XmlAttribute timeout = doc.CreateAttribute("timeout");
+                    timeout = doc["enkmConfig"]["common"].Attributes.Append(timeout);
+                    timeout.Value = nudTimeoutEnkm2.Value.ToString();
                 }
 
                 try
@@ -403,7 +403,7 @@ namespace Enkm_Configurator
                     // The combo text is stored as it is, not as an index.
                     doc["enkmConfig"]["common"].Attributes["type"].Value = cmbTypeEnkm2.SelectedItem.ToString();
                 }
-                catch (Exception tetrt)
+                catch (Exception)
                 {
                     // A null SelectedItem makes this catch throw as well, and the exception leaves
                     // the method.
@@ -416,12 +416,12 @@ namespace Enkm_Configurator
                     // timeRefresh is read from its own numeric control and stored as text.
                     doc["enkmConfig"]["common"].Attributes["timeRefresh"].Value = nudTimeRefreshEnkm2.Value.ToString();
                 }
-                catch (Exception tetrt)
+                catch (Exception)
                 {
                     // The create fallback is the same as for timeout and type.
-                    XmlAttribute type = doc.CreateAttribute("timeRefresh");
-                    type = doc["enkmConfig"]["common"].Attributes.Append(type);
-                    type.Value = nudTimeRefreshEnkm2.Value.ToString();
+                    XmlAttribute timeRefresh = doc.CreateAttribute("timeRefresh");
+                    timeRefresh = doc["enkmConfig"]["common"].Attributes.Append(timeRefresh);
+                    timeRefresh.Value = nudTimeRefreshEnkm2.Value.ToString();
                 }
                 //Для суммерного времени
                 try
@@ -430,26 +430,28 @@ namespace Enkm_Configurator
                     // booleans written for ports and channels.
                     doc["enkmConfig"]["common"].Attributes["dayLight"].Value = chbSummerTimeEnkm2.Checked.ToString();
                 }
-                catch (Exception tetrt)
+                catch (Exception)
                 {
                     // The same capitalised value is used when the attribute is created.
-                    XmlAttribute type = doc.CreateAttribute("dayLight");
-                    type = doc["enkmConfig"]["common"].Attributes.Append(type);
-                    type.Value = chbSummerTimeEnkm2.Checked.ToString();
+                    XmlAttribute dayLight = doc.CreateAttribute("dayLight");
+                    dayLight = doc["enkmConfig"]["common"].Attributes.Append(dayLight);
+                    dayLight.Value = chbSummerTimeEnkm2.Checked.ToString();
                 }
                 //---
+                // When no baud rate is selected, the stored value is left as it is.
+                if (cmbChanBaudRate.SelectedItem != null)
                 try
                 {
                     // baudrateGsm is taken from the channel baud-rate combo box.
                     doc["enkmConfig"]["modem"].Attributes["baudrateGsm"].Value = cmbChanBaudRate.SelectedItem.ToString();
                 }
-                catch (Exception tetrt)
+                catch (Exception)
                 {
                     // The same add-if-missing fallback is used, and it fails again when the modem
                     // element is absent.
-                    XmlAttribute type = doc.CreateAttribute("baudrateGsm");
-                    type = doc["enkmConfig"]["modem"].Attributes.Append(type);
-                    type.Value = cmbChanBaudRate.SelectedItem.ToString();
+                    XmlAttribute baudrateGsm = doc.CreateAttribute("baudrateGsm");
+                    baudrateGsm = doc["enkmConfig"]["modem"].Attributes.Append(baudrateGsm);
+                    baudrateGsm.Value = cmbChanBaudRate.SelectedItem.ToString();
                 }
                 // These five modem attributes have no fallback. A missing one throws out of the
                 // method, and the file is not saved.
@@ -536,10 +538,10 @@ namespace Enkm_Configurator
 
 
                 }
-                catch (Exception tyyt)
+                catch (Exception)
                 {
                     // The node text is read but not used.
-                    string asdadsd = treeViewObject.SelectedNode.ToString();
+                    string nodeText = treeViewObject.SelectedNode.ToString();
                     // Shown for any failure in the command and answer copy.
                     MessageBox.Show("При сохранении настроек команд и ответов модема произошла ошибка");
                 }
@@ -628,17 +630,17 @@ namespace Enkm_Configurator
                     int q = treeViewObject.SelectedNode.Index + 1;
                     // The port is written only when portNo matches that expected number. Otherwise
                     // the values are dropped without notice, but SaveDev still runs.
-                    if (doc["enkmConfig"]["ports"].ChildNodes[(int)q - 1].Attributes["portNo"].Value == q.ToString())
+                    if (doc["enkmConfig"]["ports"].ChildNodes[q - 1].Attributes["portNo"].Value == q.ToString())
                     {
                         // Port booleans are stored lower-case, "true" or "false".
                         if (chbPortCutSmallCurrAndVoltage.Enabled == true)
-                            doc["enkmConfig"]["ports"].ChildNodes[(int)q - 1].Attributes["volt_curr_cut"].Value = chbPortCutSmallCurrAndVoltage.Checked.ToString().ToLower();
+                            doc["enkmConfig"]["ports"].ChildNodes[q - 1].Attributes["volt_curr_cut"].Value = chbPortCutSmallCurrAndVoltage.Checked.ToString().ToLower();
                         // freq_filtr is written only while its checkbox is enabled.
                         if (chbPortFiltrFrequency.Enabled == true)
-                            doc["enkmConfig"]["ports"].ChildNodes[(int)q - 1].Attributes["freq_filtr"].Value = chbPortFiltrFrequency.Checked.ToString().ToLower();
+                            doc["enkmConfig"]["ports"].ChildNodes[q - 1].Attributes["freq_filtr"].Value = chbPortFiltrFrequency.Checked.ToString().ToLower();
                         // A null baud selection throws, and the port error message is shown.
                         if (cmbPortBaud.Enabled == true)
-                            doc["enkmConfig"]["ports"].ChildNodes[(int)q - 1].Attributes["baudrate"].Value = cmbPortBaud.SelectedItem.ToString();
+                            doc["enkmConfig"]["ports"].ChildNodes[q - 1].Attributes["baudrate"].Value = cmbPortBaud.SelectedItem.ToString();
 
                     }
 
@@ -719,18 +721,18 @@ namespace Enkm_Configurator
                         // A disabled checkbox forces enableSuperAdaptiv to "false", rather than
                         // leaving it as it was.
                         if (chbChanOptimizAdaptAlgForTS.Enabled == true)
-                            doc["enkmConfig"]["channels"].ChildNodes[(int)t104 - 1]["header"].Attributes["enableSuperAdaptiv"].Value = chbChanOptimizAdaptAlgForTS.Checked.ToString().ToLower();
-                        else doc["enkmConfig"]["channels"].ChildNodes[(int)t104 - 1]["header"].Attributes["enableSuperAdaptiv"].Value = "false";
+                            doc["enkmConfig"]["channels"].ChildNodes[t104 - 1]["header"].Attributes["enableSuperAdaptiv"].Value = chbChanOptimizAdaptAlgForTS.Checked.ToString().ToLower();
+                        else doc["enkmConfig"]["channels"].ChildNodes[t104 - 1]["header"].Attributes["enableSuperAdaptiv"].Value = "false";
                         // List item q must correspond to group q. The three checked lists are read
                         // by the same index.
                         for (int q = 0; q < doc["enkmConfig"]["groups"].ChildNodes.Count; q++)
                         {
                             // The adaptive flag for each group is stored lower-case.
-                            doc["enkmConfig"]["groups"].ChildNodes[q]["channels"].ChildNodes[(int)t104 - 1]["config"]["adaptivAlg"].Attributes["enabled"].Value = chListBoxChanAdaptAlg.GetItemChecked(q).ToString().ToLower();
+                            doc["enkmConfig"]["groups"].ChildNodes[q]["channels"].ChildNodes[t104 - 1]["config"]["adaptivAlg"].Attributes["enabled"].Value = chListBoxChanAdaptAlg.GetItemChecked(q).ToString().ToLower();
                             // The periodic flag for each group is stored lower-case.
-                            doc["enkmConfig"]["groups"].ChildNodes[q]["channels"].ChildNodes[(int)t104 - 1]["config"]["periodicAlg"].Attributes["enabled"].Value = chListBoxChanPeriodAlg.GetItemChecked(q).ToString().ToLower();
+                            doc["enkmConfig"]["groups"].ChildNodes[q]["channels"].ChildNodes[t104 - 1]["config"]["periodicAlg"].Attributes["enabled"].Value = chListBoxChanPeriodAlg.GetItemChecked(q).ToString().ToLower();
                             // The background scan flag for each group is stored lower-case.
-                            doc["enkmConfig"]["groups"].ChildNodes[q]["channels"].ChildNodes[(int)t104 - 1]["config"]["backgndAlg"].Attributes["enabled"].Value = chListBoxChanFonScanAlg.GetItemChecked(q).ToString().ToLower();
+                            doc["enkmConfig"]["groups"].ChildNodes[q]["channels"].ChildNodes[t104 - 1]["config"]["backgndAlg"].Attributes["enabled"].Value = chListBoxChanFonScanAlg.GetItemChecked(q).ToString().ToLower();
                         }
 
                     }
@@ -782,18 +784,18 @@ namespace Enkm_Configurator
                             decimal bb = 1;
 
                             // minute and shift are copied as the cell text.
-                            doc["enkmConfig"]["groups"].ChildNodes[x]["channels"].ChildNodes[(int)t104 - 1]["config"]["periodicAlg"]["timeTransmit"].Attributes["minute"].Value = dgvChanTable.Rows[x].Cells[0].Value.ToString();
+                            doc["enkmConfig"]["groups"].ChildNodes[x]["channels"].ChildNodes[t104 - 1]["config"]["periodicAlg"]["timeTransmit"].Attributes["minute"].Value = dgvChanTable.Rows[x].Cells[0].Value.ToString();
                             // shift is stored without conversion.
-                            doc["enkmConfig"]["groups"].ChildNodes[x]["channels"].ChildNodes[(int)t104 - 1]["config"]["periodicAlg"]["timeTransmit"].Attributes["shift"].Value = dgvChanTable.Rows[x].Cells[1].Value.ToString();
+                            doc["enkmConfig"]["groups"].ChildNodes[x]["channels"].ChildNodes[t104 - 1]["config"]["periodicAlg"]["timeTransmit"].Attributes["shift"].Value = dgvChanTable.Rows[x].Cells[1].Value.ToString();
                             // An empty cell converts to 0 and is stored as "0".
-                            doc["enkmConfig"]["groups"].ChildNodes[x]["channels"].ChildNodes[(int)t104 - 1]["config"]["adaptivAlg"].Attributes["deltaAbs"].Value = (Convert.ToInt32(Convert.ToDecimal(dgvChanTable.Rows[x].Cells[2].Value) / bb)).ToString();
+                            doc["enkmConfig"]["groups"].ChildNodes[x]["channels"].ChildNodes[t104 - 1]["config"]["adaptivAlg"].Attributes["deltaAbs"].Value = (Convert.ToInt32(Convert.ToDecimal(dgvChanTable.Rows[x].Cells[2].Value) / bb)).ToString();
                             // The relative delta is a percent converted by PercentToPopugai before
                             // it is stored.
-                            doc["enkmConfig"]["groups"].ChildNodes[x]["channels"].ChildNodes[(int)t104 - 1]["config"]["adaptivAlg"].Attributes["deltaRel"].Value = PercentToPopugai(Convert.ToDecimal(dgvChanTable.Rows[x].Cells[3].Value), true).ToString();
+                            doc["enkmConfig"]["groups"].ChildNodes[x]["channels"].ChildNodes[t104 - 1]["config"]["adaptivAlg"].Attributes["deltaRel"].Value = PercentToPopugai(Convert.ToDecimal(dgvChanTable.Rows[x].Cells[3].Value), true).ToString();
                             // The upper bound is rounded the same way as the absolute delta.
-                            doc["enkmConfig"]["groups"].ChildNodes[x]["channels"].ChildNodes[(int)t104 - 1]["config"]["adaptivAlg"]["bounds"].Attributes["upper"].Value = (Convert.ToInt32(Convert.ToDecimal(dgvChanTable.Rows[x].Cells[4].Value) / bb)).ToString();
+                            doc["enkmConfig"]["groups"].ChildNodes[x]["channels"].ChildNodes[t104 - 1]["config"]["adaptivAlg"]["bounds"].Attributes["upper"].Value = (Convert.ToInt32(Convert.ToDecimal(dgvChanTable.Rows[x].Cells[4].Value) / bb)).ToString();
                             // The lower bound is rounded the same way.
-                            doc["enkmConfig"]["groups"].ChildNodes[x]["channels"].ChildNodes[(int)t104 - 1]["config"]["adaptivAlg"]["bounds"].Attributes["lower"].Value = (Convert.ToInt32(Convert.ToDecimal(dgvChanTable.Rows[x].Cells[5].Value) / bb)).ToString();
+                            doc["enkmConfig"]["groups"].ChildNodes[x]["channels"].ChildNodes[t104 - 1]["config"]["adaptivAlg"]["bounds"].Attributes["lower"].Value = (Convert.ToInt32(Convert.ToDecimal(dgvChanTable.Rows[x].Cells[5].Value) / bb)).ToString();
                         }
                     }
                     catch
