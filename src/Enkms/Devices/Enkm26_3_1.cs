@@ -888,22 +888,16 @@ namespace Enkms.Devices
         }
 
         /// <summary>
-        /// Replaces single quotes with double quotes, encodes the text as Windows-1251 and pads it
-        /// with zero bytes up to length. The pad count is measured from the list length before the
-        /// text was added.
+        /// Replaces single quotes with double quotes, encodes the text as Windows-1251 and cuts or
+        /// pads it with zero bytes to length.
         /// </summary>
         private ArrayList AddBin(ArrayList bin, string str, byte length)
         {
-            int count = bin.Count;
             byte[] str_arr = new byte[length];         
             str = str.Replace('\'', '\"');
             byte[] str_bytes = encoding.GetBytes(str);
             Array.Copy(str_bytes, str_arr, Math.Min(str_bytes.Length, (int)length));
             bin.AddRange(str_arr);
-            for (int i = bin.Count - count; i < length; i++)
-            {
-                bin.Add((byte)(0));
-            }
             return (bin);
         }
 

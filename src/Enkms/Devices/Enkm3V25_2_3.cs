@@ -1027,16 +1027,11 @@ namespace Enkms.Devices
         /// </summary>
         private ArrayList AddBin(ArrayList bin, string str, byte length)
         {
-            int begin_length = bin.Count;
             byte[] a = new byte[length];
             str = str.Replace("'", "\"");
             byte[] s = encoding.GetBytes(str);
             Array.Copy(s, a, Math.Min(s.Length, (int)length));
             bin.AddRange(a);
-            for (int i = bin.Count - begin_length; i < length; i++)
-            {
-                bin.Add(0);
-            }
             return bin;
         }
 
