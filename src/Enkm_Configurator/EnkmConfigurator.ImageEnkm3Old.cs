@@ -73,12 +73,13 @@ namespace Enkm_Configurator
 					else if (i == 1) enkm.BaudRate485_2 = Convert.ToUInt32(doc ["enkmConfig"] ["ports"].ChildNodes[i].Attributes["baudrate" ].Value);
  					// по протоколам
 
+					UInt16 dev_index = amount;
 					amount += Convert.ToUInt16(doc [ "enkmConfig" ][ "ports" ].ChildNodes[i]["devices" ].ChildNodes.Count);
 
 					// The node index j restarts at 0 for every port; d is the meter slot across all ports.
 					for (byte j=0; j<doc ["enkmConfig"][ "ports" ].ChildNodes[i][ "devices" ].ChildNodes.Count; j++)
 					{
-						int d = amount - doc ["enkmConfig"][ "ports" ].ChildNodes[i][ "devices" ].ChildNodes.Count + j;
+						int d = dev_index + j;
 						enkm.theading_device[d].port = Convert.ToByte(i+1);
 						enkm.theading_device[d].type_device = Convert.ToByte(doc [ "enkmConfig" ][ "ports" ].ChildNodes[i]["devices" ].ChildNodes[j].Attributes[ "deviceId" ].Value);
 
