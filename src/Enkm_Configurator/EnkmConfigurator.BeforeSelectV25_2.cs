@@ -151,11 +151,7 @@ namespace Enkm_Configurator
                 // Stored as a 1-based index: the first item becomes "1". With no selection,
                 // SelectedIndex is -1 and this writes "0".
                 doc["enkmConfig"]["modem"].Attributes["resetCommand"].Value = (cmbDoCommand.SelectedIndex + 1).ToString();
-                try
-                {
-                    doc["enkmConfig"]["modem"].Attributes["shift_from_UTC"].Value = nudShiftFromUTC.Value.ToString();
-                }
-                catch (Exception) { doc["enkmConfig"]["modem"].Attributes.Append(doc.CreateAttribute("shift_from_UTC")).Value = nudShiftFromUTC.Value.ToString(); }
+                doc["enkmConfig"]["modem"].SetAttribute("shift_from_UTC", nudShiftFromUTC.Value.ToString());
 
                 // Only the currently open settings tab is committed. Each of these helpers saves
                 // just its own tab.

@@ -681,15 +681,7 @@ namespace Enkm_Configurator
                     doc["enkmConfig"]["common"].Attributes.Append(AttrData).Value = Convert.ToByte(chbEnable104Enkm3.Checked).ToString();
                 }
                 // If shift_from_UTC is missing, it is created in the modem section.
-                try
-                {
-                    doc["enkmConfig"]["modem"].Attributes["shift_from_UTC"].Value = nudShiftFromUTC.Value.ToString();
-                }
-                catch (Exception)
-                {
-                    XmlAttribute AttrData = doc.CreateAttribute("shift_from_UTC");
-                    doc["enkmConfig"]["modem"].Attributes.Append(AttrData).Value = nudShiftFromUTC.Value.ToString();
-                }
+                doc["enkmConfig"]["modem"].SetAttribute("shift_from_UTC", nudShiftFromUTC.Value.ToString());
                 if (nud104ProtocolTimer1.Enabled)
                     doc["enkmConfig"]["protocol104"].Attributes["timer1"].Value = nud104ProtocolTimer1.Value.ToString();
                 if (nud104ProtocolTimer2.Enabled)

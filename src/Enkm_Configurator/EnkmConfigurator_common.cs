@@ -248,11 +248,7 @@ namespace Enkm_Configurator
                 }
                 catch (Exception) { doc["enkmConfig"]["common"].Attributes.Append(doc.CreateAttribute("enable_104")).Value = Convert.ToByte(chbEnable104Enkm3.Checked).ToString(); }
                 //--сохранение сдвига часового пояса
-                try
-                {
-                    doc["enkmConfig"]["modem"].Attributes["shift_from_UTC"].Value = nudShiftFromUTC.Value.ToString();
-                }
-                catch (Exception) { doc["enkmConfig"]["modem"].Attributes.Append(doc.CreateAttribute("shift_from_UTC")).Value = nudShiftFromUTC.Value.ToString(); }
+                doc["enkmConfig"]["modem"].SetAttribute("shift_from_UTC", nudShiftFromUTC.Value.ToString());
                 //---104Protocol---
                 //--protocol104_timer1
                 if (nud104ProtocolTimer1.Enabled)
@@ -468,11 +464,7 @@ namespace Enkm_Configurator
                 //-- запись допольнительных настроек
                 doc["enkmConfig"]["modem"].Attributes["timeoutTcpModbus"].Value = nudGSMWaitTimeEnkm2.Value.ToString();
                 //Сдвиг часового пояса
-                try
-                {
-                    doc["enkmConfig"]["modem"].Attributes["shift_from_UTC"].Value = nudShiftFromUTC.Value.ToString();
-                }
-                catch (Exception) { doc["enkmConfig"]["modem"].Attributes.Append(doc.CreateAttribute("shift_from_UTC")).Value = nudShiftFromUTC.Value.ToString(); }
+                doc["enkmConfig"]["modem"].SetAttribute("shift_from_UTC", nudShiftFromUTC.Value.ToString());
 
                 // These three writes assume the attributes exist, since nothing here creates them.
                 doc["enkmConfig"]["modem"].Attributes["RING_timeout"].Value = nudRingTimeout_.Value.ToString();
