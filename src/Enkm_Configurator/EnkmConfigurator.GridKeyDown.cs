@@ -38,7 +38,7 @@ namespace Enkm_Configurator
         {
             e.Handled = true;
 
-            // 38 is the Up key code. Ctrl+Up moves each selected block of devices one place up.
+            // Ctrl+Up moves each selected block of devices one place up.
             // The row above the block is taken out and reinserted after it.
             if (e.Control && e.KeyCode == Keys.Up)
             {
@@ -105,7 +105,7 @@ namespace Enkm_Configurator
             {
                 dgvListDeviceInPort.CellValueChanged -= dgvListDeviceInPort_CellValueChanged;
                 dgvListDeviceInPort.CurrentCellChanged -= dgvListDeviceInPort_CurrentCellChanged;
-                // Ctrl+Down (key 40) runs bottom up. i is the last row of a block, and m ends just
+                // Ctrl+Down runs bottom up. i is the last row of a block, and m ends just
                 // above its first row.
                 for (int i = dgvListDeviceInPort.RowCount - 1; i >= 0; i--)
                 {
