@@ -40,6 +40,13 @@ namespace Enkm_Configurator.Tests
             return Path.Combine(h.Dir, "Версии ЭНКМ", "Edit", enkm.Name + "%" + enkm.Parent.Index + "%" + enkm.Index + "edit.enkm");
         }
 
+        static XmlDocument LoadEditFile(FormHarness h, TreeNode enkm)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.Load(EditFile(h, enkm));
+            return doc;
+        }
+
         static HexStructur Read(string path)
         {
             HexStructur hex = new HexStructur();
@@ -91,8 +98,7 @@ namespace Enkm_Configurator.Tests
                 foreach (string[] e in Edits)
                 {
                     TreeNode source = h.Open(h.Template(e[0]));
-                    XmlDocument doc = new XmlDocument();
-                    doc.Load(EditFile(h, source));
+                    XmlDocument doc = LoadEditFile(h, source);
                     for (int i = 1; i < e.Length; i += 2)
                         doc.SelectSingleNode(e[i]).Value = e[i + 1];
                     doc.Save(EditFile(h, source));
@@ -101,8 +107,7 @@ namespace Enkm_Configurator.Tests
                     TreeNode loaded = LoadHex(h, source.Parent, path);
                     Assert.NotNull(loaded);
                     Assert.Equal(Path.GetFileNameWithoutExtension(path), loaded.Text);
-                    XmlDocument back = new XmlDocument();
-                    back.Load(EditFile(h, loaded));
+                    XmlDocument back = LoadEditFile(h, loaded);
                     for (int i = 1; i < e.Length; i += 2)
                         Assert.True(e[i + 1] == back.SelectSingleNode(e[i]).Value, e[0] + " " + e[i] + " = " + back.SelectSingleNode(e[i]).Value);
                     Assert.Equal(source.Nodes.Count, loaded.Nodes.Count);
@@ -121,15 +126,13 @@ namespace Enkm_Configurator.Tests
                 {
                     // The second device of port 1 goes to port 2.
                     TreeNode source = h.Open(h.Template(template));
-                    XmlDocument doc = new XmlDocument();
-                    doc.Load(EditFile(h, source));
+                    XmlDocument doc = LoadEditFile(h, source);
                     doc.SelectSingleNode("(//port)[2]/devices").AppendChild(doc.SelectSingleNode("(//port)[1]/devices/device[2]"));
                     doc.Save(EditFile(h, source));
 
                     TreeNode loaded = LoadHex(h, source.Parent, CreateHex(h, source, "ports" + template.Length + template[template.Length - 1]));
                     Assert.NotNull(loaded);
-                    XmlDocument back = new XmlDocument();
-                    back.Load(EditFile(h, loaded));
+                    XmlDocument back = LoadEditFile(h, loaded);
                     Assert.Equal(new[] { "1" }, back.SelectNodes("(//port)[1]/devices/device/@devAddress").Cast<XmlNode>().Select(a => a.Value));
                     Assert.Equal(new[] { "2" }, back.SelectNodes("(//port)[2]/devices/device/@devAddress").Cast<XmlNode>().Select(a => a.Value));
                 }
@@ -145,15 +148,13 @@ namespace Enkm_Configurator.Tests
                 foreach (object[] f in Firmwares.Skip(4))
                 {
                     TreeNode source = h.Open(h.Template((string)f[0]));
-                    XmlDocument doc = new XmlDocument();
-                    doc.Load(EditFile(h, source));
+                    XmlDocument doc = LoadEditFile(h, source);
                     doc["enkmConfig"].SetAttribute("commentEnkm", new string('W', 200));
                     doc.Save(EditFile(h, source));
 
                     string path = CreateHex(h, source, "long" + f[1]);
                     Assert.Equal((int)f[1], Read(path).data.Count);
-                    XmlDocument back = new XmlDocument();
-                    back.Load(EditFile(h, LoadHex(h, source.Parent, path)));
+                    XmlDocument back = LoadEditFile(h, LoadHex(h, source.Parent, path));
                     Assert.Equal(new string('W', 128), back["enkmConfig"].GetAttribute("commentEnkm"));
                 }
                 Assert.Empty(h.Messages);
