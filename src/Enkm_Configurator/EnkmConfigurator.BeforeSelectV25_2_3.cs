@@ -601,7 +601,8 @@ namespace Enkm_Configurator
                         pathEnkm = pathEnkm.Substring(0, pathEnkm.Length - 5);
                         ar = CreateBinaryEnkm1_old();
                         CreateHEX(ar, pathEnkm + ".hex");
-                        tbLoadToEnkm.Text = pathEnkm + ".hex";
+                        if (ar != null)
+                            tbLoadToEnkm.Text = pathEnkm + ".hex";
                     }
                     else if (EnkmVersion.subver_microprogramms == 2)
                     {
@@ -613,7 +614,8 @@ namespace Enkm_Configurator
                         CreateHEX(ar, pathEnkm + ".hex");
 
                         //text => to hex path
-                        tbLoadToEnkm.Text = pathEnkm + ".hex";
+                        if (ar != null)
+                            tbLoadToEnkm.Text = pathEnkm + ".hex";
                     }
                 }
                 // This is a separate if, not else-if, so device 0 never reaches the branches for
@@ -629,7 +631,8 @@ namespace Enkm_Configurator
                     CreateHEX(ar, pathEnkm + ".hex");
 
                     //text => to hex path
-                    tbLoadToEnkm.Text = pathEnkm + ".hex";
+                    if (ar != null)
+                        tbLoadToEnkm.Text = pathEnkm + ".hex";
                 }
                 else if (EnkmVersion.id_device == 25)
 				{

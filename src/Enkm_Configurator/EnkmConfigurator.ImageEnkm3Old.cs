@@ -10,7 +10,7 @@ namespace Enkm_Configurator
 		#region Создание бинарников
 		/// <summary>
 		/// Builds the device image from the loaded XML project. It fills an Enkm3_old object step
-		/// by step and always returns its GetBin() result, even when a step fails part way.
+		/// by step and returns its GetBin() result, or null when a step fails.
 		/// </summary>
 		private System.Collections.ArrayList CreateBinaryEnkm3_old()
 		{
@@ -461,14 +461,11 @@ namespace Enkm_Configurator
 		}
 		catch(Exception)
 		{
-			// Any exception ends the building at that point, and the fields already set stay in
-			// the object.
 			this.Cursor = Cursors.Arrow;
 			MessageBox.Show(this,"При формировании bin-файла произошла ошибка", "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+			return null;
 		}
         
-		// This runs on both the success and the failure path, so a caller cannot tell from the
-		// result alone whether the image is complete.
 		return enkm.GetBin();
         
 		}

@@ -700,10 +700,9 @@ namespace Enkm_Configurator
             }
             catch (Exception)
             {
-                // On error the image is still built from the fields filled so far, after the
-                // message is shown.
                 Cursor = Cursors.Arrow;
                 MessageBox.Show(this, "При формировании bin-файла произошла ошибка", "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                return null;
             }
             return hexEnkm.GetBin();
         }

@@ -87,6 +87,16 @@ namespace Enkm_Configurator.Tests
                 // the next dialog opens in the folder of the image (Mono's dialogs give '/' paths)
                 Assert.Equal(h.Dir.Replace('/', '\\') + "\\", h.Get<SaveFileDialog>("saveFile").InitialDirectory);
                 Assert.Empty(h.Messages);
+                // A command time that is no number: the error is shown and no image is written.
+                foreach (object[] f in Firmwares.Take(2))
+                {
+                    TreeNode source = h.Open(h.Template((string)f[0]));
+                    XmlDocument doc = LoadEditFile(h, source);
+                    doc.SelectSingleNode("(//command)[1]/@time").Value = "x";
+                    doc.Save(EditFile(h, source));
+                    Assert.False(File.Exists(CreateHex(h, source, "bad" + f[1])));
+                }
+                Assert.Equal(new[] { "При формировании bin-файла произошла ошибка", "При формировании bin-файла произошла ошибка" }, h.Messages);
             });
         }
 
@@ -202,6 +212,14 @@ namespace Enkm_Configurator.Tests
                 Assert.Equal(Path.ChangeExtension(EditFile(h, enkm), ".hex"), shown.Replace('\\', '/'));
                 Assert.Equal(2600301002u, Read(shown).version);
                 Assert.True(h.Get<Panel>("panelFlasher").Visible);
+                // An image that fails to build is not offered for writing.
+                TreeNode bad = h.Open(h.Template("ЭНКМ-3 v0.2"));
+                XmlDocument doc = LoadEditFile(h, bad);
+                doc.SelectSingleNode("(//command)[1]/@time").Value = "x";
+                doc.Save(EditFile(h, bad));
+                h.Select(bad);
+                h.Click("tsBtnLoadToEnkm_Click");
+                Assert.Equal("", h.Get<TextBox>("tbLoadToEnkm").Text);
             });
         }
 
