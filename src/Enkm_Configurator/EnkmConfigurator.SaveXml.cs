@@ -583,13 +583,13 @@ namespace Enkm_Configurator
             catch (Exception)
             {
                 MessageBox.Show("Изменения не сохранены.", "", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                return false;
             }            
             finally
             {
                 //doc и панель - снова выделенного узла
                 treeViewObject_AfterSelect(treeViewObject, new TreeViewEventArgs(treeViewObject.SelectedNode));
             }
-            // Closing goes ahead even after a save error, once the message has been shown.
             return true;
         }
         /// <summary>

@@ -196,9 +196,15 @@ namespace Enkm_Configurator.Tests
 
                 edit("closed");
                 h.Answer = DialogResult.Yes;
+                // The object's folder is gone: the save fails, and the form stays open.
+                string folder = Path.GetDirectoryName(file);
+                Directory.Move(folder, folder + "~");
+                h.Form.Close();
+                Assert.False(h.Form.IsDisposed);
+                Directory.Move(folder + "~", folder);
                 h.Form.Close();
                 Assert.Equal("closed", Comment(file));
-                Assert.Equal(new[] { "Сохранить изменения объектов?" }, h.Messages);
+                Assert.Equal(new[] { "Сохранить изменения объектов?", "Изменения не сохранены.", "Сохранить изменения объектов?" }, h.Messages);
             });
         }
 
