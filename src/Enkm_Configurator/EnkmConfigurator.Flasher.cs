@@ -914,10 +914,8 @@ namespace Enkm_Configurator
 
                     for (int j = 0; j < doc["enkmConfig"]["groups"].ChildNodes.Count; j++)
                     {
-                        // Rows are removed while the loop index climbs, so the row that slides
-                        // into slot i is never tested; two adjacent query100 entries above the new
-                        // limit leave the second one in place.
-                        for (int i = 0; i < doc["enkmConfig"]["groups"].ChildNodes[j]["channels"].ChildNodes[indexChannel - 1]["query100"].ChildNodes.Count; i++)
+                        // Entries are removed from the end down, so no entry slides past the test.
+                        for (int i = doc["enkmConfig"]["groups"].ChildNodes[j]["channels"].ChildNodes[indexChannel - 1]["query100"].ChildNodes.Count - 1; i >= 0; i--)
                         {
                             if (nudChanAmountGroupFor100Command.Value < Convert.ToInt32(doc["enkmConfig"]["groups"].ChildNodes[j]["channels"].ChildNodes[indexChannel - 1]["query100"].ChildNodes[i].Attributes["groupNo"].Value))
                             {
@@ -975,12 +973,10 @@ namespace Enkm_Configurator
                     }
                     for (int j = 0; j < doc["enkmConfig"]["groups"].ChildNodes.Count; j++)
                     {
-                        for (int i = 0; i < doc["enkmConfig"]["groups"].ChildNodes[j]["channels"].ChildNodes[indexChannel - 1]["query101"].ChildNodes.Count; i++)
+                        for (int i = doc["enkmConfig"]["groups"].ChildNodes[j]["channels"].ChildNodes[indexChannel - 1]["query101"].ChildNodes.Count - 1; i >= 0; i--)
                         {
-                            // The group limit checked here is read from the query100 spinner, not
-                            // the query101 one, so query101 entries are trimmed against the
-                            // measurement group count.
-                            if (nudChanAmountGroupFor100Command.Value < Convert.ToInt32(doc["enkmConfig"]["groups"].ChildNodes[j]["channels"].ChildNodes[indexChannel - 1]["query101"].ChildNodes[i].Attributes["groupNo"].Value))
+                            // Groups 0 to Value - 1 stay, as in the combo.
+                            if (nudChanAmountGroupFor101Command.Value <= Convert.ToInt32(doc["enkmConfig"]["groups"].ChildNodes[j]["channels"].ChildNodes[indexChannel - 1]["query101"].ChildNodes[i].Attributes["groupNo"].Value))
                             {
                                 doc["enkmConfig"]["groups"].ChildNodes[j]["channels"].ChildNodes[indexChannel - 1]["query101"].RemoveChild(doc["enkmConfig"]["groups"].ChildNodes[j]["channels"].ChildNodes[indexChannel - 1]["query101"].ChildNodes[i]);
                             }

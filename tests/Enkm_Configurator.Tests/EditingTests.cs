@@ -617,6 +617,28 @@ namespace Enkm_Configurator.Tests
         }
 
         [Fact]
+        public void LoweredRequestGroupCountsDropTheRequestsAboveThem()
+        {
+            FormHarness.Run(h =>
+            {
+                TreeNode leaf = Leaf(h.Open(h.Template(Versions[3])), "Команды 100/101");
+                h.Select(leaf);
+                XmlDocument doc = h.Get<XmlDocument>("doc");
+                NumericUpDown groups100 = h.Get<NumericUpDown>("nudChanAmountGroupFor100Command"), groups101 = h.Get<NumericUpDown>("nudChanAmountGroupFor101Command");
+                groups100.Value = 3;
+                groups101.Value = 3;
+                XmlNode channel = doc["enkmConfig"]["groups"].ChildNodes[0]["channels"].ChildNodes[leaf.Parent.Index - doc["enkmConfig"]["ports"].ChildNodes.Count];
+                foreach (string request in new[] { "query100 1", "query100 2", "query100 3", "query101 0", "query101 1", "query101 2" })
+                    channel[request.Split(' ')[0]].AppendChild(doc.CreateElement("group")).Attributes.Append(doc.CreateAttribute("groupNo")).Value = request.Split(' ')[1];
+                // The read groups are lowered while the measurement groups are still 3.
+                groups101.Value = 1;
+                groups100.Value = 1;
+                Assert.Equal(new[] { "1" }, channel.SelectNodes("query100/group[@groupNo > 0]/@groupNo").Cast<XmlNode>().Select(a => a.Value));
+                Assert.Equal(new[] { "0" }, channel.SelectNodes("query101/group/@groupNo").Cast<XmlNode>().Select(a => a.Value).Distinct());
+            });
+        }
+
+        [Fact]
         public void WrongIpAndTooManyGroupsAreRefused()
         {
             FormHarness.Run(h =>
