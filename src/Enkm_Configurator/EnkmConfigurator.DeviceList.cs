@@ -51,6 +51,8 @@ namespace Enkm_Configurator
                 gbTcpClient.Visible = false;
                 gbCOM.Visible = true;
                 gbCOM.Text = "COM";
+                lblParity.Visible = true;
+                cmbParity.Visible = true;
                 lblRingNumber.Visible = false;
                 nudRingNumber.Visible = false;
                 btnConnectCSD.Visible = false;

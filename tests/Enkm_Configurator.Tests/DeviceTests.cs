@@ -271,6 +271,11 @@ namespace Enkm_Configurator.Tests
                 h.Click("btnDisconnectCSD_Click");
                 Await(h, "Закрытие порта...    Успешно!!");
                 Assert.False(h.Form.channel.isConnect);
+                // Back on COM, on the write panel, parity can be set again.
+                h.Select(h.Open(h.Template("ЭНКМ-3 v3.1")));
+                h.Click("tsBtnLoadToEnkm_Click");
+                Choose(h, "COM");
+                Assert.True(h.Get<ComboBox>("cmbParity").Visible);
             });
         }
 
